@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LuaAssets : MonoBehaviour {
+
+	public TextAsset[] luaBytes;
+    public string[] luaPaths;
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+using Debugger;
+
+public class ReceiveSocketDataMediator : SandyCommand
+{
+    public static bool flag1;
+
+    public ReceiveSocketDataMediator()
+    {
+
+    }
+
+    /// <summary>
+    /// Every message goes to Lua first, before the error handler and before processorSocketData, so
+    /// Lua sees it even when it carries an error code.
+    /// </summary>
+    public override void receiveDataFromSocketEvent(Notification noti, bool isMain)
+    {
+        SandySocketReceiveDataProxy receiveData = noti.getBody() as SandySocketReceiveDataProxy;
+
+        int msgHead = receiveData.getMsgHead();
+        //网络调度-接收消息后
+        SandyCallLuaTool.callLua("WeakNetworkMsgManager.csReceiveMsg", msgHead, SceneEnum.scene0);
+
+        if (receiveData.isErrorCode()) {
+
+            SandyCallLuaTool.callLua("SocketErrorCommand.error", receiveData, SceneEnum.scene0);
+        }
+
+
+        // Server time is only synced when flag1 is set, and only from keep-alive replies.
+        if (ReceiveSocketDataMediator.flag1) {
+            if (receiveData.getMsgHead() == ServerInterface.keeyConnectMsg) {
+
+                if (receiveData.getItemData(3) != null) {
+
+                    // Unboxing with (long) needs item 3 to be a boxed long; any other boxed type
+                    // throws InvalidCastException.
+                    SandyTimeUtils.serverTime = (long)receiveData.getItemData(3);
+
+                    TimeManager.Instance().startServerTime();
+                }
+            }
+        }
+
+        processorSocketData(noti);
+    }
+}

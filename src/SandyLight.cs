@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SandyLight : SandyMonoBehaviour
+{
+	public void Awake(){
+		SandyCore.light=GetComponent<Light>();
+		SandyCore.light.enabled=false;
+	}
+}

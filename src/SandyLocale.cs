@@ -1,0 +1,7 @@
+using System;
+using UnityEngine;
+
+public  class SandyLocale
+{
+    public static String locale = "ch";
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Declares no members, so it only serves as a named type.
+/// </summary>
+public class SandyLuaCallback
+{
+}
