@@ -45,7 +45,7 @@ using ICSharpCode.SharpZipLib;
                                  buffer = new byte[size];
                                  trace("UnzipToCacheNew data max",size);
                             }
-                            s.Read(buffer, 0, size);
+                            s.ReadExactly(buffer, 0, size);
                             string[] stra=theEntry.Name.Split('.');
                             string key=stra[0].Replace('/','.');
                             int oldtop=ls.LuaGetTop();

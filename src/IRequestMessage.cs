@@ -1,0 +1,6 @@
+/// <summary>
+/// The sender of a RequestMessage: the worker thread whose result is handed to the main thread.
+/// </summary>
+public interface IRequestMessage
+{
+}

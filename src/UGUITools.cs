@@ -1,0 +1,19 @@
+/// <summary>
+/// UI text helpers.
+/// </summary>
+public class UGUITools
+{
+    /// <summary>
+    /// True when the text holds an emoji: a character outside the basic plane (a surrogate pair),
+    /// a symbol or dingbat from U+2600 to U+27BF, or an emoji variation selector.
+    /// </summary>
+    public static bool containsEmoji(string source)
+    {
+        foreach (char c in source)
+        {
+            if (char.IsSurrogate(c) || (c >= 0x2600 && c <= 0x27BF) || c == 0xFE0F)
+                return true;
+        }
+        return false;
+    }
+}

@@ -1,0 +1,74 @@
+// The start: a console program doing the Unity player's part. It applies its settings, builds
+// the boot scene, registers the scene builders and runs the frame loop until Application.Quit
+// or the frame limit.
+using System;
+using Stopwatch = System.Diagnostics.Stopwatch;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static class Program
+{
+    public static int Main(string[] args)
+    {
+        string dir = AppContext.BaseDirectory;
+        string dataPath = Path.Combine(dir, "Data");
+        string persistentPath = Path.Combine(dir, "PersistentData");
+        int frames = 300;
+        bool realTime = true;
+        for (int i = 0; i + 1 < args.Length; i += 2)
+        {
+            switch (args[i])
+            {
+                case "--data": dataPath = Path.GetFullPath(args[i + 1]); break;
+                case "--persistent": persistentPath = Path.GetFullPath(args[i + 1]); break;
+                case "--frames": frames = int.Parse(args[i + 1]); break;
+                case "--realtime": realTime = bool.Parse(args[i + 1]); break;
+                default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
+            }
+        }
+        PlayerHost.SetPaths(dataPath, Path.Combine(dataPath, "StreamingAssets"), persistentPath);
+        foreach (string scene in new[] { "boot", "main" })
+        {
+            string name = scene;
+            PlayerHost.RegisterScene(name, () => buildScene(name));
+        }
+        SceneManager.LoadScene("boot");
+
+        Stopwatch clock = Stopwatch.StartNew();
+        int frame = 0;
+        while (frame < frames && !PlayerHost.quitRequested)
+        {
+            PlayerHost.Frame();
+            frame++;
+            if (realTime)
+            {
+                int wait = (int)(frame * PlayerHost.frameTime * 1000 - clock.ElapsedMilliseconds);
+                if (wait > 0)
+                    Thread.Sleep(wait);
+            }
+        }
+        if (!PlayerHost.quitRequested)
+            Application.Quit();
+        Console.WriteLine("Player stopped after " + frame + " frames");
+        return 0;
+    }
+
+    // A scene is a view file under Resources/Scenes whose children are the scene's root objects.
+    static void buildScene(string name)
+    {
+        GameObject view = Resources.Load<GameObject>("Scenes/" + name);
+        if (view == null)
+        {
+            Debug.LogError("scene view Scenes/" + name + " not found");
+            return;
+        }
+        GameObject root = UnityEngine.Object.Instantiate(view);
+        while (root.transform.childCount > 0)
+        {
+            root.transform.GetChild(0).SetParent(null);
+        }
+        UnityEngine.Object.Destroy(root);
+    }
+}

@@ -1,0 +1,68 @@
+// Stand-in for UnityEngine's Input (Unity is not part of this project): a settable state, no devices.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum TouchPhase
+    {
+        Began = 0,
+        Moved = 1,
+        Stationary = 2,
+        Ended = 3,
+        Canceled = 4,
+    }
+
+    public struct Touch
+    {
+        public int fingerId { get; set; }
+        public Vector2 position { get; set; }
+        public Vector2 deltaPosition { get; set; }
+        public TouchPhase phase { get; set; }
+        public int tapCount { get; set; }
+    }
+
+    /// <summary>Axes and mouse-button releases are set through PlayerHost.SetAxis / SetMouseButtonUp.</summary>
+    public static class Input
+    {
+        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+        static readonly HashSet<int> buttonsUpThisFrame = new HashSet<int>();
+        static readonly HashSet<int> buttonsUpNextFrame = new HashSet<int>();
+
+        internal static void SetAxis(string axisName, float value) { axes[axisName] = value; }
+
+        internal static void SetMouseButtonUp(int button) { buttonsUpNextFrame.Add(button); }
+
+        /// <summary>Called as a frame begins (from Time.Advance) and ends.</summary>
+        internal static void BeginFrame()
+        {
+            buttonsUpThisFrame.Clear();
+            buttonsUpThisFrame.UnionWith(buttonsUpNextFrame);
+            buttonsUpNextFrame.Clear();
+        }
+
+        internal static void EndFrame() { buttonsUpThisFrame.Clear(); }
+
+        public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
+        public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
+
+        public static bool GetMouseButton(int button) { return false; }
+        public static bool GetMouseButtonDown(int button) { return false; }
+        public static bool GetMouseButtonUp(int button) { return buttonsUpThisFrame.Contains(button); }
+
+        public static Vector3 mousePosition { get { return PlayerHost.mousePosition; } }
+
+        public static int touchCount { get { return 0; } }
+        public static bool touchSupported { get { return false; } }
+        public static bool multiTouchEnabled { get; set; } = true;
+        public static Touch GetTouch(int index) { return new Touch(); }
+
+        public static bool anyKey { get { return false; } }
+        public static bool anyKeyDown { get { return false; } }
+        public static bool GetKey(string name) { return false; }
+        public static bool GetKeyDown(string name) { return false; }
+        public static bool GetKeyUp(string name) { return false; }
+        public static bool GetButton(string buttonName) { return false; }
+        public static bool GetButtonDown(string buttonName) { return false; }
+        public static bool GetButtonUp(string buttonName) { return false; }
+    }
+}

@@ -1,0 +1,431 @@
+// Stand-in for UnityEngine.UI and the canvas types of UnityEngine (Unity is not part of this project): components keep their state and invoke their events; nothing is drawn.
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine
+{
+    public enum RenderMode
+    {
+        ScreenSpaceOverlay = 0,
+        ScreenSpaceCamera = 1,
+        WorldSpace = 2,
+    }
+
+    public enum TextAnchor
+    {
+        UpperLeft = 0,
+        UpperCenter = 1,
+        UpperRight = 2,
+        MiddleLeft = 3,
+        MiddleCenter = 4,
+        MiddleRight = 5,
+        LowerLeft = 6,
+        LowerCenter = 7,
+        LowerRight = 8,
+    }
+
+    [RequireComponent(typeof(RectTransform))]
+    public sealed class Canvas : Behaviour
+    {
+        public RenderMode renderMode { get; set; }
+        public Camera worldCamera { get; set; }
+        public float planeDistance { get; set; } = 100f;
+        public float scaleFactor { get; set; } = 1f;
+        public bool overrideSorting { get; set; }
+        public int sortingOrder { get; set; }
+        public int sortingLayerID { get; set; }
+        public string sortingLayerName { get; set; } = "Default";
+        public bool pixelPerfect { get; set; }
+        public bool isRootCanvas { get { return transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null; } }
+    }
+
+    public sealed class CanvasGroup : Behaviour
+    {
+        public float alpha { get; set; } = 1f;
+        public bool interactable { get; set; } = true;
+        public bool blocksRaycasts { get; set; } = true;
+        public bool ignoreParentGroups { get; set; }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    /// <summary>Only Clear is used; it keeps counts.</summary>
+    public class VertexHelper : IDisposable
+    {
+        int verts;
+        int indices;
+
+        public int currentVertCount { get { return verts; } }
+        public int currentIndexCount { get { return indices; } }
+        public void Clear() { verts = 0; indices = 0; }
+        public void AddVert(Vector3 position, Color32 color, Vector2 uv0) { verts++; }
+        public void AddTriangle(int idx0, int idx1, int idx2) { indices += 3; }
+        public void Dispose() { }
+    }
+
+    [RequireComponent(typeof(RectTransform))]
+    public abstract class Graphic : UIBehaviour
+    {
+        [SerializeField] Color m_Color = Color.white;
+        [SerializeField] bool m_RaycastTarget = true;
+        [SerializeField] Material m_Material;
+
+        public virtual Color color { get { return m_Color; } set { m_Color = value; } }
+        public virtual bool raycastTarget { get { return m_RaycastTarget; } set { m_RaycastTarget = value; } }
+        public virtual Material material { get { return m_Material; } set { m_Material = value; } }
+        public RectTransform rectTransform { get { return transform as RectTransform; } }
+        public Canvas canvas { get { return gameObject.GetComponentInParent<Canvas>(); } }
+        public int depth { get { return -1; } }
+
+        protected bool useLegacyMeshGeneration { get; set; }
+
+        /// <summary>Nothing is drawn; the mesh is only built when asked for through this method.</summary>
+        protected virtual void OnPopulateMesh(VertexHelper vh) { vh.Clear(); }
+
+        public virtual bool IsRaycastLocationValid(Vector2 screenPoint, Camera eventCamera) { return true; }
+
+        public virtual void SetNativeSize() { }
+        public virtual void SetAllDirty() { }
+        public virtual void SetVerticesDirty() { }
+        public virtual void SetMaterialDirty() { }
+        public virtual void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { }
+        public virtual void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { }
+    }
+
+    public abstract class MaskableGraphic : Graphic
+    {
+        public bool maskable { get; set; } = true;
+    }
+
+    public class Image : MaskableGraphic
+    {
+        public enum Type
+        {
+            Simple = 0,
+            Sliced = 1,
+            Tiled = 2,
+            Filled = 3,
+        }
+
+        public enum FillMethod
+        {
+            Horizontal = 0,
+            Vertical = 1,
+            Radial90 = 2,
+            Radial180 = 3,
+            Radial360 = 4,
+        }
+
+        [SerializeField] Sprite m_Sprite;
+        [SerializeField] Type m_Type = Type.Simple;
+        [SerializeField] bool m_PreserveAspect;
+        [SerializeField] float m_FillAmount = 1f;
+        [SerializeField] FillMethod m_FillMethod = FillMethod.Radial360;
+
+        public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; } }
+        public Sprite overrideSprite { get { return m_Sprite; } set { m_Sprite = value; } }
+        public Type type { get { return m_Type; } set { m_Type = value; } }
+        public bool preserveAspect { get { return m_PreserveAspect; } set { m_PreserveAspect = value; } }
+        public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); } }
+        public FillMethod fillMethod { get { return m_FillMethod; } set { m_FillMethod = value; } }
+        public Texture mainTexture { get { return m_Sprite != null ? m_Sprite.texture : null; } }
+
+        public override void SetNativeSize()
+        {
+            if (m_Sprite != null && rectTransform != null) rectTransform.sizeDelta = new Vector2(m_Sprite.rect.width, m_Sprite.rect.height);
+        }
+    }
+
+    public class RawImage : MaskableGraphic
+    {
+        [SerializeField] Texture m_Texture;
+        [SerializeField] Rect m_UVRect = new Rect(0f, 0f, 1f, 1f);
+
+        public Texture texture { get { return m_Texture; } set { m_Texture = value; } }
+        public Rect uvRect { get { return m_UVRect; } set { m_UVRect = value; } }
+        public Texture mainTexture { get { return m_Texture; } }
+
+        public override void SetNativeSize()
+        {
+            if (m_Texture != null && rectTransform != null) rectTransform.sizeDelta = new Vector2(m_Texture.width * m_UVRect.width, m_Texture.height * m_UVRect.height);
+        }
+    }
+
+    public class Text : MaskableGraphic
+    {
+        [SerializeField] string m_Text = "";
+
+        public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
+        public Font font { get; set; }
+        public int fontSize { get; set; } = 14;
+        public FontStyle fontStyle { get; set; }
+        public TextAnchor alignment { get; set; }
+        public bool supportRichText { get; set; } = true;
+        public bool resizeTextForBestFit { get; set; }
+        public float lineSpacing { get; set; } = 1f;
+        public float preferredWidth { get { return m_Text.Length * fontSize * 0.5f; } }
+        public float preferredHeight { get { return fontSize; } }
+    }
+
+    public class Selectable : UIBehaviour
+    {
+        [SerializeField] bool m_Interactable = true;
+
+        public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
+        public Graphic targetGraphic { get; set; }
+
+        public virtual bool IsInteractable()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                CanvasGroup g = t.GetComponent<CanvasGroup>();
+                if (g != null && g.enabled && !g.interactable) return false;
+                if (g != null && g.ignoreParentGroups) break;
+            }
+            return m_Interactable;
+        }
+    }
+
+    public class Button : Selectable, IPointerClickHandler
+    {
+        [Serializable]
+        public class ButtonClickedEvent : UnityEvent { }
+
+        [SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+
+        public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
+
+        /// <summary>A left click on an active, interactable button invokes onClick.</summary>
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (eventData.button != PointerEventData.InputButton.Left) return;
+            if (!IsActive() || !IsInteractable()) return;
+            m_OnClick.Invoke();
+        }
+    }
+
+    public class Toggle : Selectable, IPointerClickHandler
+    {
+        [Serializable]
+        public class ToggleEvent : UnityEvent<bool> { }
+
+        [SerializeField] bool m_IsOn;
+        public ToggleEvent onValueChanged = new ToggleEvent();
+
+        public bool isOn
+        {
+            get { return m_IsOn; }
+            set
+            {
+                if (m_IsOn == value) return;
+                m_IsOn = value;
+                onValueChanged.Invoke(value);
+            }
+        }
+
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (eventData.button != PointerEventData.InputButton.Left) return;
+            if (!IsActive() || !IsInteractable()) return;
+            isOn = !isOn;
+        }
+    }
+
+    public class Slider : Selectable
+    {
+        public enum Direction
+        {
+            LeftToRight = 0,
+            RightToLeft = 1,
+            BottomToTop = 2,
+            TopToBottom = 3,
+        }
+
+        [Serializable]
+        public class SliderEvent : UnityEvent<float> { }
+
+        [SerializeField] float m_MinValue;
+        [SerializeField] float m_MaxValue = 1f;
+        [SerializeField] bool m_WholeNumbers;
+        [SerializeField] float m_Value;
+        [SerializeField] Direction m_Direction = Direction.LeftToRight;
+        [SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
+
+        public Direction direction { get { return m_Direction; } set { m_Direction = value; } }
+        public float minValue { get { return m_MinValue; } set { m_MinValue = value; Set(m_Value, true); } }
+        public float maxValue { get { return m_MaxValue; } set { m_MaxValue = value; Set(m_Value, true); } }
+        public bool wholeNumbers { get { return m_WholeNumbers; } set { m_WholeNumbers = value; Set(m_Value, true); } }
+        public SliderEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
+        public float value { get { return m_WholeNumbers ? Mathf.Round(m_Value) : m_Value; } set { Set(value, true); } }
+
+        public float normalizedValue
+        {
+            get { return Mathf.Approximately(m_MinValue, m_MaxValue) ? 0f : Mathf.InverseLerp(m_MinValue, m_MaxValue, value); }
+            set { this.value = Mathf.Lerp(m_MinValue, m_MaxValue, value); }
+        }
+
+        void Set(float input, bool sendCallback)
+        {
+            float v = Mathf.Clamp(input, m_MinValue, m_MaxValue);
+            if (m_WholeNumbers) v = Mathf.Round(v);
+            if (m_Value == v) return;
+            m_Value = v;
+            if (sendCallback) m_OnValueChanged.Invoke(v);
+        }
+    }
+
+    public class Dropdown : Selectable
+    {
+        [Serializable]
+        public class OptionData
+        {
+            [SerializeField] string m_Text;
+            [SerializeField] Sprite m_Image;
+
+            public OptionData() { }
+            public OptionData(string text) { m_Text = text; }
+            public OptionData(Sprite image) { m_Image = image; }
+            public OptionData(string text, Sprite image) { m_Text = text; m_Image = image; }
+
+            public string text { get { return m_Text; } set { m_Text = value; } }
+            public Sprite image { get { return m_Image; } set { m_Image = value; } }
+        }
+
+        [Serializable]
+        public class DropdownEvent : UnityEvent<int> { }
+
+        [SerializeField] List<OptionData> m_Options = new List<OptionData>();
+        [SerializeField] int m_Value;
+        [SerializeField] DropdownEvent m_OnValueChanged = new DropdownEvent();
+
+        public Text captionText { get; set; }
+        public List<OptionData> options { get { return m_Options; } set { m_Options = value; } }
+        public DropdownEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
+
+        public int value
+        {
+            get { return m_Value; }
+            set
+            {
+                int v = Mathf.Clamp(value, 0, Math.Max(0, m_Options.Count - 1));
+                if (m_Value == v) return;
+                m_Value = v;
+                RefreshShownValue();
+                m_OnValueChanged.Invoke(v);
+            }
+        }
+
+        public void RefreshShownValue()
+        {
+            if (captionText != null) captionText.text = m_Value < m_Options.Count ? m_Options[m_Value].text ?? "" : "";
+        }
+
+        public void AddOptions(List<OptionData> options) { m_Options.AddRange(options); RefreshShownValue(); }
+        public void AddOptions(List<string> options) { foreach (string s in options) m_Options.Add(new OptionData(s)); RefreshShownValue(); }
+        public void ClearOptions() { m_Options.Clear(); m_Value = 0; RefreshShownValue(); }
+    }
+
+    public class InputField : Selectable
+    {
+        [Serializable]
+        public class SubmitEvent : UnityEvent<string> { }
+
+        [Serializable]
+        public class OnChangeEvent : UnityEvent<string> { }
+
+        [SerializeField] string m_Text = "";
+        [SerializeField] int m_CharacterLimit;
+        [SerializeField] SubmitEvent m_OnEndEdit = new SubmitEvent();
+        [SerializeField] OnChangeEvent m_OnValueChanged = new OnChangeEvent();
+
+        public Text textComponent { get; set; }
+        public Graphic placeholder { get; set; }
+        public int characterLimit { get { return m_CharacterLimit; } set { m_CharacterLimit = Math.Max(0, value); } }
+        public SubmitEvent onEndEdit { get { return m_OnEndEdit; } set { m_OnEndEdit = value; } }
+        public OnChangeEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
+        public bool isFocused { get { return false; } }
+
+        public string text
+        {
+            get { return m_Text; }
+            set
+            {
+                string v = value ?? "";
+                if (m_CharacterLimit > 0 && v.Length > m_CharacterLimit) v = v.Substring(0, m_CharacterLimit);
+                if (m_Text == v) return;
+                m_Text = v;
+                if (textComponent != null) textComponent.text = v;
+                m_OnValueChanged.Invoke(v);
+            }
+        }
+    }
+
+    public class ScrollRect : UIBehaviour
+    {
+        [Serializable]
+        public class ScrollRectEvent : UnityEvent<Vector2> { }
+
+        [SerializeField] Vector2 m_NormalizedPosition;
+        [SerializeField] ScrollRectEvent m_OnValueChanged = new ScrollRectEvent();
+
+        public RectTransform content { get; set; }
+        public RectTransform viewport { get; set; }
+        public bool horizontal { get; set; } = true;
+        public bool vertical { get; set; } = true;
+        public bool inertia { get; set; } = true;
+        public Vector2 velocity { get; set; }
+        public ScrollRectEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
+
+        public Vector2 normalizedPosition
+        {
+            get { return m_NormalizedPosition; }
+            set { if (m_NormalizedPosition == value) return; m_NormalizedPosition = value; m_OnValueChanged.Invoke(value); }
+        }
+
+        public float horizontalNormalizedPosition { get { return m_NormalizedPosition.x; } set { normalizedPosition = new Vector2(value, m_NormalizedPosition.y); } }
+        public float verticalNormalizedPosition { get { return m_NormalizedPosition.y; } set { normalizedPosition = new Vector2(m_NormalizedPosition.x, value); } }
+
+        public void StopMovement() { velocity = Vector2.zero; }
+    }
+
+    [RequireComponent(typeof(Canvas))]
+    public class CanvasScaler : UIBehaviour
+    {
+        public enum ScaleMode
+        {
+            ConstantPixelSize = 0,
+            ScaleWithScreenSize = 1,
+            ConstantPhysicalSize = 2,
+        }
+
+        public enum ScreenMatchMode
+        {
+            MatchWidthOrHeight = 0,
+            Expand = 1,
+            Shrink = 2,
+        }
+
+        public ScaleMode uiScaleMode { get; set; }
+        public Vector2 referenceResolution { get; set; } = new Vector2(800, 600);
+        public ScreenMatchMode screenMatchMode { get; set; }
+        public float matchWidthOrHeight { get; set; }
+        public float scaleFactor { get; set; } = 1f;
+    }
+
+    /// <summary>Nothing is drawn, so a raycast hits nothing.</summary>
+    [RequireComponent(typeof(Canvas))]
+    public class GraphicRaycaster : BaseRaycaster
+    {
+        public bool ignoreReversedGraphics { get; set; } = true;
+
+        public override Camera eventCamera
+        {
+            get { Canvas c = GetComponent<Canvas>(); return c == null || c.renderMode == RenderMode.ScreenSpaceOverlay ? null : c.worldCamera; }
+        }
+
+        public override void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList) { }
+    }
+}
