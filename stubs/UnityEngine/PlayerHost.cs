@@ -97,7 +97,7 @@ namespace UnityEngine
             pendingDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + Math.Max(0f, delay)));
         }
 
-        /// <summary>Sends OnApplicationPause / OnApplicationFocus / OnApplicationQuit to every live behaviour.</summary>
+        /// <summary>Sends an application message (OnApplicationQuit) to every live behaviour.</summary>
         internal static void Broadcast(string message, object arg)
         {
             foreach (MonoBehaviour b in behaviours.ToArray())
@@ -107,9 +107,6 @@ namespace UnityEngine
                 if (m != null) Invoke(b, m, m.GetParameters().Length == 0 ? null : new object[] { arg });
             }
         }
-
-        public static void SendApplicationPause(bool paused) { Broadcast("OnApplicationPause", paused); }
-        public static void SendApplicationFocus(bool focus) { Broadcast("OnApplicationFocus", focus); }
 
         // ---- lifecycle ----
 

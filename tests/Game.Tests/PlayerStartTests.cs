@@ -19,5 +19,7 @@ public class PlayerStartTests
         PlayerHost.Frame();
         Assert.Null(GameObject.Find("UI Root/bg"));
         Assert.NotNull(GameObject.Find("GameClearColorCamera"));
+        if (Directory.Exists(dir))
+            Directory.Delete(dir, true);
     }
 }
