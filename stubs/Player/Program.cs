@@ -31,8 +31,7 @@ public static class Program
         PlayerHost.SetPaths(dataPath, Path.Combine(dataPath, "StreamingAssets"), persistentPath);
         foreach (string scene in new[] { "boot", "main" })
         {
-            string name = scene;
-            PlayerHost.RegisterScene(name, () => buildScene(name));
+            PlayerHost.RegisterScene(scene, () => buildScene(scene));
         }
         SceneManager.LoadScene("boot");
 

@@ -82,6 +82,7 @@ namespace UnityEngine
     public static class Resources
     {
         static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
+        static readonly string[] scriptableExts = { ".asset.json", ".json" };
         static readonly string[] textExts = { ".txt", ".bytes", ".json", ".xml", ".csv" };
         static readonly string[] imageExts = { ".png", ".jpg", ".jpeg" };
         static readonly string[] audioExts = { ".wav", ".ogg", ".mp3" };
@@ -149,49 +150,38 @@ namespace UnityEngine
                 return type.IsInstanceOfType(view) ? view : (typeof(Component).IsAssignableFrom(type) ? view.GetComponent(type) : null);
             }
             bool wantsScriptable = typeof(ScriptableObject).IsAssignableFrom(type) && type != typeof(ScriptableObject);
-            if (wantsScriptable)
+            if (wantsScriptable && (file = FindFile(basePath, scriptableExts)) != null)
+                return Cached(file + "|" + type.FullName, () => ViewLoader.LoadScriptable(file, type, Path.GetFileName(basePath)));
+            if (Wants(type, typeof(TextAsset)) && (file = FindFile(basePath, textExts)) != null)
             {
-                foreach (string ext in new[] { ".asset.json", ".json" })
-                    if (File.Exists(file = basePath + ext))
-                        return Cached(file + "|" + type.FullName, () => ViewLoader.LoadScriptable(file, type, Path.GetFileName(basePath)));
+                TextAsset t = new TextAsset(File.ReadAllBytes(file));
+                t.name = Path.GetFileName(basePath);
+                return t;
             }
-            if (Wants(type, typeof(TextAsset)))
+            if ((Wants(type, typeof(Texture2D)) || type == typeof(Sprite)) && (file = FindFile(basePath, imageExts)) != null)
             {
-                foreach (string ext in textExts)
-                    if (File.Exists(file = basePath + ext))
-                    {
-                        TextAsset t = new TextAsset(File.ReadAllBytes(file));
-                        t.name = Path.GetFileName(basePath);
-                        return t;
-                    }
+                Texture2D tex = new Texture2D(1, 1);
+                tex.LoadImage(File.ReadAllBytes(file));
+                tex.name = Path.GetFileName(basePath);
+                if (type != typeof(Sprite)) return tex;
+                return Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
             }
-            if (Wants(type, typeof(Texture2D)) || type == typeof(Sprite))
+            if (Wants(type, typeof(AudioClip)) && FindFile(basePath, audioExts) != null)
             {
-                foreach (string ext in imageExts)
-                    if (File.Exists(file = basePath + ext))
-                    {
-                        Texture2D tex = new Texture2D(1, 1);
-                        tex.LoadImage(File.ReadAllBytes(file));
-                        tex.name = Path.GetFileName(basePath);
-                        if (type != typeof(Sprite)) return tex;
-                        return Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
-                    }
+                AudioClip clip = new AudioClip();
+                clip.name = Path.GetFileName(basePath);
+                return clip;
             }
-            if (Wants(type, typeof(AudioClip)))
-            {
-                foreach (string ext in audioExts)
-                    if (File.Exists(file = basePath + ext))
-                    {
-                        AudioClip clip = new AudioClip();
-                        clip.name = Path.GetFileName(basePath);
-                        return clip;
-                    }
-            }
-            if (Wants(type, typeof(Font)))
-            {
-                foreach (string ext in fontExts)
-                    if (File.Exists(file = basePath + ext)) return new Font(Path.GetFileName(basePath));
-            }
+            if (Wants(type, typeof(Font)) && FindFile(basePath, fontExts) != null)
+                return new Font(Path.GetFileName(basePath));
+            return null;
+        }
+
+        /// <summary>The first of basePath + ext that exists, in the order of exts, or null.</summary>
+        static string FindFile(string basePath, string[] exts)
+        {
+            foreach (string ext in exts)
+                if (File.Exists(basePath + ext)) return basePath + ext;
             return null;
         }
 
