@@ -297,14 +297,12 @@ public class EffectInfoEditor : UnityEngine.MonoBehaviour {
                 }
                 emission.rateOverTime = rate;
             }
-            // s counts this system's bursts but indexes particles[s], so bursts are edited on the
-            // s-th system, not on particles[k].
             int burstTotal = particles[k].emission.burstCount;
             for (int s = 0; s < burstTotal; s++) {
                 if (s > particles.Length - 1) {
                     continue;
                 }
-                UnityEngine.ParticleSystem.EmissionModule burstEmission = particles[s].emission;
+                UnityEngine.ParticleSystem.EmissionModule burstEmission = particles[k].emission;
                 bool changed = false;
                 UnityEngine.ParticleSystem.Burst[] bursts = new UnityEngine.ParticleSystem.Burst[burstEmission.burstCount];
                 burstEmission.GetBursts(bursts);
@@ -322,6 +320,7 @@ public class EffectInfoEditor : UnityEngine.MonoBehaviour {
                 if (changed) {
                     burstEmission.SetBursts(bursts);
                 }
+                break;
             }
         }
         // Children named "g", "z" and "q" are detail tiers. Low hides g and z, medium hides g, and

@@ -1,5 +1,4 @@
 using UnityEngine;
-using EVVETEC;
 using System;
 
 /// <summary>

@@ -480,7 +480,7 @@ public class GMEVoiceManager: SandyMonoBehaviour
 
     public void SetLogPath(string path)
     {
-		PrintLog("SetLogLevel:"+path);
+		PrintLog("SetLogPath:"+path);
         ITMGContext.GetInstance().SetLogPath(path);
     }
 
@@ -868,7 +868,7 @@ public class GMEVoiceManager: SandyMonoBehaviour
 
     private void OnSpeechToTextComplete(int code, string fileid, string result)
     {
-		PrintLog("OnPlayFileComplete:"+code+"|"+fileid+"|"+result);
+		PrintLog("OnSpeechToTextComplete:"+code+"|"+fileid+"|"+result);
 		// Payload "code|fileid|result", with the recognized text last.
 		SandyEvent e = new SandyEvent(SandyEventEnum.OnSpeechToTextComplete, ""+code+"|"+fileid+"|"+result);
 		sendAppEvent (e);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.tencent.pandora;
 
 /// <summary>
 /// Has no members, so constructing it does nothing.

@@ -5,10 +5,8 @@ using System.Net;
 using System.Timers;
 using System.Net.Sockets;
 
-using GameFramework;
 using UnityEngine.EventSystems;
 using UnityEngine;
-using GrPlayground;
 using LuaInterface;
 using System.Security.Cryptography.X509Certificates;
 using ICSharpCode.SharpZipLib.Core;
@@ -21,7 +19,6 @@ using DG.Tweening;
 using System.Security;
 using System.Security.Cryptography;
 #endif
-using MW.Utility;
 public class GameMain : SandyGame {
     public static bool  s_UIRootStart       = false;
     public static bool  s_StartupManagerStart   = false;

@@ -1,4 +1,3 @@
-using SimpleJSON;
 
 /// <summary>
 /// 游戏服返回协议解析

@@ -42,5 +42,17 @@ public class HEffectRotation : HEffectBase
     public override void Restore()
     {
         base.Restore();
+        if (_transCache == null)
+        {
+            return;
+        }
+        if (worldSpace)
+        {
+            _transCache.rotation = _originValue;
+        }
+        else
+        {
+            _transCache.localRotation = _originValue;
+        }
     }
 }

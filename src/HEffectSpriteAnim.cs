@@ -37,7 +37,7 @@ public class HEffectSpriteAnim : HEffectBase
         // A 2 by 2 sheet gives 4 frames, each covering 0.5 by 0.5 of the texture.
         _frameCount = tilingX * tilingY;
         _tileSize = new Vector2(1f / tilingX, 1f / tilingY);
-        _lastIndex = 0;
+        _lastIndex = -1;
 
         _render = (Renderer)gameObject.GetComponent(typeof(Renderer));
         _meshFileter = (MeshFilter)gameObject.GetComponent(typeof(MeshFilter));
@@ -57,13 +57,13 @@ public class HEffectSpriteAnim : HEffectBase
                 frameIndex = index % _frameCount;
                 break;
             case PLAYMODE.INVERSE:
-                frameIndex = _frameCount - index % _frameCount;
+                frameIndex = _frameCount - 1 - index % _frameCount;
                 break;
             case PLAYMODE.PINGPONG:
                 frameIndex = index % (_frameCount * 2);
                 if (frameIndex >= _frameCount)
                 {
-                    frameIndex = _frameCount - frameIndex % _frameCount;
+                    frameIndex = _frameCount - 1 - frameIndex % _frameCount;
                 }
                 break;
             default:
@@ -115,6 +115,6 @@ public class HEffectSpriteAnim : HEffectBase
         base.Restore();
 
         // reset all params
-        _lastIndex = 0;
+        _lastIndex = -1;
     }
 }

@@ -725,7 +725,7 @@ public class Loading1 : RalreLinMonoBehaviour
 		if (loading != null)
 		{
 			loading.setLabelText(SandyLang.s7 + "...(" + currdownloadName + ")");
-			loading.setBarValue(0.1f, changeTween: false);
+			loading.setBarValue(0.1f, tween: false);
 		}
 		if (SandyCore.isTest2)
 		{
@@ -1051,7 +1051,7 @@ public class Loading1 : RalreLinMonoBehaviour
 		if (loading != null)
 		{
 			loading.setLabelText(SandyLang.s7 + "...(" + currdownloadName + ")");
-			loading.setBarValue(0.1f, changeTween: false);
+			loading.setBarValue(0.1f, tween: false);
 		}
 		if (SandyCore.isTest2)
 		{
@@ -1184,7 +1184,7 @@ public class Loading1 : RalreLinMonoBehaviour
 				}
 			}
 			float val = (float)evt.data3;
-			loading.setBarValue(val, changeTween: false);
+			loading.setBarValue(val, tween: false);
 			SandyUIRoot.root.getUILoading().showPicRound();
 		}
 		catch (Exception err)
@@ -1229,7 +1229,7 @@ public class Loading1 : RalreLinMonoBehaviour
 			try
 			{
 				loading.setLabelText(SandyLang.s77 + "(" + currdownloadName + ")  / " + evt.data2);
-				loading.setBarValue((float)evt.data3, changeTween: false);
+				loading.setBarValue((float)evt.data3, tween: false);
 				SandyUIRoot.root.getUILoading().showPicRound();
 				if (confirmWin_n5 > -1)
 				{
@@ -1455,7 +1455,7 @@ public class Loading1 : RalreLinMonoBehaviour
 		SandyLuaIO.gameFullBehaviourReport(ElviLix.GameCustomBehaviourEventContants.behEvt_enterGame, "Loading1.copyLuaZip", string.Empty, string.Empty);
 		if (loader != null)
 		{
-			loader.disposeAndDelCache(deleteCache: false);
+			loader.disposeAndDelCache(imm: false);
 		}
 		loader = new SandyLoader();
 		loader.removeAllEventListener();
@@ -1473,7 +1473,7 @@ public class Loading1 : RalreLinMonoBehaviour
 		SandyLuaIO.gameFullBehaviourReport(ElviLix.GameCustomBehaviourEventContants.behEvt_enterGame, "Loading1.copyLuaZip_end", string.Empty, string.Empty);
 		if (loader != null)
 		{
-			loader.disposeAndDelCache(deleteCache: false);
+			loader.disposeAndDelCache(imm: false);
 		}
 		cacheLuaZip();
 	}
@@ -1819,7 +1819,7 @@ public class Loading1 : RalreLinMonoBehaviour
 		SandyLuaIO.gameCustomBehaviourReport(ElviLix.GameCustomBehaviourEventContants.behEvt_downloadServerList, ElviLix.GameCustomBehaviourContants.start_download_server_list, string.Empty, string.Empty, string.Empty);
 		if (serverListLoader != null)
 		{
-			serverListLoader.disposeAndDelCache(deleteCache: false);
+			serverListLoader.disposeAndDelCache(imm: false);
 		}
 		serverListLoader = new SandyLoader();
 		serverListLoader.removeAllEventListener();
@@ -1897,7 +1897,7 @@ public class Loading1 : RalreLinMonoBehaviour
 		SandyLuaIO.gameFullBehaviourReport(ElviLix.GameCustomBehaviourEventContants.behEvt_enterGame, "Loading1.unzipServerList", string.Empty, string.Empty);
 		if (serverListLoader != null)
 		{
-			serverListLoader.disposeAndDelCache(deleteCache: false);
+			serverListLoader.disposeAndDelCache(imm: false);
 		}
 		serverListLoader = new SandyLoader();
 		serverListLoader.removeAllEventListener();
@@ -1924,7 +1924,7 @@ public class Loading1 : RalreLinMonoBehaviour
 		}
 		if (serverListLoader != null)
 		{
-			serverListLoader.disposeAndDelCache(deleteCache: false);
+			serverListLoader.disposeAndDelCache(imm: false);
 		}
 		serverListLoader = new SandyLoader();
 		serverListLoader.removeAllEventListener();

@@ -210,7 +210,7 @@ public class Loading4 : RalreLinMonoBehaviour {
 
         SandyLuaIO.gameCustomBehaviourReport(GameCustomBehaviourEventContants.behEvt_enterGame, GameCustomBehaviourContants.beh_downPKG, currdownloadCacheURL, "", "");
 
-        TalnotiaSDK.SDKEventManager.AppflyerTrackSelfDefine("update_exp_start");
+        SDKEventManager.AppflyerTrackSelfDefine("update_exp_start");
 
         SandyLuaIO.gameFullBehaviourReport(GameCustomBehaviourEventContants.behEvt_enterGame, "Loading4._downNewRes3", "", "");
         resetPkgDown();
@@ -542,7 +542,7 @@ public class Loading4 : RalreLinMonoBehaviour {
 		}
 			
 		closeConfirmWin6();
-		TalnotiaSDK.SDKEventManager.AppflyerTrackSelfDefine("update_exp_end");
+		SDKEventManager.AppflyerTrackSelfDefine("update_exp_end");
         SandyLuaIO.gameStartReport(StartupContants.expPkg_crc_suc);
         
         OnPatchInstallSuccess();

@@ -27,10 +27,11 @@ public class MouseMapMove :SandyMonoBehaviour
 	}
 
 	/// <summary>
-	/// Lowercase, so Unity never calls it. The owner must call it each frame after setTarget.
+	/// Runs each frame; it pans only once setTarget has given it the object to move.
 	/// </summary>
-	public void update()
+	public void Update()
 	{
+		if(cams==null) return;
 		if(!SandyInputManager.Instance().enabled) return;
 		if(SandyInputManager.GetLeftMouseDown())
 		{
@@ -44,10 +45,10 @@ public class MouseMapMove :SandyMonoBehaviour
 			float movePos=(second.x-first.x)*MouseMapMove.speed;//计算这次需要移动的距离
 			Vector3 calculationPosition=cams.transform.position;
 			calculationPosition.x=calculationPosition.x+movePos;//计算移动后的位置
-			// A move applies only when the new x is below minPos.x and above maxPos.x. A rejected
+			// A move applies only when the new x is above minPos.x and below maxPos.x. A rejected
 			// step leaves first unchanged.
-			if(calculationPosition.x>=minPos.x)return;//判断是否超过边界
-			if(calculationPosition.x<=maxPos.x)return;//判断是否超过边界
+			if(calculationPosition.x<=minPos.x)return;//判断是否超过边界
+			if(calculationPosition.x>=maxPos.x)return;//判断是否超过边界
 			cams.transform.position= calculationPosition;//设置新的位置
 			// Each frame then moves by the drag since the last accepted step.
 			first=second;

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
-using Debugger;
 using ElviLix;
 using Random = UnityEngine.Random;
 

@@ -35,6 +35,7 @@ public class SandyClickUI : SandyMonoBehaviour
     	UGUIstatistics.addCommonAtlas("clickAtlas");
         GetComponent<SandyPanel>().depth = depth_n;
         GetComponent<SandyPanel>().sortingOrder = depth_n;
+        swfs.AddRange(GetComponentsInChildren<SandyMotion>(true));
     }
 
     /// <summary>

@@ -17,8 +17,8 @@ public class SandyCore
     public SandyPopupwinManager popupwin;
     public SandyModelLocator modelLocator;
 
-    public static VersionListVO httpVersion = new VersionListVO();
-    public static VersionListVO clientVersion = new VersionListVO();
+    public static VersionListVO httpVersion = new VersionListVO(false);
+    public static VersionListVO clientVersion = new VersionListVO(false);
     public static VersionListVO packclientVersion = new VersionListVO(true);
 
     /// <summary>

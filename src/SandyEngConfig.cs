@@ -1,5 +1,4 @@
 using UnityEngine;
-using EVVETEC;
 
 /// <summary>
 /// Static hooks and scene state. Each delegate field is null until assigned, so callers need to

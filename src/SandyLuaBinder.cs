@@ -85,62 +85,38 @@ public static class SandyLuaBinder {
 		}
 		else if (n == 21)
 		{
-			CameraCurveWrap.Register(L);
-			ModelCurveWrap.Register(L);
 
 			RalreLinComponentWrap.Register(L);
 			SandyTweenBaseWrap.Register(L);
-			SandyHBoxWrap.Register(L);
 			SandyPanelWrap.Register(L);
-			SandyVBoxWrap.Register(L);
 			SandyButtonWrap.Register(L);
-			SandyComboBoxWrap.Register(L);
 
 		}
 		else if (n == 22)
 		{
-			SandyInputWrap.Register(L);
 
-			SandyMenuWrap.Register(L);
-			SandyMenuItemWrap.Register(L);
 			SandyMotionWrap.Register(L);
 			SandyProgressBarWrap.Register(L);
-			SandyTabbarBtnWrap.Register(L);
-			SandyScrollViewWrap.Register(L);
 			SandyTextAreaWrap.Register(L);
 			SandyAccordionCellWrap.Register(L);
 
 		}
 		else if (n == 23)
 		{
-			SandyTweenScaleWrap.Register(L);
-			SandyTweenWidthWrap.Register(L);
 			SandyTweenHeightWrap.Register(L);
 			SandyTweenFillAmountWrap.Register(L);
-			SandyTweenRotationWrap.Register(L);
-			SandyTweenTextNumberWrap.Register(L);
 
 		}
 		else if (n == 24)
 		{
-			SandySearchWrap.Register(L);
-			SandyFadeoutTextWrap.Register(L);
-			SandyHTabbarWrap.Register(L);
-			SandyVTabbarWrap.Register(L);
 			SandyCheckBoxWrap.Register(L);
-			Sandy3DEffectInUICompWrap.Register(L);
-			SandySceneLoaderWrap.Register(L);
-			SandyTweenNumberWrap.Register(L);
 
 		}
 		else if (n == 25)
 		{
 			SandyGameCacheDataWrap.Register(L);
-			SandyPopupCellWrap.Register(L);
 			GameObjectProxyWrap.Register(L);
 			MouseScaleWrap.Register(L);
-			SmoothCameraWrap.Register(L);
-			SandyTweenShakeWrap.Register(L);
 			DepthOfFieldWrap.Register(L);
 			SandyCommandWrap.Register(L);
 			PatchesVOWrap.Register(L);
@@ -151,9 +127,6 @@ public static class SandyLuaBinder {
 			SandyCameraWrap.Register(L);
 			MouseOrbitWrap.Register(L);
 			SandyUIRootWrap.Register(L);
-			SandyTableScrollWrap.Register(L);
-			UIRadarWrap.Register(L);
-			SandyLuaUnityWrap.Register(L);
 			DisposeDataWrap.Register(L);
 			StringUtilsWrap.Register(L);
 
@@ -161,7 +134,6 @@ public static class SandyLuaBinder {
 		else if (n == 27)
 		{
 			SandyMonoBehaviourWrap.Register(L);
-			SpriteMeshMaskWrap.Register(L);
 			RogoDigital_Lipsync_LipSyncWrap.Register(L);
 
 		}
@@ -177,7 +149,6 @@ public static class SandyLuaBinder {
 		{
 			SandyLuaIOWrap.Register(L);
 			BundleGroupLoaderWrap.Register(L);
-			DownloadFileProxyWrap.Register(L);
 			EffectSoundWrap.Register(L);
 
 		}
@@ -191,28 +162,17 @@ public static class SandyLuaBinder {
 		}
 		else if (n == 31)
 		{
-			SandyChatTextAreaWrap.Register(L);
-			SandyChatTextItemWrap.Register(L);
-			SandyChatTextAreaScrollWrap.Register(L);
-			SandyChatTextItemScrollWrap.Register(L);
 			SandyAssetLoaderWrap.Register(L);
 
 		}
 		else if (n == 32)
 		{
-			SandyDOTweenTextWrap.Register(L);
-			SandyDOTweenPathWrap.Register(L);
-			SandyDOTweenBezier2DWrap.Register(L);
-			SandyImageFrameWrap.Register(L);
 			SandyUIToolsWrap.Register(L);
 			CompGroupWrap.Register(L);
-			SandyPageBarWrap.Register(L);
 
 		}
 		else if (n == 33)
 		{
-			SandyHBoxScrollWrap.Register(L);
-			SandyModelRotationWrap.Register(L);
 			SandyAccordionWrap.Register(L);
 			SandySoundWrap.Register(L);
 			SandyPopupwinWrap.Register(L);
@@ -222,22 +182,14 @@ public static class SandyLuaBinder {
 		}
 		else if (n == 34)
 		{
-			ModelInfoEditorWrap.Register(L);
 			EffectInfoEditorWrap.Register(L);
-			PrefabLightmapDataWrap.Register(L);
 
 			SandySocketReceiveDataProxyWrap.Register(L);
 			SceneAssetsWrap.Register(L);
-			SkyAssetsWrap.Register(L);
 
 		}
 		else if (n == 35)
 		{
-			SandyChatTextAreaBaseWrap.Register(L);
-			SandyTextImgItemBaseWrap.Register(L);
-			SandyDOTweenBaseWrap.Register(L);
-			SandyScrollContainerBaseHWrap.Register(L);
-			SandyShowCompBaseWrap.Register(L);
 
 		}
 		else if (n == 36)
@@ -245,7 +197,6 @@ public static class SandyLuaBinder {
 			ByteArrayWrap.Register(L);
 			VersionListVOWrap.Register(L);
 			uploadingPhotoWrap.Register(L);
-			ClientProfilerWrap.Register(L);
 
 		}
 		else if (n == 37)
@@ -258,10 +209,7 @@ public static class SandyLuaBinder {
 		else if (n == 38)
 		{
 			SandyItemRenderWrap.Register(L);
-			SandyDragComponentWrap.Register(L);
-			SandyScrollContainerBaseVWrap.Register(L);
 			SandyScrollContainerBaseWrap.Register(L);
-			SandyChatTextItemBaseWrap.Register(L);
 			SandyTextImgAreaBaseWrap.Register(L);
 
 		}
@@ -277,7 +225,6 @@ public static class SandyLuaBinder {
 		{
 			RalreLinMonoBehaviourWrap.Register(L);
 			UpdateVerControlWrap.Register(L);
-			SandyVideoPlayerWrap.Register(L);
 
 		}
 		else if (n == 41)
@@ -300,54 +247,36 @@ public static class SandyLuaBinder {
 		{
 			SandyThemeManagerWrap.Register(L);
 			tailorWrap.Register(L);
-			GuideHighlightMaskWrap.Register(L);
 
 		}
 		else if (n == 44)
 		{
 			SandyIOWrap.Register(L);
 			UpdateVerFileWrap.Register(L);
-			SandyHBoxScaleScrollWrap.Register(L);
 
 		}
 		else if (n == 45)
 		{
-			CameraShakeWrap.Register(L);
-			UGUIstatisticsItem2Wrap.Register(L);
 		}
 		else if (n == 46)
 		{
-			SandyVBoxScrollWrap.Register(L);
-			SandyTextListWrap.Register(L);
-			SandyToggleAssImageWrap.Register(L);
-			SandyToggleButtonWrap.Register(L);
 			SandyVideoWrap.Register(L);
 			
 		}
 		else if (n == 47)
 		{
-			SandyDOTweenMoveWrap.Register(L);
-			SandyDOTweenQueueWrap.Register(L);
-			SandyDOTweenRotationWrap.Register(L);
-			SandyDOTweenScaleWrap.Register(L);
-			SandyDOTweenShakeWrap.Register(L);
 
 		}
 		else if (n == 48)
 		{
-			SandyGridWrap.Register(L);
-			SandyGridScrollWrap.Register(L);
 			SandyTweenBezier2DWrap.Register(L);
 			SandyFloatTipWrap.Register(L);
-			SandyMotion_boneWrap.Register(L);
 
 		}
 		else if (n == 49)
 		{
 			SandyLoaderWrap.Register(L);
-			SandyTweenAlphaWrap.Register(L);
 			SandyTweenMoveWrap.Register(L);
-			SandyTweenRectTransformWrap.Register(L);
 
 		}
 		else if (n == 50)
@@ -360,10 +289,8 @@ public static class SandyLuaBinder {
 		else if (n == 51)
 		{
 			MouseBaseWrap.Register(L);
-			PostEffectsBaseWrap.Register(L);
 			SandyGameWrap.Register(L);
 			SandyBaseLuaWrap.Register(L);
-			HEffectBillboardWrap.Register(L);
 		}
 		else if (n == 52)
 		{
@@ -373,7 +300,6 @@ public static class SandyLuaBinder {
 		}
 		else if (n == 53)
 		{
-			DynamicBoneWrap.Register(L);
 			ResTempDataWrap.Register(L);
 		}
 		else if (n == 54)
@@ -410,15 +336,9 @@ public static class SandyLuaBinder {
 		{
             SandyRoleShadowWrap.Register(L);
             SandyShadowCompWrap.Register(L);
-			SandySceneRenderManagerWrap.Register(L);
 			Pathfinding_AIBaseWrap.Register(L);
 			Pathfinding_AIPathWrap.Register(L);
 			Pathfinding_SeekerWrap.Register(L);
-			AIPathFixWrap.Register(L);
-			SandyAstarProxyWrap.Register(L);
-			SandyAstarSeekerControlWrap.Register(L);
-			OnColliderProxyWrap.Register(L);
-			AstarPathWrap.Register(L);
 		}
 		L.EndModule();
 		// These labels run from "LuaBinder20" to "LuaBinder59". They never clash with BindUnity1's
@@ -581,7 +501,6 @@ public static class SandyLuaBinder {
 		WatchFun.start();
 		L.BeginModule(null);		
 		L.BeginModule("ElviLix");
-		ElviLix_SkinnedMeshDataWrap.Register(L);
 		L.EndModule();
 		// Opened and closed with nothing registered inside. The pair must stay balanced like the
 		// others.
@@ -641,8 +560,6 @@ public static class SandyLuaBinder {
 		L.EndModule();
 		L.EndModule();
 		L.BeginModule("ModelInfoEditor");
-		ModelInfoEditor_animInfoWrap.Register(L);
-		ModelInfoEditor_ModelInfoWrap.Register(L);
 		L.EndModule();
 		// The event data wraps and the four delegate factories below all go in while
 		// UIEventListener is the open module.

@@ -5,7 +5,6 @@ using System.IO;
 using System.Text;
 using UnityEngine;
 using LuaInterface;
-using SDPROTO;
 using DG.Tweening;
 using UnityEngine.UI;
 

@@ -55,7 +55,10 @@ public class SandyPostProcessComp : MonoBehaviour
     void OnRenderImage(RenderTexture source, RenderTexture destination)
     {        
         if (!bEnableBloom)
+        {
+            Graphics.Blit(source, destination);
             return;
+        }
         // With downsampleSize 2, a 1920x1080 source blurs at 960x540.
         int width = source.width / downsampleSize;
         int height = source.height / downsampleSize;        

@@ -170,31 +170,29 @@ public class SandyRoleMaterial : MonoBehaviour
                     if (_materials == null)
                         return;
 
+                    _DissolvedTime = _DissolvedTime + Time.deltaTime;
                     for (int i = 0; i < _materials.Length; ++i)
                     {
                         updateOne(_materials[i]);
+                    }
+                    if (_DissolvedTime >= 1.2)
+                    {
+                        _bPlayingDissolved = false;
+                        _DissolvedTime = -1;
                     }
 				}        
 		}
 
         
         /// <summary>
-        /// The dissolve time grows by the frame delta. Once it reaches 1.2 the dissolve stops and
-        /// the time is reset to -1.
+        /// Update advances the dissolve time by the frame delta, once a frame for all materials.
+        /// Once it reaches 1.2 the dissolve stops and the time is reset to -1.
         /// </summary>
         void updateOne(Material _material)
         {
             if (_material == null)
                 return;
-            float delta = Time.deltaTime;
-            _DissolvedTime = _DissolvedTime + delta;
             _material.SetFloat(_DissolvedTimeName, _DissolvedTime);
-
-            if (_DissolvedTime >= 1.2)
-            {
-                _bPlayingDissolved = false;
-                _DissolvedTime = -1;
-            }
         }
 
 		public void resetEffect ( bool bResetShader = true ){

@@ -1,5 +1,4 @@
 using UnityEngine;
-using EVVETEC;
 
 /// <summary>
 /// 对于特殊版本
@@ -59,7 +58,7 @@ public class SandyVer
     public static string getBuglyId()
     {
         // GameLoading.sdk must exist before this is called.
-        return EVVETEC.GameLoading.sdk.GetBuglyID();
+        return GameLoading.sdk.GetBuglyID();
     }
 
     public static bool isCN()

@@ -1,4 +1,3 @@
-using SimpleJSON;
 
 /// <summary>
 /// Holds the client update pack address; init does nothing.

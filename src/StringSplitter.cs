@@ -86,12 +86,9 @@ class StringSplitter
     {
         int pieces = 0;
         int last = 0;
-        // stop excludes the last separator.Length start positions. With "a,b" and "," stop is 2,
-        // so index 1 is checked; a separator ending exactly at the string's end is not matched,
-        // and "a," yields one piece "a,".
         int stop = value.Length - separator.Length;
 
-        for (int i = 0; i < stop; i++)
+        for (int i = 0; i <= stop; i++)
         {
             bool match = true;
             for (int j = 0; (j < separator.Length) && ((j + i) < value.Length); j++)
@@ -128,7 +125,7 @@ class StringSplitter
         int last = 0;
         int stop = value.Length - separator.Length;
 
-        for (int i = 0; i < stop; i++)
+        for (int i = 0; i <= stop; i++)
         {
             bool match = true;
             for (int j = 0; (j < separator.Length) && ((j + i) < value.Length); j++)
@@ -315,7 +312,7 @@ class StringSplitter
         int last = 0;
         int stop = value.Length - separator.Length;
 
-        for (int i = 0; i < stop; i++)
+        for (int i = 0; i <= stop; i++)
         {
             bool match = true;
             for (int j = 0; (j < separator.Length) && ((j + i) < value.Length); j++)
@@ -354,7 +351,7 @@ class StringSplitter
         int last = 0;
         int stop = value.Length - separator.Length;
 
-        for (int i = 0; i < stop; i++)
+        for (int i = 0; i <= stop; i++)
         {
             bool match = true;
             for (int j = 0; (j < separator.Length) && ((j + i) < value.Length); j++)

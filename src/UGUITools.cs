@@ -16,4 +16,21 @@ public class UGUITools
         }
         return false;
     }
+
+    /// <summary>
+    /// The object's path from its root, such as "UIRoot/panel/btnOK"; empty for none.
+    /// </summary>
+    public static string GetHierarchy(UnityEngine.GameObject obj)
+    {
+        if (obj == null)
+        {
+            return string.Empty;
+        }
+        string path = obj.name;
+        for (UnityEngine.Transform t = obj.transform.parent; t != null; t = t.parent)
+        {
+            path = t.name + "/" + path;
+        }
+        return path;
+    }
 }

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using ElviLix;
-using Pathfinding.Ionic.Zip;
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -209,7 +208,7 @@ public class XCurlDownloader : MonoBehaviour
                     mListener.OnStartPatchCrc();
                 }
                 //校验crc
-                yield return StartCoroutine(CheckCrc(localPath));
+                yield return StartCoroutine(isEXP ? checkCrc2(localPath) : CheckCrc(localPath));
 
                 SandyIO.DeleteFile(tmp_localPath);
                 if (downfileCrc != Crc)

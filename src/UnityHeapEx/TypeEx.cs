@@ -12,8 +12,8 @@ namespace UnityHeapEx
     public static class TypeEx
     {
         /// <summary>
-        /// Base-class fields are yielded before the type's own fields, walking up to object;
-        /// private fields of a base class only appear through this recursion.
+        /// Base-class fields are yielded before the type's own fields, walking up to object; each
+        /// level yields only the fields it declares, so an inherited field appears once.
         /// </summary>
         public static IEnumerable<FieldInfo> EnumerateAllFields(this Type type)
         {
@@ -24,7 +24,7 @@ namespace UnityHeapEx
                     yield return field;
             }
 
-            foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 yield return field;
         }
 
@@ -33,6 +33,8 @@ namespace UnityHeapEx
             string displayName;
 
             displayName = type.Name;
+            int tick = displayName.IndexOf('`');
+            if (tick > 0) displayName = displayName.Substring(0, tick);
 
             displayName = displayName.Replace("<", "(").Replace(">", ")");
 

@@ -32,7 +32,7 @@ namespace LuaInterface
             if (disposed) return;
             if (Interlocked.Decrement(ref count) > 0) return;
             disposed = true;
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
             if (luaState != null) luaState.ReleaseRef(this, reference, true);
         }
 

@@ -66,7 +66,8 @@ namespace UnityEngine
         [Obsolete("Use Application.logMessageReceived")]
         public static void RegisterLogCallback(LogCallback handler) { legacyLogCallback = handler; }
 
-        public static RuntimePlatform platform { get { return RuntimePlatform.WindowsEditor; } }
+        /// <summary>WindowsEditor unless the Player's settings say otherwise (PlayerHost.SetPlatform).</summary>
+        public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.WindowsEditor;
         public static bool isEditor { get { return true; } }
         public static bool isPlaying { get { return true; } }
         public static bool isMobilePlatform { get { return false; } }

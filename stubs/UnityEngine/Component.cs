@@ -143,5 +143,28 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine) { PlayerHost.coroutines.Stop(this, routine); }
         public void StopCoroutine(string methodName) { PlayerHost.coroutines.Stop(this, methodName); }
         public void StopAllCoroutines() { PlayerHost.coroutines.StopAll(this); }
+
+        // Invoke runs as a coroutine named "invoke:<method>", so CancelInvoke can stop it by name.
+        public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
+
+        public void InvokeRepeating(string methodName, float time, float repeatRate)
+        {
+            PlayerHost.coroutines.Start(this, invokeRoutine(methodName, time, repeatRate), "invoke:" + methodName);
+        }
+
+        IEnumerator invokeRoutine(string methodName, float time, float repeatRate)
+        {
+            yield return new WaitForSeconds(time);
+            while (true)
+            {
+                PlayerHost.SendLifecycle(this, methodName);
+                if (repeatRate < 0f) yield break;
+                yield return new WaitForSeconds(repeatRate);
+            }
+        }
+
+        public void CancelInvoke() { PlayerHost.coroutines.StopNamed(this, "invoke:"); }
+        public void CancelInvoke(string methodName) { PlayerHost.coroutines.Stop(this, "invoke:" + methodName); }
+        public bool IsInvoking(string methodName) { return PlayerHost.coroutines.IsRunning(this, "invoke:" + methodName); }
     }
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Animator : Behaviour
+    public partial class Animator : Behaviour
     {
         readonly Dictionary<string, float> floats = new Dictionary<string, float>();
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
@@ -29,9 +29,19 @@ namespace UnityEngine
         public void Play(string stateName, int layer, float normalizedTime) { currentStateName = stateName; }
     }
 
-    public sealed class Animation : Behaviour
+    public sealed class Animation : Behaviour, System.Collections.IEnumerable
     {
         string playing;
+        readonly List<AnimationState> states = new List<AnimationState>();
+
+        /// <summary>The clip becomes a state of that name (replacing one of the same name).</summary>
+        public void AddClip(AnimationClip clip, string newName)
+        {
+            states.RemoveAll(s => s.name == newName);
+            states.Add(new AnimationState(clip, newName));
+        }
+
+        public System.Collections.IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
 
         public bool playAutomatically { get; set; } = true;
         public bool isPlaying { get { return playing != null; } }
@@ -42,7 +52,7 @@ namespace UnityEngine
         public void Stop(string name) { if (playing == name) playing = null; }
     }
 
-    public sealed class ParticleSystem : Component
+    public sealed partial class ParticleSystem : Component
     {
         bool playing;
         bool paused;
@@ -70,6 +80,8 @@ namespace UnityEngine
 
     public sealed class AudioClip : Object
     {
+        public delegate void PCMReaderCallback(float[] data);
+        public delegate void PCMSetPositionCallback(int position);
         public float length { get; internal set; }
         public int samples { get; internal set; }
         public int channels { get; internal set; } = 2;
@@ -121,12 +133,18 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
+        /// <summary>The world-space box that raycasts test; a point at the transform for a plain collider.</summary>
+        public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
     }
 
     public class BoxCollider : Collider
     {
         public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
+        public override Bounds bounds
+        {
+            get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale)); }
+        }
     }
 
     public class Collider2D : Behaviour
@@ -177,17 +195,81 @@ namespace UnityEngine
         public Transform transform { get { return collider != null ? collider.transform : null; } }
     }
 
-    /// <summary>Nothing is simulated: raycasts hit nothing.</summary>
+    /// <summary>Nothing is simulated: a raycast tests the ray against the world bounds of the enabled colliders
+    /// on active objects whose layer is in the mask, nearest first.</summary>
     public static class Physics
     {
-        public static bool Raycast(Vector3 origin, Vector3 direction) { return false; }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return false; }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = new RaycastHit(); return false; }
-        public static bool Raycast(Ray ray, float maxDistance) { return false; }
-        public static bool Raycast(Ray ray, float maxDistance, int layerMask) { return false; }
+        public const int DefaultRaycastLayers = -5;
+
+        public static bool Raycast(Vector3 origin, Vector3 direction) { return Raycast(origin, direction, Mathf.Infinity); }
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return Raycast(origin, direction, maxDistance, DefaultRaycastLayers); }
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { return RaycastAll(new Ray(origin, direction), maxDistance, layerMask).Length > 0; }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, Mathf.Infinity); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
+        {
+            RaycastHit[] hits = RaycastAll(ray, maxDistance, layerMask);
+            hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
+            return hits.Length > 0;
+        }
+        public static bool Raycast(Ray ray, float maxDistance) { return Raycast(ray.origin, ray.direction, maxDistance); }
+        public static bool Raycast(Ray ray, float maxDistance, int layerMask) { return Raycast(ray.origin, ray.direction, maxDistance, layerMask); }
+        public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, Mathf.Infinity); }
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return RaycastAll(ray, maxDistance, DefaultRaycastLayers); }
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { return RaycastAll(new Ray(origin, direction), maxDistance, layerMask); }
+
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
+        {
+            List<RaycastHit> hits = new List<RaycastHit>();
+            foreach (GameObject go in GameObject.AllSceneObjects())
+            {
+                if (!go.activeInHierarchy || (layerMask & (1 << go.layer)) == 0) continue;
+                foreach (Collider c in go.GetComponents<Collider>())
+                {
+                    float distance;
+                    if (c.enabled && intersect(c.bounds, ray, out distance) && distance <= maxDistance)
+                        hits.Add(new RaycastHit { collider = c, distance = distance, point = ray.GetPoint(distance), normal = -ray.direction });
+                }
+            }
+            hits.Sort((a, b) => a.distance.CompareTo(b.distance));
+            return hits.ToArray();
+        }
+
+        // Slab test of the ray against the box: the distance to the entry point (0 when the origin is inside).
+        static bool intersect(Bounds b, Ray ray, out float distance)
+        {
+            float near = 0f, far = float.PositiveInfinity;
+            Vector3 min = b.min, max = b.max, o = ray.origin, d = ray.direction;
+            for (int i = 0; i < 3; i++)
+            {
+                if (Mathf.Abs(d[i]) < 1e-8f)
+                {
+                    if (o[i] < min[i] || o[i] > max[i]) { distance = 0f; return false; }
+                    continue;
+                }
+                float t1 = (min[i] - o[i]) / d[i], t2 = (max[i] - o[i]) / d[i];
+                if (t1 > t2) { float t = t1; t1 = t2; t2 = t; }
+                near = Mathf.Max(near, t1);
+                far = Mathf.Min(far, t2);
+                if (near > far) { distance = 0f; return false; }
+            }
+            distance = near;
+            return true;
+        }
+    }
+
+    /// <summary>The IMGUI text editor as far as copying goes: Copy puts the selection on GUIUtility's clipboard.</summary>
+    public class TextEditor
+    {
+        int selectStart, selectEnd;
+        public string text { get; set; } = "";
+        public void SelectAll() { selectStart = 0; selectEnd = text.Length; }
+        public void Copy() { if (selectEnd > selectStart) GUIUtility.systemCopyBuffer = text.Substring(selectStart, selectEnd - selectStart); }
+    }
+
+    public static class GUIUtility
+    {
+        public static string systemCopyBuffer { get; set; } = "";
     }
 
     public sealed class GUILayoutOption
@@ -195,7 +277,7 @@ namespace UnityEngine
         internal GUILayoutOption() { }
     }
 
-    /// <summary>Nothing is drawn: buttons are never pressed.</summary>
+    /// <summary>Nothing is drawn; a button is pressed only by PlayerHost.ClickGUIButton.</summary>
     public static class GUILayout
     {
         public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
@@ -204,13 +286,13 @@ namespace UnityEngine
         public static void EndHorizontal() { }
         public static void BeginVertical(params GUILayoutOption[] options) { }
         public static void EndVertical() { }
-        public static bool Button(string text, params GUILayoutOption[] options) { return false; }
+        public static bool Button(string text, params GUILayoutOption[] options) { return PlayerHost.TakeGUIClick(text); }
         public static void Label(string text, params GUILayoutOption[] options) { }
     }
 
     public static class GUI
     {
-        public static bool Button(Rect position, string text) { return false; }
+        public static bool Button(Rect position, string text) { return PlayerHost.TakeGUIClick(text); }
         public static void Label(Rect position, string text) { }
     }
 }

@@ -195,6 +195,17 @@ namespace UnityEngine
                 if (co.owner == owner && co.methodName == methodName) Finish(co);
         }
 
+        internal void StopNamed(MonoBehaviour owner, string prefix)
+        {
+            foreach (Coroutine co in running.ToArray())
+                if (co.owner == owner && co.methodName != null && co.methodName.StartsWith(prefix)) Finish(co);
+        }
+
+        internal bool IsRunning(MonoBehaviour owner, string methodName)
+        {
+            return running.Exists(co => co.owner == owner && co.methodName == methodName);
+        }
+
         internal void StopAll(MonoBehaviour owner)
         {
             foreach (Coroutine co in running.ToArray())

@@ -36,6 +36,9 @@ namespace UnityEngine
         public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed", StackHere()); }
         public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message, StackHere()); }
 
+        /// <summary>Pauses the editor in Unity; the stand-in has no editor to pause.</summary>
+        public static void Break() { }
+
         static string StackHere() { return new System.Diagnostics.StackTrace(2, true).ToString(); }
 
         static void Write(LogType type, object message, string stackTrace)

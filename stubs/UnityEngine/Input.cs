@@ -21,7 +21,7 @@ namespace UnityEngine
         public int tapCount { get; set; }
     }
 
-    /// <summary>Axes and mouse-button releases are set through PlayerHost.SetAxis / SetMouseButtonUp.</summary>
+    /// <summary>Axes and mouse buttons are set through PlayerHost.SetAxis / SetMouseButton / SetMouseButtonUp.</summary>
     public static class Input
     {
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
@@ -32,29 +32,50 @@ namespace UnityEngine
 
         internal static void SetMouseButtonUp(int button) { buttonsUpNextFrame.Add(button); }
 
+        static readonly HashSet<int> buttonsHeld = new HashSet<int>();
+        static readonly HashSet<int> buttonsDownThisFrame = new HashSet<int>();
+        static readonly HashSet<int> buttonsDownNextFrame = new HashSet<int>();
+
+        /// <summary>Pressed: down during the next frame, then held; released: up during the next frame.</summary>
+        internal static void SetMouseButton(int button, bool down)
+        {
+            if (down) { buttonsDownNextFrame.Add(button); return; }
+            buttonsHeld.Remove(button);
+            buttonsUpNextFrame.Add(button);
+        }
+
+        static Touch[] touches = new Touch[0];
+        internal static void SetTouches(Touch[] t) { touches = t ?? new Touch[0]; }
+
         /// <summary>Called as a frame begins (from Time.Advance) and ends.</summary>
         internal static void BeginFrame()
         {
             buttonsUpThisFrame.Clear();
             buttonsUpThisFrame.UnionWith(buttonsUpNextFrame);
             buttonsUpNextFrame.Clear();
+            buttonsDownThisFrame.Clear();
+            buttonsDownThisFrame.UnionWith(buttonsDownNextFrame);
+            buttonsHeld.UnionWith(buttonsDownNextFrame);
+            buttonsDownNextFrame.Clear();
         }
 
-        internal static void EndFrame() { buttonsUpThisFrame.Clear(); }
+        internal static void EndFrame() { buttonsUpThisFrame.Clear(); buttonsDownThisFrame.Clear(); }
 
         public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
         public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
 
-        public static bool GetMouseButton(int button) { return false; }
-        public static bool GetMouseButtonDown(int button) { return false; }
+        public static bool GetMouseButton(int button) { return buttonsHeld.Contains(button); }
+        public static bool GetMouseButtonDown(int button) { return buttonsDownThisFrame.Contains(button); }
         public static bool GetMouseButtonUp(int button) { return buttonsUpThisFrame.Contains(button); }
 
-        public static Vector3 mousePosition { get { return PlayerHost.mousePosition; } }
+        /// <summary>As on a device, the first touch moves the mouse position.</summary>
+        public static Vector3 mousePosition { get { return touches.Length > 0 ? (Vector3)touches[0].position : PlayerHost.mousePosition; } }
+        public static Vector3 acceleration { get { return PlayerHost.acceleration; } }
 
-        public static int touchCount { get { return 0; } }
+        public static int touchCount { get { return touches.Length; } }
         public static bool touchSupported { get { return false; } }
         public static bool multiTouchEnabled { get; set; } = true;
-        public static Touch GetTouch(int index) { return new Touch(); }
+        public static Touch GetTouch(int index) { return touches[index]; }
 
         public static bool anyKey { get { return false; } }
         public static bool anyKeyDown { get { return false; } }

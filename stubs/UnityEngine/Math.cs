@@ -232,6 +232,15 @@ namespace UnityEngine
             return new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(h));
         }
 
+        /// <summary>The angle in degrees and the unit axis of the rotation (axis x for none).</summary>
+        public void ToAngleAxis(out float angle, out Vector3 axis)
+        {
+            float cw = Mathf.Clamp(w, -1f, 1f);
+            angle = 2f * (float)Math.Acos(cw) * Mathf.Rad2Deg;
+            float s = (float)Math.Sqrt(1f - cw * cw);
+            axis = s < 0.0001f ? new Vector3(1, 0, 0) : new Vector3(x / s, y / s, z / s);
+        }
+
         /// <summary>Unity order: z first, then x, then y.</summary>
         public static Quaternion Euler(float x, float y, float z)
         {

@@ -12,7 +12,7 @@ namespace UnityEngine
     /// frameTime, runs pending scene loads, Start for new behaviours, Update, coroutines, LateUpdate,
     /// OnGUI, end-of-frame coroutines and finally the destroys that are due.
     /// </summary>
-    public static class PlayerHost
+    public static partial class PlayerHost
     {
         /// <summary>deltaTime of every frame (fixed, so runs are deterministic).</summary>
         public static float frameTime = 1f / 30f;
@@ -37,6 +37,9 @@ namespace UnityEngine
             Application.SetPaths(dataPath, streamingAssetsPath, persistentDataPath);
         }
 
+        /// <summary>The platform the game believes it runs on (default WindowsEditor; Android or IPhonePlayer take the phone paths).</summary>
+        public static void SetPlatform(RuntimePlatform platform) { Application.platform = platform; }
+
         /// <summary>The output's Resources folder (default: AppContext.BaseDirectory + "/Resources").</summary>
         public static void SetResourcesRoot(string path) { resourcesRoot = path; }
         internal static string ResourcesRoot { get { return resourcesRoot; } }
@@ -51,6 +54,12 @@ namespace UnityEngine
         /// <summary>Input.GetMouseButtonUp(button) is true during the next Frame() only.</summary>
         public static void SetMouseButtonUp(int button) { Input.SetMouseButtonUp(button); }
 
+        /// <summary>Presses (down during the next Frame(), held after) or releases a mouse button.</summary>
+        public static void SetMouseButton(int button, bool down) { Input.SetMouseButton(button, down); }
+
+        /// <summary>Input.touchCount/GetTouch report these touches until they are set again (none: no touch).</summary>
+        public static void SetTouches(params Touch[] touches) { Input.SetTouches(touches); }
+
         // ---- the frame ----
 
         public static void Frame()
@@ -58,6 +67,7 @@ namespace UnityEngine
             Time.Advance(frameTime);
             Input.BeginFrame();
             SceneLoader.RunPendingLoad();
+            MainThreadQueue.Run();
 
             foreach (MonoBehaviour b in behaviours.ToArray())
             {
@@ -70,6 +80,7 @@ namespace UnityEngine
             RunAll("Update");
             coroutines.Step(false);
             RunAll("LateUpdate");
+            RenderCameras();
             RunAll("OnGUI");
             coroutines.Step(true);
             Input.EndFrame();

@@ -103,6 +103,13 @@ namespace UnityEngine
         public float farClipPlane { get; set; } = 1000f;
         public RenderTexture targetTexture { get; set; }
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
+        public bool useOcclusionCulling { get; set; } = true;
+
+        /// <summary>A ray from the screen point (ScreenToWorldPoint at the near plane) along the camera's forward.</summary>
+        public Ray ScreenPointToRay(Vector3 position)
+        {
+            return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane)), transform.rotation * Vector3.forward);
+        }
 
         public int pixelWidth { get { return (int)(Screen.width * rect.width); } }
         public int pixelHeight { get { return (int)(Screen.height * rect.height); } }
@@ -331,11 +338,13 @@ namespace UnityEngine
     }
 
     /// <summary>A blank texture of the given size; pixels are kept as plain values.</summary>
-    public sealed class Texture2D : Texture
+    public sealed partial class Texture2D : Texture
     {
         Color[] pixels;
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
+
+        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain, bool linear) : this(width, height, textureFormat, mipChain) { }
 
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
         {
@@ -355,11 +364,12 @@ namespace UnityEngine
         public void SetPixels32(Color32[] colors) { SetPixels(Array.ConvertAll(colors, c => (Color)c)); }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
+        public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
         public bool Resize(int w, int h) { width = w; height = h; pixels = new Color[w * h]; return true; }
         public bool LoadImage(byte[] data) { return ImageSize.Read(data, this); }
     }
 
-    public sealed class RenderTexture : Texture
+    public sealed partial class RenderTexture : Texture
     {
         public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
     }
@@ -370,6 +380,7 @@ namespace UnityEngine
         public Rect rect { get; internal set; }
         public Vector2 pivot { get; internal set; }
         public float pixelsPerUnit { get; internal set; } = 100f;
+        public Texture2D associatedAlphaSplitTexture { get; internal set; }
         public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0)); } }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return Create(texture, rect, pivot, 100f); }

@@ -215,6 +215,7 @@ namespace UnityEngine
     /// <summary>Layout values are kept as plain values; nothing is laid out.</summary>
     public sealed class RectTransform : Transform
     {
+        public delegate void ReapplyDrivenProperties(RectTransform driven);
         public Vector2 anchoredPosition { get; set; }
         public Vector2 sizeDelta { get; set; }
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);

@@ -29,6 +29,7 @@ namespace UnityEngine
     [RequireComponent(typeof(RectTransform))]
     public sealed class Canvas : Behaviour
     {
+        public delegate void WillRenderCanvases();
         public RenderMode renderMode { get; set; }
         public Camera worldCamera { get; set; }
         public float planeDistance { get; set; } = 100f;
@@ -38,6 +39,7 @@ namespace UnityEngine
         public int sortingLayerID { get; set; }
         public string sortingLayerName { get; set; } = "Default";
         public bool pixelPerfect { get; set; }
+        public bool overridePixelPerfect { get; set; }
         public bool isRootCanvas { get { return transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null; } }
     }
 
@@ -174,8 +176,23 @@ namespace UnityEngine.UI
     {
         [SerializeField] bool m_Interactable = true;
 
+        public enum Transition
+        {
+            None = 0,
+            ColorTint = 1,
+            SpriteSwap = 2,
+            Animation = 3,
+        }
+
+        [SerializeField] Graphic m_TargetGraphic;
+
         public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
-        public Graphic targetGraphic { get; set; }
+        /// <summary>Defaults to the Graphic on the same object, as Unity's Reset sets it in the editor.</summary>
+        public Graphic targetGraphic { get { if (m_TargetGraphic == null) m_TargetGraphic = GetComponent<Graphic>(); return m_TargetGraphic; } set { m_TargetGraphic = value; } }
+        public Image image { get { return targetGraphic as Image; } set { m_TargetGraphic = value; } }
+        public Transition transition { get; set; } = Transition.ColorTint;
+        public ColorBlock colors { get; set; } = ColorBlock.defaultColorBlock;
+        public SpriteState spriteState { get; set; }
 
         public virtual bool IsInteractable()
         {
@@ -330,6 +347,8 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
+        public delegate char OnValidateInput(string text, int charIndex, char addedChar);
+        public enum ContentType { Standard = 0, IntegerNumber = 2, DecimalNumber = 3, Alphanumeric = 4, Password = 7 }
         [Serializable]
         public class SubmitEvent : UnityEvent<string> { }
 
@@ -415,7 +434,7 @@ namespace UnityEngine.UI
         public float scaleFactor { get; set; } = 1f;
     }
 
-    /// <summary>Nothing is drawn, so a raycast hits nothing.</summary>
+    /// <summary>Hits the active raycast-target Graphics of its canvas whose screen rect holds the point and that accept it (IsRaycastLocationValid), topmost (last in hierarchy order) first.</summary>
     [RequireComponent(typeof(Canvas))]
     public class GraphicRaycaster : BaseRaycaster
     {
@@ -426,6 +445,25 @@ namespace UnityEngine.UI
             get { Canvas c = GetComponent<Canvas>(); return c == null || c.renderMode == RenderMode.ScreenSpaceOverlay ? null : c.worldCamera; }
         }
 
-        public override void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList) { }
+        public override void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList)
+        {
+            Camera cam = eventCamera;
+            Vector2 p = eventData.position;
+            Graphic[] graphics = GetComponentsInChildren<Graphic>();
+            for (int i = graphics.Length - 1; i >= 0; i--)
+            {
+                Graphic g = graphics[i];
+                RectTransform rt = g.rectTransform;
+                if (!g.isActiveAndEnabled || !g.raycastTarget || rt == null) continue;
+                if (!RectTransformUtility.RectangleContainsScreenPoint(rt, p, cam) || !g.IsRaycastLocationValid(p, cam)) continue;
+                RaycastResult hit = new RaycastResult();
+                hit.gameObject = g.gameObject;
+                hit.module = this;
+                hit.index = resultAppendList.Count;
+                hit.depth = i;
+                hit.screenPosition = p;
+                resultAppendList.Add(hit);
+            }
+        }
     }
 }
