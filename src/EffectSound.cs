@@ -15,7 +15,7 @@ public class EffectSound {
 
     public bool checkedd;
 
-    public ResTempData resData = new ResTempData();
+    public ResTempData resData = new ResTempData { volume = 0f };
 
     public EffectInfoEditor effect;
 

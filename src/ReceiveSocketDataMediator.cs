@@ -31,11 +31,10 @@ public class ReceiveSocketDataMediator : SandyCommand
         if (ReceiveSocketDataMediator.flag1) {
             if (receiveData.getMsgHead() == ServerInterface.keeyConnectMsg) {
 
-                if (receiveData.getItemData(3) != null) {
+                // Items 0-3 are the header (three shorts and a byte); the time is item 4.
+                if (receiveData.getItemData(4) != null) {
 
-                    // Unboxing with (long) needs item 3 to be a boxed long; any other boxed type
-                    // throws InvalidCastException.
-                    SandyTimeUtils.serverTime = (long)receiveData.getItemData(3);
+                    SandyTimeUtils.serverTime = (long)receiveData.getItemData(4);
 
                     TimeManager.Instance().startServerTime();
                 }

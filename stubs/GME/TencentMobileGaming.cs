@@ -397,7 +397,7 @@ namespace TencentMobileGaming
                 return ITMGContext.Failed;
             string path = recordPath;
             recordPath = null;
-            int ms = Math.Min((int)((Time.time - recordStart) * 1000), maxMessageMs);
+            int ms = Math.Min((int)Math.Round((Time.time - recordStart) * 1000), maxMessageMs);
             int code = 0;
             try
             {

@@ -4,6 +4,7 @@
 using System;
 using Stopwatch = System.Diagnostics.Stopwatch;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -33,7 +34,11 @@ public static class Program
         {
             PlayerHost.RegisterScene(scene, () => buildScene(scene));
         }
+        // The game's scripts: their [RuntimeInitializeOnLoadMethod] methods run around the first scene load, as in Unity.
+        Assembly game = typeof(GameMain).Assembly;
+        runInitializers(game, RuntimeInitializeLoadType.BeforeSceneLoad);
         SceneManager.LoadScene("boot");
+        runInitializers(game, RuntimeInitializeLoadType.AfterSceneLoad);
 
         Stopwatch clock = Stopwatch.StartNew();
         int frame = 0;
@@ -52,6 +57,19 @@ public static class Program
             Application.Quit();
         Console.WriteLine("Player stopped after " + frame + " frames");
         return 0;
+    }
+
+    static void runInitializers(Assembly game, RuntimeInitializeLoadType when)
+    {
+        foreach (Type t in game.GetTypes())
+        {
+            foreach (MethodInfo m in t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                RuntimeInitializeOnLoadMethodAttribute a = m.GetCustomAttribute<RuntimeInitializeOnLoadMethodAttribute>();
+                if (a != null && a.loadType == when)
+                    m.Invoke(null, null);
+            }
+        }
     }
 
     // A scene is a view file under Resources/Scenes whose children are the scene's root objects.

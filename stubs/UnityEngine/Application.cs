@@ -75,7 +75,7 @@ namespace UnityEngine
         public static string streamingAssetsPath { get { return streamingAssetsPathValue; } }
         public static string persistentDataPath { get { return persistentDataPathValue; } }
         public static string temporaryCachePath { get { return Path.Combine(persistentDataPathValue, "Temp"); } }
-        public static string version { get; set; } = "1.0";
+        public static string version { get; set; } = "1.0.0"; // the project's bundle version (three parts, as the version checks read it)
         public static string unityVersion { get { return "2017.4.0f1"; } }
         public static string productName { get; set; } = "Game";
         public static string identifier { get; set; } = "com.sandy.game";

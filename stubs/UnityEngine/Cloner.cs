@@ -20,6 +20,9 @@ namespace UnityEngine
     {
         static readonly Assembly engine = typeof(Object).Assembly;
 
+        /// <summary>Unity's own types copy all their fields; by namespace, as a test build may compile scripts into the same assembly.</summary>
+        static bool IsEngine(Type t) { return t.Assembly == engine && t.Namespace != null && (t.Namespace == "UnityEngine" || t.Namespace.StartsWith("UnityEngine.")); }
+
         internal static Object Clone(Object original, Transform parent, bool worldSpace, Vector3? position, Quaternion? rotation)
         {
             if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
@@ -101,7 +104,7 @@ namespace UnityEngine
         {
             for (Type t = src.GetType(); t != null && t != stopAt && t != typeof(Behaviour) && t != typeof(MonoBehaviour) && t != typeof(Object); t = t.BaseType)
             {
-                bool builtIn = t.Assembly == engine;
+                bool builtIn = IsEngine(t);
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (!builtIn && !IsSerialized(f)) continue;
@@ -125,7 +128,7 @@ namespace UnityEngine
             if (typeof(Object).IsAssignableFrom(t)) return true;
             if (t.IsArray) return t.GetArrayRank() == 1 && IsSerializableType(t.GetElementType());
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializableType(t.GetGenericArguments()[0]);
-            if (t.IsValueType) return t.Assembly == engine || IsSerializableClass(t);
+            if (t.IsValueType) return IsEngine(t) || IsSerializableClass(t);
             return IsSerializableClass(t) && !t.IsAbstract && !typeof(Delegate).IsAssignableFrom(t) && !t.IsGenericTypeDefinition;
         }
 

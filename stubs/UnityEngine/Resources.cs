@@ -98,7 +98,7 @@ namespace UnityEngine
             Type type = systemTypeInstance ?? typeof(Object);
             foreach (string root in Roots())
             {
-                string basePath = Path.Combine(root, path);
+                string basePath = MatchCase(root, path);
                 Object found = TryLoad(basePath, type);
                 if (found != null) return found;
             }
@@ -175,6 +175,34 @@ namespace UnityEngine
             if (Wants(type, typeof(Font)) && FindFile(basePath, fontExts) != null)
                 return new Font(Path.GetFileName(basePath));
             return null;
+        }
+
+        /// <summary>Resources paths are not case-sensitive in Unity: each folder and the file name take the casing
+        /// of the entry on disk that matches them, so the loaded asset is named as its file is.</summary>
+        static string MatchCase(string root, string path)
+        {
+            string dir = root;
+            string[] parts = path.Replace('\\', '/').Split('/');
+            for (int i = 0; i < parts.Length; i++)
+            {
+                string part = parts[i];
+                if (Directory.Exists(dir))
+                {
+                    bool last = i == parts.Length - 1;
+                    string other = null;
+                    foreach (string entry in last ? Directory.GetFiles(dir) : Directory.GetDirectories(dir))
+                    {
+                        string entryName = Path.GetFileName(entry);
+                        int dot = last ? entryName.IndexOf('.') : -1;
+                        string stem = dot > 0 ? entryName.Substring(0, dot) : entryName;
+                        if (stem == part) { other = null; break; }
+                        if (string.Equals(stem, part, StringComparison.OrdinalIgnoreCase)) other = stem;
+                    }
+                    if (other != null) part = other;
+                }
+                dir = Path.Combine(dir, part);
+            }
+            return dir;
         }
 
         /// <summary>The first of basePath + ext that exists, in the order of exts, or null.</summary>
