@@ -20,6 +20,8 @@ public class DrawLine : MonoBehaviour
         {
             _line = gameObject.AddComponent<LineRenderer>();
         }
+        // A new LineRenderer holds two default points; the trail starts empty.
+        _line.positionCount = 0;
     }
 
     void Update()

@@ -178,6 +178,7 @@ public class GameMain : SandyGame {
     {
         trace("StartLuaLoading");
         LuaScriptMgr.Instance.Init();
+        SandyLuaBinderOne.preBind();
         update_n2 = 0;
     }
     
@@ -1178,6 +1179,7 @@ public class GameMain : SandyGame {
             go.name = "shake";
             GameLoading.shake = go.gameObject.AddComponent<ShakePhone>();
             GameLoading.shake.enabled = false;
+            addEventListener(SandyEventEnum.shakePhoneEvent, shakeHandle, "GameMain");
         }
         if (GameLoading.shake != null)
         {

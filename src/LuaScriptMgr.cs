@@ -3,7 +3,7 @@ using UnityEngine;
 using LuaInterface;
 
 /// <summary>
-/// Holds the game's Lua state. GameMain adds it to "UI Root"; Init makes the state, loadLuas
+/// Holds the game's Lua state. GameMain adds it to "UI Root"; Init makes the state (and DelegateFactory's creators), loadLuas
 /// points require at the Lua folder, and C# calls Lua functions by their dotted names. Functions
 /// looked up under a domain (a scene or popup name) are released by disposeByDomain.
 /// </summary>
@@ -22,6 +22,8 @@ public class LuaScriptMgr : MonoBehaviour
     void Awake()
     {
         Instance = this;
+        // The state exists from the start: the lua.zip unpacker compiles its chunks into it before StartLuaLoading.
+        Init();
     }
 
     public void Init()
@@ -29,6 +31,7 @@ public class LuaScriptMgr : MonoBehaviour
         if (lua != null)
             return;
         lua = new LuaState();
+        DelegateFactory.Init();
     }
 
     public LuaState getLuaStateNew()

@@ -10,7 +10,7 @@ using UnityEngine;
 public class ResLoadAssetBundle : IlaterDispose
 {
     /// <summary>Frames a delayed dispose waits when the resource has no avoidTime of its own.</summary>
-    public static int laterDisposeFrames = 1;
+    const int laterDisposeFrames = 1;
 
     public ResData assetData;
     public IResManage masterLoad;

@@ -475,6 +475,8 @@ public class SDK : SandyComponent, ISDK
     public void OnSdkExit()
     {
         // Native exit runs doExit with the build code name.
+        if (null == jo)
+            return;
         jo.Call("doExit", SandyVer.code_name); // 由原生调用实现自己的退出逻辑外 需要sdk.doExit()处理
     }
 
@@ -1742,6 +1744,7 @@ public class SDK : SandyComponent, ISDK
         trace("setLocalStorage key : ", key, ", value : ", value);
         if(ToolUtils.isEditor()){
             PlayerPrefs.SetString(key, value);
+            return;
         }
         jo.Call("setLocalStorage", key, value);
     }

@@ -130,8 +130,7 @@ namespace LuaInterface
         {
             while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
             if (e == null) return msg ?? "unknown error";
-            string text = e is LuaException ? e.Message : e.ToString();
-            return msg == null ? text : msg + ": " + text;
+            return msg == null ? e.Message : msg + ": " + e.Message;
         }
     }
 }

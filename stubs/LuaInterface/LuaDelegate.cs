@@ -53,6 +53,8 @@ namespace LuaInterface
 
         // ---- delegates of any type over a LuaDelegate target ----
         static readonly Dictionary<Type, DynamicMethod> thunks = new Dictionary<Type, DynamicMethod>();
+        // The makers installed through DelegateTraits<T>.Init (DelegateFactory's creators), used first for their types.
+        internal static readonly Dictionary<Type, Func<LuaFunction, LuaTable, bool, Delegate>> creators = new Dictionary<Type, Func<LuaFunction, LuaTable, bool, Delegate>>();
         static readonly MethodInfo invokeLua = typeof(LuaDelegate).GetMethod("InvokeLua");
         static readonly MethodInfo changeType = typeof(ToLua).GetMethod("ChangeType");
         static readonly MethodInfo typeFromHandle = typeof(Type).GetMethod("GetTypeFromHandle");
@@ -61,6 +63,10 @@ namespace LuaInterface
         /// the first Lua result is converted to the return type. A null func gives a do-nothing delegate.</summary>
         public static Delegate CreateDelegate(Type t, LuaFunction func, LuaTable self)
         {
+            Func<LuaFunction, LuaTable, bool, Delegate> create;
+            lock (creators)
+                creators.TryGetValue(t, out create);
+            if (create != null) return create(func, self, self != null);
             LuaDelegate target = new LuaDelegate(func, self);
             Delegate d = GetThunk(t).CreateDelegate(t, target);
             target.method = d.Method;
@@ -125,6 +131,8 @@ namespace LuaInterface
         public static void Init(Func<LuaFunction, LuaTable, bool, T> func)
         {
             create = func;
+            lock (LuaDelegate.creators)
+                LuaDelegate.creators[typeof(T)] = (f, s, b) => func(f, s, b) as Delegate;
         }
 
         public static Delegate Create(LuaFunction func)

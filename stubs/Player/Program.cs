@@ -11,35 +11,13 @@ using UnityEngine.SceneManagement;
 
 public static class Program
 {
+    static int frames;
+    static bool realTime;
+
     public static int Main(string[] args)
     {
-        string dir = AppContext.BaseDirectory;
-        string dataPath = Path.Combine(dir, "Data");
-        string persistentPath = Path.Combine(dir, "PersistentData");
-        int frames = 300;
-        bool realTime = true;
-        for (int i = 0; i + 1 < args.Length; i += 2)
-        {
-            switch (args[i])
-            {
-                case "--data": dataPath = Path.GetFullPath(args[i + 1]); break;
-                case "--persistent": persistentPath = Path.GetFullPath(args[i + 1]); break;
-                case "--frames": frames = int.Parse(args[i + 1]); break;
-                case "--realtime": realTime = bool.Parse(args[i + 1]); break;
-                default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
-            }
-        }
-        PlayerHost.SetPaths(dataPath, Path.Combine(dataPath, "StreamingAssets"), persistentPath);
-        foreach (string scene in new[] { "boot", "main" })
-        {
-            PlayerHost.RegisterScene(scene, () => buildScene(scene));
-        }
-        // The game's scripts: their [RuntimeInitializeOnLoadMethod] methods run around the first scene load, as in Unity.
-        Assembly game = typeof(GameMain).Assembly;
-        runInitializers(game, RuntimeInitializeLoadType.BeforeSceneLoad);
-        SceneManager.LoadScene("boot");
-        runInitializers(game, RuntimeInitializeLoadType.AfterSceneLoad);
-
+        if (!Boot(args))
+            return 2;
         Stopwatch clock = Stopwatch.StartNew();
         int frame = 0;
         while (frame < frames && !PlayerHost.quitRequested)
@@ -57,6 +35,41 @@ public static class Program
             Application.Quit();
         Console.WriteLine("Player stopped after " + frame + " frames");
         return 0;
+    }
+
+    /// <summary>Applies the settings, registers the scenes, runs the game's load-time initializers around loading the
+    /// boot scene. Main then runs the frame loop; a test may step PlayerHost.Frame() itself instead.</summary>
+    public static bool Boot(string[] args)
+    {
+        string dir = AppContext.BaseDirectory;
+        string dataPath = Path.Combine(dir, "Data");
+        string persistentPath = Path.Combine(dir, "PersistentData");
+        frames = 300;
+        realTime = true;
+        for (int i = 0; i + 1 < args.Length; i += 2)
+        {
+            switch (args[i])
+            {
+                case "--data": dataPath = Path.GetFullPath(args[i + 1]); break;
+                case "--persistent": persistentPath = Path.GetFullPath(args[i + 1]); break;
+                case "--frames": frames = int.Parse(args[i + 1]); break;
+                case "--realtime": realTime = bool.Parse(args[i + 1]); break;
+                case "--fps": PlayerHost.frameTime = 1f / float.Parse(args[i + 1]); break;
+                case "--platform": PlayerHost.SetPlatform((RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), args[i + 1])); break;
+                default: Console.Error.WriteLine("unknown option " + args[i]); return false;
+            }
+        }
+        PlayerHost.SetPaths(dataPath, Path.Combine(dataPath, "StreamingAssets"), persistentPath);
+        foreach (string scene in new[] { "boot", "main" })
+        {
+            PlayerHost.RegisterScene(scene, () => buildScene(scene));
+        }
+        // The game's scripts: their [RuntimeInitializeOnLoadMethod] methods run around the first scene load, as in Unity.
+        Assembly game = typeof(GameMain).Assembly;
+        runInitializers(game, RuntimeInitializeLoadType.BeforeSceneLoad);
+        SceneManager.LoadScene("boot");
+        runInitializers(game, RuntimeInitializeLoadType.AfterSceneLoad);
+        return true;
     }
 
     static void runInitializers(Assembly game, RuntimeInitializeLoadType when)

@@ -201,14 +201,14 @@ namespace NativeSdk
             string error = string.Empty;
             try
             {
-                File.WriteAllBytes(recordPath, new byte[(int)(seconds * 1000) * VoiceBytesPerMs]);
+                File.WriteAllBytes(recordPath, new byte[(int)Math.Round(seconds * 1000) * VoiceBytesPerMs]);
             }
             catch (Exception e)
             {
                 error = e.Message;
             }
             answer("SDK_VOICE_RECORD", error.Length == 0 ? OK : ERROR, "record", new Dictionary<string, object> {
-                { "localPath", recordPath }, { "times", ((int)Math.Ceiling(seconds)).ToString() }, { "errmsg", error } });
+                { "localPath", recordPath }, { "times", ((int)Math.Ceiling(Math.Round(seconds, 3))).ToString() }, { "errmsg", error } });
             recordPath = null;
         }
 

@@ -152,11 +152,6 @@ namespace UnityEngine
             return unloaded ? new string[0] : names.ToArray();
         }
 
-        public bool Contains(string name)
-        {
-            return Find(name) != null;
-        }
-
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
 
@@ -178,7 +173,6 @@ namespace UnityEngine
         {
             AssetBundleRequest r = new AssetBundleRequest();
             r.loaded = LoadAsset(name, type);
-            r.all = r.loaded != null ? new Object[] { r.loaded } : new Object[0];
             r.progressValue = 0.9f;
             SceneLoader.CompleteNextFrame(r);
             return r;
@@ -325,9 +319,7 @@ namespace UnityEngine
     public class AssetBundleRequest : AsyncOperation
     {
         internal Object loaded;
-        internal Object[] all;
         public Object asset { get { return loaded; } }
-        public Object[] allAssets { get { return all; } }
     }
 
     public class AssetBundleCreateRequest : AsyncOperation

@@ -118,9 +118,17 @@ namespace UnityEngine.EventSystems
         public void SetSelectedGameObject(GameObject selected) { this.selected = selected; }
         public void SetSelectedGameObject(GameObject selected, BaseEventData pointer) { this.selected = selected; }
 
-        /// <summary>Nothing is drawn, so no position is over a UI object.</summary>
-        public bool IsPointerOverGameObject() { return false; }
-        public bool IsPointerOverGameObject(int pointerId) { return false; }
+        /// <summary>Whether a raycast at the mouse position hits a UI object (one pointer: the mouse).</summary>
+        public bool IsPointerOverGameObject()
+        {
+            PointerEventData data = new PointerEventData(this);
+            data.position = Input.mousePosition;
+            List<RaycastResult> hits = new List<RaycastResult>();
+            RaycastAll(data, hits);
+            return hits.Count > 0;
+        }
+
+        public bool IsPointerOverGameObject(int pointerId) { return IsPointerOverGameObject(); }
 
         public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
         {

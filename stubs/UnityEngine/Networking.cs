@@ -39,8 +39,6 @@ namespace UnityEngine.Networking
             return new UnityWebRequest(uri, "GET", new DownloadHandlerBuffer(), null);
         }
 
-        public static UnityWebRequest GetTexture(string uri) { return GetTexture(uri, false); }
-
         public static UnityWebRequest GetTexture(string uri, bool nonReadable)
         {
             return new UnityWebRequest(uri, "GET", new DownloadHandlerTexture(!nonReadable), null);
@@ -54,11 +52,6 @@ namespace UnityEngine.Networking
             foreach (KeyValuePair<string, string> h in transfer.responseHeaders)
                 if (string.Equals(h.Key, name, StringComparison.OrdinalIgnoreCase)) return h.Value;
             return null;
-        }
-
-        public Dictionary<string, string> GetResponseHeaders()
-        {
-            return transfer != null && transfer.done ? new Dictionary<string, string>(transfer.responseHeaders) : null;
         }
 
         public AsyncOperation Send() { return SendWebRequest(); }
@@ -79,11 +72,10 @@ namespace UnityEngine.Networking
             if (dh != null)
             {
                 transfer.onData = piece => dh.Feed(piece);
-                transfer.onLength = n => dh.Length(n);
             }
             transfer.onDone = () =>
             {
-                if (dh != null && !isNetworkError) dh.Finish(transfer.responseCode);
+                if (dh != null && !isNetworkError) dh.Finish();
                 operation.Complete();
             };
             transfer.Start();
@@ -92,8 +84,7 @@ namespace UnityEngine.Networking
 
         public bool isDone { get { return transfer != null && transfer.done; } }
         public bool isNetworkError { get { return isDone && transfer.networkError; } }
-        public bool isHttpError { get { return isDone && !transfer.networkError && transfer.responseCode >= 400; } }
-        /// <summary>True on a network error (an HTTP error status is not one: see isHttpError).</summary>
+        /// <summary>True on a network error; an HTTP error status is not one (see responseCode).</summary>
         public bool isError { get { return isNetworkError; } }
         public long responseCode { get { return isDone ? transfer.responseCode : 0; } }
 
@@ -110,8 +101,6 @@ namespace UnityEngine.Networking
         }
 
         public float downloadProgress { get { return transfer == null ? -1f : transfer.progress; } }
-        public float uploadProgress { get { return transfer == null ? -1f : (transfer.done || transfer.bytesReceived > 0 ? 1f : 0f); } }
-        public ulong downloadedBytes { get { return transfer == null ? 0 : (ulong)transfer.bytesReceived; } }
 
         public void Abort()
         {
@@ -152,18 +141,10 @@ namespace UnityEngine.Networking
         }
 
         protected virtual bool ReceiveData(byte[] data, int dataLength) { return true; }
-        protected virtual void ReceiveContentLength(int contentLength) { }
-        protected virtual void CompleteContent() { }
-        protected virtual float GetProgress() { return 0f; }
 
         internal virtual void Feed(byte[] piece) { ReceiveData(piece, piece.Length); }
-        internal void Length(long n) { ReceiveContentLength((int)Math.Min(n, int.MaxValue)); }
 
-        internal void Finish(long responseCode)
-        {
-            isDone = true;
-            CompleteContent();
-        }
+        internal void Finish() { isDone = true; }
 
         public virtual void Dispose() { }
     }

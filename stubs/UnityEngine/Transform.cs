@@ -212,11 +212,16 @@ namespace UnityEngine
         public void LookAt(Transform target) { LookAt(target.position); }
     }
 
-    /// <summary>Layout values are kept as plain values; nothing is laid out.</summary>
+    /// <summary>Layout values are kept as plain values; nothing is laid out. The anchors are taken at the
+    /// parent's pivot, so anchoredPosition is localPosition's x and y.</summary>
     public sealed class RectTransform : Transform
     {
         public delegate void ReapplyDrivenProperties(RectTransform driven);
-        public Vector2 anchoredPosition { get; set; }
+        public Vector2 anchoredPosition
+        {
+            get { Vector3 p = localPosition; return new Vector2(p.x, p.y); }
+            set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
+        }
         public Vector2 sizeDelta { get; set; }
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);

@@ -432,6 +432,23 @@ namespace UnityEngine.UI
         public ScreenMatchMode screenMatchMode { get; set; }
         public float matchWidthOrHeight { get; set; }
         public float scaleFactor { get; set; } = 1f;
+
+        // As Unity lays out a root overlay canvas: each frame its scale follows the screen (with
+        // ScaleWithScreenSize, the width and height ratios to referenceResolution mixed in log space by
+        // matchWidthOrHeight), and its RectTransform is the screen at that scale, centred on it.
+        protected virtual void Update()
+        {
+            Canvas canvas = GetComponent<Canvas>();
+            RectTransform rt = transform as RectTransform;
+            if (canvas == null || rt == null || !canvas.isRootCanvas || canvas.renderMode != RenderMode.ScreenSpaceOverlay) return;
+            float scale = scaleFactor;
+            if (uiScaleMode == ScaleMode.ScaleWithScreenSize)
+                scale = Mathf.Exp(Mathf.Lerp(Mathf.Log(Screen.width / referenceResolution.x), Mathf.Log(Screen.height / referenceResolution.y), matchWidthOrHeight));
+            canvas.scaleFactor = scale;
+            rt.sizeDelta = new Vector2(Screen.width / scale, Screen.height / scale);
+            rt.localScale = new Vector3(scale, scale, scale);
+            rt.localPosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+        }
     }
 
     /// <summary>Hits the active raycast-target Graphics of its canvas whose screen rect holds the point and that accept it (IsRaycastLocationValid), topmost (last in hierarchy order) first.</summary>

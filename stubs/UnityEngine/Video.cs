@@ -25,16 +25,11 @@ namespace UnityEngine.Video
         public VideoRenderMode renderMode { get; set; } = VideoRenderMode.RenderTexture;
         public RenderTexture targetTexture { get; set; }
         public bool isLooping { get; set; }
-        public bool playOnAwake { get; set; }
         public bool isPlaying { get; private set; }
-        public bool isPaused { get; private set; }
-        public double time { get; set; }
-        public Texture texture { get { return targetTexture; } }
 
         public event EventHandler loopPointReached;
 
-        public void Play() { isPlaying = true; isPaused = false; }
-        public void Pause() { if (isPlaying) { isPlaying = false; isPaused = true; } }
-        public void Stop() { isPlaying = false; isPaused = false; time = 0; }
+        public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
     }
 }

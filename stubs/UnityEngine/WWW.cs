@@ -62,7 +62,6 @@ namespace UnityEngine
         internal int timeoutSeconds;
         /// <summary>Set: each piece of data goes to it (main thread) and nothing is kept here.</summary>
         internal Action<byte[]> onData;
-        internal Action<long> onLength;
         internal Action onDone;
 
         long received;
@@ -189,11 +188,7 @@ namespace UnityEngine
                 foreach (KeyValuePair<string, IEnumerable<string>> h in res.Headers) heads[h.Key] = string.Join(", ", h.Value);
                 foreach (KeyValuePair<string, IEnumerable<string>> h in res.Content.Headers) heads[h.Key] = string.Join(", ", h.Value);
                 long? len = res.Content.Headers.ContentLength;
-                if (len.HasValue)
-                {
-                    Interlocked.Exchange(ref total, len.Value);
-                    if (onLength != null) { long n = len.Value; MainThreadQueue.Post(() => { if (!aborted) onLength(n); }); }
-                }
+                if (len.HasValue) Interlocked.Exchange(ref total, len.Value);
                 using (Stream s = res.Content.ReadAsStreamAsync(cts.Token).GetAwaiter().GetResult())
                     Pass(s, kept);
                 return (long)res.StatusCode;
@@ -308,9 +303,6 @@ namespace UnityEngine
         public override bool keepWaiting { get { return !transfer.done; } }
         public bool isDone { get { return transfer.done; } }
         public float progress { get { return transfer.progress; } }
-        public float uploadProgress { get { return transfer.done || transfer.bytesReceived > 0 ? 1f : 0f; } }
-        public int bytesDownloaded { get { return (int)transfer.bytesReceived; } }
-        public Dictionary<string, string> responseHeaders { get { return transfer.responseHeaders; } }
 
         /// <summary>Null when there was no error; otherwise the reason, "404 Not Found" for an HTTP status.</summary>
         public string error
@@ -371,10 +363,6 @@ namespace UnityEngine
         {
             if (t != null) t.LoadImage(bytes);
         }
-
-        public AudioClip GetAudioClip() { return GetAudioClip(true, false, AudioType.UNKNOWN); }
-        public AudioClip GetAudioClip(bool threeD) { return GetAudioClip(threeD, false, AudioType.UNKNOWN); }
-        public AudioClip GetAudioClip(bool threeD, bool stream) { return GetAudioClip(threeD, stream, AudioType.UNKNOWN); }
 
         public AudioClip GetAudioClip(bool threeD, bool stream, AudioType audioType)
         {

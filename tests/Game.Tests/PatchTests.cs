@@ -72,6 +72,78 @@ public class PatchTests
         return d;
     }
 
+    /// <summary>
+    /// The start (Program.Boot, frames stepped here) against HttpStandIn on a free port. The packaged config (the
+    /// output's Resources) and the served files (stubs/Servers/www) are copied into a temp folder with that port in place
+    /// of 18080.
+    /// </summary>
+    sealed class StartRun : IDisposable
+    {
+        public readonly string dir = tempDir();
+        public readonly HttpStandIn http;
+
+        public StartRun([System.Runtime.CompilerServices.CallerFilePath] string testFile = "")
+        {
+            http = new HttpStandIn(dir + "/www", 0);
+            http.Start();
+            copy(Path.GetFullPath(Path.Combine(Path.GetDirectoryName(testFile), "../../stubs/Servers/www")), dir + "/www");
+            copy(Path.Combine(AppContext.BaseDirectory, "Resources"), dir + "/Resources");
+            PlayerHost.SetResourcesRoot(dir + "/Resources");
+        }
+
+        void copy(string from, string to)
+        {
+            foreach (string f in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string t = Path.Combine(to, Path.GetRelativePath(from, f));
+                Directory.CreateDirectory(Path.GetDirectoryName(t));
+                if (f.EndsWith(".xml") || f.EndsWith(".json") || f.EndsWith("cc.pkg"))
+                    File.WriteAllText(t, File.ReadAllText(f).Replace("127.0.0.1:18080", "127.0.0.1:" + http.Port));
+                else
+                    File.Copy(f, t);
+            }
+        }
+
+        public string www(string path)
+        {
+            return dir + "/www/" + path;
+        }
+
+        public string cache(string path)
+        {
+            return dir + "/Persistent/" + path;
+        }
+
+        public void boot()
+        {
+            Assert.True(Program.Boot(new[] { "--data", dir + "/Data", "--persistent", dir + "/Persistent" }));
+        }
+
+        /// <summary>Steps frames in real time (as the Player does) until done holds.</summary>
+        public bool until(Func<bool> done, int seconds = 20)
+        {
+            System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
+            int frame = 0;
+            while (!done() && sw.Elapsed.TotalSeconds < seconds)
+            {
+                PlayerHost.Frame();
+                frame++;
+                int wait = (int)(frame * PlayerHost.frameTime * 1000 - sw.ElapsedMilliseconds);
+                if (wait > 0) Thread.Sleep(wait);
+            }
+            return done();
+        }
+
+        public void Dispose()
+        {
+            Application.Quit();
+            PlayerHost.quitRequested = false;
+            PlayerHost.SetResourcesRoot(Path.Combine(AppContext.BaseDirectory, "Resources"));
+            http.Stop();
+            Directory.Delete(dir, true);
+        }
+    }
+
     [Fact]
     public void SandyHttp_and_SandyHttp2_hand_answers_and_errors_to_their_Lua_listeners()
     {

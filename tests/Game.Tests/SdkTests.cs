@@ -146,6 +146,39 @@ public class SdkTests
     }
 
     [Fact]
+    public void Voice_messages_are_recorded_uploaded_downloaded_played_and_translated()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "sdkvoice-" + System.Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string a = Path.Combine(dir, "a.amr"), b = Path.Combine(dir, "b.amr");
+        SdkPlugin.settings["VoiceText"] = "see you";
+        List<SandyEvent> events = new List<SandyEvent>();
+        SDK sdk = startSdk(events, SandyEventEnum.VoiceRecordCallbackEvent, SandyEventEnum.VoiceRecordUploadedEndEvent,
+            SandyEventEnum.VoiceRecordDownEndSucEvent, SandyEventEnum.VoidePlayCallbackEvent, SandyEventEnum.VoideTanslateCallbackEvent);
+
+        sdk.proxyVoiceRecordStart(a);
+        frames(30);
+        sdk.proxyVoiceRecordStop();
+        frames(2);
+        Assert.Equal("100|" + a + "|1|", events[0].data);
+        sdk.proxyVoiceUpload(a, "voice/k1");
+        frames(2);
+        Assert.Equal("100|voice/k1|" + a + "|voice/k1|", events[1].data);
+        sdk.DoVoiceDownload(b, "voice/k1", false);
+        frames(2);
+        Assert.Equal(b, events[2].data);
+        Assert.Equal(File.ReadAllBytes(a), File.ReadAllBytes(b));
+        sdk.proxyVoicePlay(b);
+        sdk.proxyVoiceTranslate("voice/k1");
+        frames(2);
+        Assert.Equal("100|" + b + "|", events[3].data);
+        Assert.Equal("100|see you|voice/k1", events[4].data);
+        stopSdk(sdk);
+        SdkPlugin.settings["VoiceText"] = "";
+        Directory.Delete(dir, true);
+    }
+
+    [Fact]
     public void SDK_Send_turns_key_star_value_pairs_into_event_data()
     {
         SDK sdk = startSdk(new List<SandyEvent>());
