@@ -11,7 +11,7 @@ using UnityEngine;
 ///   a header of text lines, each ending in '\n':
 ///     "pkg &lt;count&gt;"
 ///     then &lt;count&gt; lines "&lt;length&gt; &lt;path&gt;": the file's length in bytes and its path relative to the game's
-///     root, with '/' separators (e.g. "lua/GameMain.lua", "res/ui/gui/scene/gameuipanel.assetbundle");
+///     root, with '/' separators (e.g. "GameMain.lua" for the Lua module GameMain, "res/ui/gui/scene/gameuipanel.assetbundle");
 ///   then the files' bytes back to back, in the order of the header.
 /// A file's bytes lie at [start, end) counted from the beginning of the .pkg.
 /// A package parsed later replaces the files of the same path from earlier ones (patches are parsed in version order).

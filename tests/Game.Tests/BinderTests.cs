@@ -1,6 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -8,11 +9,19 @@ using Xunit;
 // Lua reaching C# through the binders (SandyLuaBinder's batches, SandyLuaBinderOne's binding by name), and the path queue.
 public class BinderTests
 {
-    // The Player's start up to GameMain (no config server: the test takes the Lua steps itself), with dir/Data/Lua/GameMain.lua.
+    // The Player's start up to GameMain, with dir/Data/Lua/GameMain.lua. Its config points at a closed port (so the start
+    // stays at the config step whatever serves 18080): the test takes the Lua steps itself.
     static GameMain startGame(string dir, string gameMainLua)
     {
         Directory.CreateDirectory(dir + "/Data/Lua");
+        Directory.CreateDirectory(dir + "/Data/Resources/config");
         File.WriteAllText(dir + "/Data/Lua/GameMain.lua", gameMainLua);
+        TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+        closed.Start();
+        string at = closed.LocalEndpoint.ToString();
+        closed.Stop();
+        string config = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources/config/version.xml"));
+        File.WriteAllText(dir + "/Data/Resources/config/version.xml", config.Replace("127.0.0.1:18080", at));
         Program.Main(new[] { "--frames", "3", "--realtime", "false", "--data", dir + "/Data", "--persistent", dir + "/P" });
         PlayerHost.quitRequested = false;
         Assert.NotNull(LuaScriptMgr.Instance);
@@ -24,6 +33,7 @@ public class BinderTests
     static void stopGame(string dir)
     {
         LuaScriptMgr.Instance.Destroy();
+        GameMain.InitLuased = false;
         Directory.Delete(dir, true);
     }
 
@@ -50,6 +60,7 @@ public class BinderTests
             end");
         GameObject go = new GameObject("BinderButton");
         UnityEngine.UI.Button button = go.AddComponent<UnityEngine.UI.Button>();
+        // The batch count is static (the batches run once a process): start it again for this state.
         typeof(SandyLuaBinder).GetField("Update_n", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
         gm.StartLuaLoading();
         gm.loadMainLua();

@@ -72,75 +72,135 @@ public class PatchTests
         return d;
     }
 
-    /// <summary>
-    /// The start (Program.Boot, frames stepped here) against HttpStandIn on a free port. The packaged config (the
-    /// output's Resources) and the served files (stubs/Servers/www) are copied into a temp folder with that port in place
-    /// of 18080.
-    /// </summary>
-    sealed class StartRun : IDisposable
+    static void inOrder(string output, params string[] steps)
     {
-        public readonly string dir = tempDir();
-        public readonly HttpStandIn http;
-
-        public StartRun([System.Runtime.CompilerServices.CallerFilePath] string testFile = "")
+        int at = 0;
+        foreach (string step in steps)
         {
-            http = new HttpStandIn(dir + "/www", 0);
-            http.Start();
-            copy(Path.GetFullPath(Path.Combine(Path.GetDirectoryName(testFile), "../../stubs/Servers/www")), dir + "/www");
-            copy(Path.Combine(AppContext.BaseDirectory, "Resources"), dir + "/Resources");
-            PlayerHost.SetResourcesRoot(dir + "/Resources");
+            int i = output.IndexOf(step, at, StringComparison.Ordinal);
+            Assert.True(i >= 0, "missing after position " + at + ": " + step + "\n" + output);
+            at = i + step.Length;
         }
+    }
 
-        void copy(string from, string to)
+    static string md5(string file)
+    {
+        using (System.Security.Cryptography.MD5 m = System.Security.Cryptography.MD5.Create())
+            return BitConverter.ToString(m.ComputeHash(File.ReadAllBytes(file))).Replace("-", "");
+    }
+
+    // The start in a child process (PlayerRun): these need the real build (dotnet test).
+
+    [Fact]
+    public void The_start_downloads_the_patch_applies_it_over_lua_zip_and_a_second_start_downloads_nothing()
+    {
+        using (PlayerRun run = new PlayerRun())
         {
-            foreach (string f in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
-            {
-                string t = Path.Combine(to, Path.GetRelativePath(from, f));
-                Directory.CreateDirectory(Path.GetDirectoryName(t));
-                if (f.EndsWith(".xml") || f.EndsWith(".json") || f.EndsWith("cc.pkg"))
-                    File.WriteAllText(t, File.ReadAllText(f).Replace("127.0.0.1:18080", "127.0.0.1:" + http.Port));
-                else
-                    File.Copy(f, t);
-            }
+            run.phoneBuild("GameMain.lua", "GameMain = {}\nfunction GameMain.Start(main) UnityEngine.Debug.Log('PatchInfo.version ' .. require('PatchInfo').version) end\n");
+            string first = run.Run(300);
+            inOrder(first, "downNewRes 0 http://" + run.mirror + "/res/1.0.0/0_1.pkg", "PatchInfo.version 1");
+            Assert.True(File.Exists(run.persistent + "/update/1.0.0/0_1.pkg"));
+            Assert.False(File.Exists(run.persistent + "/update/1.0.0/0_1.pkg.tmp"));
+            Assert.Contains("res_v=\"1\"", File.ReadAllText(run.persistent + "/config/version.xml"));
+
+            File.Delete(run.dir + "/www/res/1.0.0/0_1.pkg");
+            string second = run.Run(300);
+            Assert.DoesNotContain("downNewRes", second);
+            Assert.Contains("PatchInfo.version 1", second);
         }
+    }
 
-        public string www(string path)
+    [Fact]
+    public void A_patch_failing_its_CRC_is_deleted_and_the_retry_window_opens()
+    {
+        using (PlayerRun run = new PlayerRun())
         {
-            return dir + "/www/" + path;
+            File.AppendAllText(run.dir + "/www/res/1.0.0/0_1.pkg", "-- not the listed file\n");
+            string output = run.Run(300);
+            inOrder(output, "downNewRes 0", "crc error", "download pkg error_crc_code");
+            Assert.False(File.Exists(run.persistent + "/update/1.0.0/0_1.pkg"));
+            Assert.DoesNotContain("GameMain.Start", output);
         }
+    }
 
-        public string cache(string path)
+    [Fact]
+    public void A_failed_patch_download_switches_to_the_next_CDN_line_and_retries()
+    {
+        using (PlayerRun run = new PlayerRun())
         {
-            return dir + "/Persistent/" + path;
+            run.edit(run.clientConf, s => s.Replace("line1$" + run.mirror, "line1$127.0.0.1:1"));
+            string output = run.Run(300);
+            inOrder(output, "downNewRes 0 http://127.0.0.1:1/res/1.0.0/0_1.pkg", "download pkg error_head_code",
+                "forceChangeDomain cdn_index :  1", "downNewRes 1 http://" + run.mirror + "/res/1.0.0/0_1.pkg", "GameMain.Start GameMain");
+            Assert.True(File.Exists(run.persistent + "/update/1.0.0/0_1.pkg"));
         }
+    }
 
-        public void boot()
+    [Fact]
+    public void The_server_list_is_unzipped_for_Lua_and_without_it_Lua_finds_the_error_flag()
+    {
+        string lua = "GameMain = {}\nfunction GameMain.Start(main) UnityEngine.Debug.Log('server list [' .. SandyServices.serverListStr .. '] ' .. SandyLuaIO.loadServerListError) end\n";
+        using (PlayerRun run = new PlayerRun())
         {
-            Assert.True(Program.Boot(new[] { "--data", dir + "/Data", "--persistent", dir + "/Persistent" }));
+            File.WriteAllText(run.dir + "/Data/Lua/GameMain.lua", lua);
+            string output = run.Run(300);
+            Assert.Contains("server list [" + File.ReadAllText(run.dir + "/www/version/sandy/client/1/1/server_list.json") + "] 2", output);
+            Assert.True(File.Exists(run.persistent + "/server_list.json"));
         }
-
-        /// <summary>Steps frames in real time (as the Player does) until done holds.</summary>
-        public bool until(Func<bool> done, int seconds = 20)
+        using (PlayerRun run = new PlayerRun())
         {
-            System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
-            int frame = 0;
-            while (!done() && sw.Elapsed.TotalSeconds < seconds)
-            {
-                PlayerHost.Frame();
-                frame++;
-                int wait = (int)(frame * PlayerHost.frameTime * 1000 - sw.ElapsedMilliseconds);
-                if (wait > 0) Thread.Sleep(wait);
-            }
-            return done();
+            File.WriteAllText(run.dir + "/Data/Lua/GameMain.lua", lua);
+            File.Delete(run.dir + "/www/version/sandy/client/1/1/server_list.zip");
+            File.Delete(run.dir + "/www/version/sandy/client/1/1/server_list.json");
+            string output = run.Run(300);
+            inOrder(output, "/server_list.zip?", "/server_list.json?", "server list [] 3");
         }
+    }
 
-        public void Dispose()
+    /// <summary>
+    /// An international iOS build in EXP mode: Loading1 hands over to Loading4 (one pack) or Loading5 (two). A phone
+    /// fetches clientConf over https, which the stand-in server does not serve, so this build reads its config, patch
+    /// list and server list from its own Resources (PackConfig.is_Read_Config_From_Local); the packs and the patch
+    /// still come from the CDN line.
+    /// </summary>
+    static PlayerRun expansionBuild(bool twoPacks)
+    {
+        PlayerRun run = new PlayerRun();
+        run.phoneBuild("GameMain.lua", "GameMain = {}\nfunction GameMain.Start(main) UnityEngine.Debug.Log('pack files ' .. tostring(UpdateVerControl.checkIsExist('res/exp/readme.txt')) .. ' ' .. tostring(UpdateVerControl.checkIsExist('res/patch/readme.txt'))) end\n");
+        string data = run.dir + "/Data/Resources/";
+        File.WriteAllText(data + "PackConfig.asset.json", "{\"is_Simulate_Mobile\": true, \"is_Read_Config_From_Local\": true, \"is_International\": true, "
+            + "\"n_Pack_Mode\": \"iOS_EXP\", \"isTwoExp\": " + (twoPacks ? "true" : "false") + "}");
+        File.Copy(run.clientConf, data + "config/clientConf.json");
+        File.Copy(run.dir + "/www/res/1.0.0/Patches.xml", data + "config/Patches.xml");
+        File.Copy(run.dir + "/www/version/sandy/client/1/1/server_list.json", data + "config/server_list.json");
+        string res = run.dir + "/www/res/1.0.0/";
+        run.config(xml => xml.Replace("<AppConfig ", "<AppConfig pkgSize=\"1\" pkgCrc=\"" + md5(res + "exp.pkg") + "\" pkgSize_obb_main=\"1\" pkgCrc_obb_main=\"" + md5(res + "main.pkg")
+            + "\" pkgSize_obb_patch=\"1\" pkgCrc_obb_patch=\"" + md5(res + "patch.pkg") + "\" "));
+        return run;
+    }
+
+    [Fact]
+    public void Loading4_downloads_the_expansion_pack_checks_its_MD5_and_goes_on_to_the_patches()
+    {
+        using (PlayerRun run = expansionBuild(false))
         {
-            Application.Quit();
-            PlayerHost.quitRequested = false;
-            PlayerHost.SetResourcesRoot(Path.Combine(AppContext.BaseDirectory, "Resources"));
-            http.Stop();
-            Directory.Delete(dir, true);
+            string output = run.Run(300, "--platform", "IPhonePlayer");
+            inOrder(output, "downNewRes 0 http://" + run.mirror + "/res/1.0.0/exp.pkg?v=", "downNewRes 0 http://" + run.mirror + "/res/1.0.0/0_1.pkg",
+                "pack files true false");
+            Assert.Contains("exp_crc_checked=\"1\"", File.ReadAllText(run.persistent + "/config/version.xml"));
+        }
+    }
+
+    [Fact]
+    public void Loading5_downloads_main_pkg_then_patch_pkg_and_goes_on_to_the_patches()
+    {
+        using (PlayerRun run = expansionBuild(true))
+        {
+            string output = run.Run(300, "--platform", "IPhonePlayer");
+            inOrder(output, "/res/1.0.0/main.pkg?v=", "/res/1.0.0/patch.pkg?v=", "downNewRes 0 http://" + run.mirror + "/res/1.0.0/0_1.pkg");
+            Assert.True(File.Exists(run.persistent + "/exp/1.0.0/main.pkg"));
+            Assert.True(File.Exists(run.persistent + "/exp/1.0.0/patch.pkg"));
+            Assert.Contains("pack files false true", output);
         }
     }
 
@@ -214,7 +274,7 @@ public class PatchTests
     public void Pkg_files_are_served_from_the_newest_package_and_a_cut_package_is_refused()
     {
         string dir = tempDir();
-        File.WriteAllBytes(dir + "/1.pkg", pkg("lua/a.lua", "A = 1", "res/b.txt", "old"));
+        File.WriteAllBytes(dir + "/1.pkg", pkg("a.lua", "A = 1", "res/b.txt", "old"));
         File.WriteAllBytes(dir + "/2.pkg", pkg("res/b.txt", "new!"));
         byte[] cut = pkg("res/c.txt", "0123456789");
         File.WriteAllBytes(dir + "/3.pkg", new ArraySegment<byte>(cut, 0, cut.Length - 1).ToArray());
@@ -229,7 +289,7 @@ public class PatchTests
             b.read2();
             Assert.Equal("new!", Encoding.UTF8.GetString(b.fileBy));
             Assert.Equal(Path.GetFullPath(dir + "/2.pkg"), b.updateFile);
-            UpdateVerFile a = UpdateVerControl.getFile("lua/a.lua");
+            UpdateVerFile a = UpdateVerControl.getFile("a.lua");
             Assert.True(a.isLua());
             Assert.Equal("A = 1", a.getLuaStr());
             Assert.Equal(a.index + 1, b.index);

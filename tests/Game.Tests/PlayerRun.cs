@@ -57,6 +57,38 @@ public sealed class PlayerRun : IDisposable
         }
     }
 
+    /// <summary>
+    /// A phone build simulated on the PC (PackConfig.is_Simulate_Mobile): the release path, whose views come from asset
+    /// bundles and whose Lua comes from lua.zip, here holding the given Lua files (name, text).
+    /// </summary>
+    public void phoneBuild(params string[] luaNameAndText)
+    {
+        string data = Path.Combine(dir, "Data");
+        File.WriteAllText(data + "/Resources/PackConfig.asset.json", "{\"is_Simulate_Mobile\": true}");
+        string views = Path.Combine(AppContext.BaseDirectory, "Resources/gui");
+        bundle(data + "/StreamingAssets/res/ui/gui/global/loginanim.assetbundle", "loginAnim.prefab.json", File.ReadAllText(views + "/global/loginAnim.prefab.json"));
+        bundle(data + "/StreamingAssets/res/ui/gui/scene/uiloadinglogin.assetbundle", "uiLoadingLogin.prefab.json", File.ReadAllText(views + "/scene/uiLoadingLogin.prefab.json"));
+        bundle(data + "/StreamingAssets/res/ui/gui/scene/gameuipanel.assetbundle", "gameuipanel.prefab.json", File.ReadAllText(views + "/scene/gameuipanel.prefab.json"));
+        bundle(data + "/StreamingAssets/res/ui/res/img2/loading/bg_1.assetbundle");
+        bundle(data + "/StreamingAssets/res/ui/atlas2/uiloadinglogin/mainloginatlas.assetbundle");
+        bundle(data + "/StreamingAssets/res/ui/font/ch/chref.assetbundle");
+        bundle(data + "/StreamingAssets/lua/lua.zip", luaNameAndText);
+        Directory.Delete(data + "/Lua", true);
+    }
+
+    static void bundle(string path, params string[] nameAndText)
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        using (System.IO.Compression.ZipArchive zip = System.IO.Compression.ZipFile.Open(path, System.IO.Compression.ZipArchiveMode.Create))
+        {
+            for (int i = 0; i < nameAndText.Length; i += 2)
+            {
+                using (StreamWriter w = new StreamWriter(zip.CreateEntry(nameAndText[i]).Open()))
+                    w.Write(nameAndText[i + 1]);
+            }
+        }
+    }
+
     static void copy(string from, string to)
     {
         foreach (string d in Directory.GetDirectories(from, "*", SearchOption.AllDirectories))

@@ -266,7 +266,7 @@ public class ServicesTests
         object[] r = lua("SandyLuaIO.setLang('en'); SandyLuaIO.setLang('fr'); return SandyLuaIO.getLang(), SandyLuaIO.getSDKLanguage()");
         Assert.Equal("en", r[0]);
         Assert.Equal("en", PlayerPrefs.GetString("app_default_language_key"));
-        Assert.Equal(SandyVer.code_name == "APCG_kr_kr" ? "kr" : SandyVer.getSDKLanguage(), r[1]);
+        Assert.Equal("kr", r[1]);
         string sent = Assert.Single(SdkPlugin.requests, q => q.Contains("setLanguage"));
         Assert.Contains("\"us\"", sent);
         SandyVer.setLang("cn");
@@ -401,7 +401,7 @@ public class ServicesTests
         GameMain gm = start();
         HttpStandIn server = new HttpStandIn(dir, 0);
         server.Start();
-        string logUrl = SandyVer.updatelog_url, resV = SandyVer.res_v;
+        string logUrl = SandyVer.updatelog_url, resV = SandyVer.res_v, scene = SandyEngConfig.currentScene;
         SandyVer.updatelog_url = "http://127.0.0.1:" + server.Port + "/log/upload";
         Camera cam = camera("battleCam", Vector3.zero);
         SandyCore.battleMiddleCam = cam;
@@ -429,7 +429,8 @@ public class ServicesTests
                 SandyLuaIO.GetHierarchy(sound.gameObject), sound.audioSc.playOnAwake,
                 SandyLuaIO.addMouseScale() == SandyLuaIO.addMouseScale(), SandyLuaIO.addMouseOrbit().enabled,
                 SandyLuaIO.addDepthOfField() == SandyLuaIO.addDepthOfField()");
-        string resVSet = SandyVer.res_v;
+        string resVSet = SandyVer.res_v, sceneSet = SandyEngConfig.currentScene;
+        SandyEngConfig.currentScene = scene;
         bool gcOn = GC.gc_enabled, noAsync = SandyLuaIO.loadNoAsync, sound = SandyLuaIO.effect_sound_enabled;
         GC.gc_enabled = true;
         SandyLuaIO.loadNoAsync = false;
@@ -448,7 +449,7 @@ public class ServicesTests
         Assert.Equal(true, r[9]);
         Assert.Equal("v2/", resVSet);
         Assert.Equal("copied", GUIUtility.systemCopyBuffer);
-        Assert.Equal("svcScene", SandyEngConfig.currentScene);
+        Assert.Equal("svcScene", sceneSet);
         Assert.False(gcOn);
         Assert.True(noAsync);
         Assert.False(sound);
