@@ -13,7 +13,7 @@ public class PatchTests
 {
     static string tempDir()
     {
-        StringSplitter.init();
+        StringSplitter.init(); // as GameMain.Awake does; the downloaders' name helpers need it
         string dir = Path.Combine(Path.GetTempPath(), "patch-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         return dir;
@@ -72,17 +72,6 @@ public class PatchTests
         return d;
     }
 
-    static void inOrder(string output, params string[] steps)
-    {
-        int at = 0;
-        foreach (string step in steps)
-        {
-            int i = output.IndexOf(step, at, StringComparison.Ordinal);
-            Assert.True(i >= 0, "missing after position " + at + ": " + step + "\n" + output);
-            at = i + step.Length;
-        }
-    }
-
     static string md5(string file)
     {
         using (System.Security.Cryptography.MD5 m = System.Security.Cryptography.MD5.Create())
@@ -92,18 +81,21 @@ public class PatchTests
     // The start in a child process (PlayerRun): these need the real build (dotnet test).
 
     [Fact]
-    public void The_start_downloads_the_patch_applies_it_over_lua_zip_and_a_second_start_downloads_nothing()
+    public void The_start_downloads_the_patch_applies_it_over_lua_zip_and_a_second_start_checks_it_and_downloads_nothing()
     {
         using (PlayerRun run = new PlayerRun())
         {
             run.phoneBuild("GameMain.lua", "GameMain = {}\nfunction GameMain.Start(main) UnityEngine.Debug.Log('PatchInfo.version ' .. require('PatchInfo').version) end\n");
             string first = run.Run(300);
-            inOrder(first, "downNewRes 0 http://" + run.mirror + "/res/1.0.0/0_1.pkg", "PatchInfo.version 1");
+            StartTests.inOrder(first, "downNewRes 0 http://" + run.mirror + "/res/1.0.0/0_1.pkg", "PatchInfo.version 1");
             Assert.True(File.Exists(run.persistent + "/update/1.0.0/0_1.pkg"));
             Assert.False(File.Exists(run.persistent + "/update/1.0.0/0_1.pkg.tmp"));
             Assert.Contains("res_v=\"1\"", File.ReadAllText(run.persistent + "/config/version.xml"));
 
+            // The second start checks the cached package against Patches.xml (func_open 68 and 76: PkgCrcQueue) and
+            // downloads nothing: the server no longer has the package.
             File.Delete(run.dir + "/www/res/1.0.0/0_1.pkg");
+            run.edit(run.clientConf, s => s.Replace("\"func_open\": \"\"", "\"func_open\": \"68,76\""));
             string second = run.Run(300);
             Assert.DoesNotContain("downNewRes", second);
             Assert.Contains("PatchInfo.version 1", second);
@@ -117,7 +109,7 @@ public class PatchTests
         {
             File.AppendAllText(run.dir + "/www/res/1.0.0/0_1.pkg", "-- not the listed file\n");
             string output = run.Run(300);
-            inOrder(output, "downNewRes 0", "crc error", "download pkg error_crc_code");
+            StartTests.inOrder(output, "downNewRes 0", "crc error", "download pkg error_crc_code");
             Assert.False(File.Exists(run.persistent + "/update/1.0.0/0_1.pkg"));
             Assert.DoesNotContain("GameMain.Start", output);
         }
@@ -130,7 +122,7 @@ public class PatchTests
         {
             run.edit(run.clientConf, s => s.Replace("line1$" + run.mirror, "line1$127.0.0.1:1"));
             string output = run.Run(300);
-            inOrder(output, "downNewRes 0 http://127.0.0.1:1/res/1.0.0/0_1.pkg", "download pkg error_head_code",
+            StartTests.inOrder(output, "downNewRes 0 http://127.0.0.1:1/res/1.0.0/0_1.pkg", "download pkg error_head_code",
                 "forceChangeDomain cdn_index :  1", "downNewRes 1 http://" + run.mirror + "/res/1.0.0/0_1.pkg", "GameMain.Start GameMain");
             Assert.True(File.Exists(run.persistent + "/update/1.0.0/0_1.pkg"));
         }
@@ -153,7 +145,7 @@ public class PatchTests
             File.Delete(run.dir + "/www/version/sandy/client/1/1/server_list.zip");
             File.Delete(run.dir + "/www/version/sandy/client/1/1/server_list.json");
             string output = run.Run(300);
-            inOrder(output, "/server_list.zip?", "/server_list.json?", "server list [] 3");
+            StartTests.inOrder(output, "/server_list.zip?", "/server_list.json?", "server list [] 3");
         }
     }
 
@@ -185,7 +177,7 @@ public class PatchTests
         using (PlayerRun run = expansionBuild(false))
         {
             string output = run.Run(300, "--platform", "IPhonePlayer");
-            inOrder(output, "downNewRes 0 http://" + run.mirror + "/res/1.0.0/exp.pkg?v=", "downNewRes 0 http://" + run.mirror + "/res/1.0.0/0_1.pkg",
+            StartTests.inOrder(output, "downNewRes 0 http://" + run.mirror + "/res/1.0.0/exp.pkg?v=", "downNewRes 0 http://" + run.mirror + "/res/1.0.0/0_1.pkg",
                 "pack files true false");
             Assert.Contains("exp_crc_checked=\"1\"", File.ReadAllText(run.persistent + "/config/version.xml"));
         }
@@ -197,7 +189,7 @@ public class PatchTests
         using (PlayerRun run = expansionBuild(true))
         {
             string output = run.Run(300, "--platform", "IPhonePlayer");
-            inOrder(output, "/res/1.0.0/main.pkg?v=", "/res/1.0.0/patch.pkg?v=", "downNewRes 0 http://" + run.mirror + "/res/1.0.0/0_1.pkg");
+            StartTests.inOrder(output, "/res/1.0.0/main.pkg?v=", "/res/1.0.0/patch.pkg?v=", "downNewRes 0 http://" + run.mirror + "/res/1.0.0/0_1.pkg");
             Assert.True(File.Exists(run.persistent + "/exp/1.0.0/main.pkg"));
             Assert.True(File.Exists(run.persistent + "/exp/1.0.0/patch.pkg"));
             Assert.Contains("pack files false true", output);
@@ -212,6 +204,7 @@ public class PatchTests
         File.WriteAllText(dir + "/www/api/answer.json", "{\"ok\":1}");
         HttpStandIn server = new HttpStandIn(dir + "/www", 0);
         server.Start();
+        string[] paths = { Application.dataPath, Application.streamingAssetsPath, Application.persistentDataPath };
         PlayerHost.SetPaths(dir, dir + "/StreamingAssets", dir + "/Persistent");
         LuaScriptMgr mgr = new GameObject("UI Root").AddComponent<LuaScriptMgr>();
         try
@@ -265,6 +258,7 @@ public class PatchTests
         {
             Object.Destroy(mgr.gameObject);
             PlayerHost.Frame();
+            PlayerHost.SetPaths(paths[0], paths[1], paths[2]);
             server.Stop();
             Directory.Delete(dir, true);
         }

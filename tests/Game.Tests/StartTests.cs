@@ -12,7 +12,7 @@ using Xunit;
 // loading UI, the repair dialog and the chat/text logs in this process.
 public class StartTests
 {
-    static void inOrder(string output, params string[] steps)
+    internal static void inOrder(string output, params string[] steps)
     {
         int at = 0;
         foreach (string step in steps)
