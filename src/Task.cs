@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Runs a coroutine without a MonoBehaviour of its own: it starts at once on TimeManager's runner
+/// Runs a coroutine without a MonoBehaviour of its own: it starts on the next frame on TimeManager's runner
 /// object and runs to its end unless stopped. While the game is paused (TimeManager.paused) it
 /// waits, unless setSkipPause(true).
 /// </summary>
@@ -30,6 +30,9 @@ public class Task
 
     IEnumerator wrapper()
     {
+        // The routine's first step waits for the next frame, so the caller holds the Task (SandyLoader keeps it in
+        // loadTask and its routine checks that) before the routine runs.
+        yield return null;
         while (!stopped)
         {
             while (!skipPause && TimeManager.paused && !stopped)

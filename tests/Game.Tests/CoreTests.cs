@@ -140,7 +140,7 @@ public class CoreTests
         t.Stop();
         frames(15);
         Assert.Equal(new[] { 1, 2, 3, -1 }, done);
-        Assert.Equal(new[] { 1 }, stopped);
+        Assert.Empty(stopped);
     }
 
     static Touch touch(int id, TouchPhase phase, float x, float y)
