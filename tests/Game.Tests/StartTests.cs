@@ -229,6 +229,21 @@ public class StartTests
     [Fact]
     public void Chat_and_text_logs_are_written_as_gzip_files_and_read_back()
     {
+        string saved = SandyLuaUtil._cachePath;
+        SandyLuaUtil._cachePath = Path.Combine(Path.GetTempPath(), "logs-" + Guid.NewGuid().ToString("N"));
+        try
+        {
+            writeAndRead();
+        }
+        finally
+        {
+            Directory.Delete(SandyLuaUtil._cachePath, true);
+            SandyLuaUtil._cachePath = saved;
+        }
+    }
+
+    static void writeAndRead()
+    {
         SandyLuaIO.writeTxtLog("t1", "a longer first text");
         SandyLuaIO.writeTxtLog("t1", "short");
         Assert.Equal("short", SandyLuaIO.readTxtLog("t1"));
