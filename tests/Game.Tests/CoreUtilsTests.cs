@@ -39,23 +39,6 @@ public class CoreUtilsTests
         return dir;
     }
 
-    static byte[] zipOf(Dictionary<string, string> files)
-    {
-        MemoryStream ms = new MemoryStream();
-        using (ZipArchive zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
-        {
-            foreach (KeyValuePair<string, string> file in files)
-            {
-                using (Stream s = zip.CreateEntry(file.Key).Open())
-                {
-                    byte[] bytes = Encoding.UTF8.GetBytes(file.Value);
-                    s.Write(bytes, 0, bytes.Length);
-                }
-            }
-        }
-        return ms.ToArray();
-    }
-
     [Fact]
     public void String_separators_split_at_the_end_of_the_string_like_the_char_forms()
     {
@@ -198,7 +181,7 @@ public class CoreUtilsTests
         SandyCore.game = null;
         GameObject game = new GameObject("game");
         game.AddComponent<SandyGame>();
-        File.WriteAllBytes(dir + "/lua.zip", zipOf(new Dictionary<string, string> {
+        File.WriteAllBytes(dir + "/lua.zip", UnzipToCacheNewTests.zipOf(new Dictionary<string, string> {
             { "GameMain.lua", "GameMain = { util = require 'game.util' }\nreturn GameMain" },
             { "game/util.lua", "return { twice = function(x) return x * 2 end }" },
         }));

@@ -44,17 +44,7 @@ public class StartTests
         {
             // A phone build simulated on the PC (PackConfig.is_Simulate_Mobile): the release path, whose views come
             // from asset bundles and whose Lua comes from lua.zip.
-            string data = Path.Combine(run.dir, "Data");
-            File.WriteAllText(data + "/Resources/PackConfig.asset.json", "{\"is_Simulate_Mobile\": true}");
-            string views = Path.Combine(AppContext.BaseDirectory, "Resources/gui");
-            bundle(data + "/StreamingAssets/res/ui/gui/global/loginanim.assetbundle", views + "/global/loginAnim.prefab.json");
-            bundle(data + "/StreamingAssets/res/ui/gui/scene/uiloadinglogin.assetbundle", views + "/scene/uiLoadingLogin.prefab.json");
-            bundle(data + "/StreamingAssets/res/ui/gui/scene/gameuipanel.assetbundle", views + "/scene/gameuipanel.prefab.json");
-            bundle(data + "/StreamingAssets/res/ui/res/img2/loading/bg_1.assetbundle");
-            bundle(data + "/StreamingAssets/res/ui/atlas2/uiloadinglogin/mainloginatlas.assetbundle");
-            bundle(data + "/StreamingAssets/res/ui/font/ch/chref.assetbundle");
-            bundle(data + "/StreamingAssets/lua/lua.zip", data + "/Lua/GameMain.lua");
-            Directory.Delete(data + "/Lua", true);
+            run.phoneBuild("GameMain.lua", File.ReadAllText(Path.Combine(run.dir, "Data/Lua/GameMain.lua")));
 
             string first = run.Run(300);
             inOrder(first, "removeAllCache", "GameMain.Start GameMain");
@@ -64,16 +54,6 @@ public class StartTests
             string second = run.Run(300);
             Assert.DoesNotContain("removeAllCache", second);
             Assert.Contains("GameMain.Start GameMain", second);
-        }
-    }
-
-    static void bundle(string path, params string[] files)
-    {
-        Directory.CreateDirectory(Path.GetDirectoryName(path));
-        using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
-        {
-            foreach (string f in files)
-                zip.CreateEntryFromFile(f, Path.GetFileName(f));
         }
     }
 

@@ -9,7 +9,7 @@ using Xunit;
 
 public class UnzipToCacheNewTests
 {
-    static byte[] zipOf(Dictionary<string, string> files)
+    internal static byte[] zipOf(Dictionary<string, string> files)
     {
         MemoryStream ms = new MemoryStream();
         using (ZipArchive zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
