@@ -32,7 +32,10 @@ public static class Program
             }
         }
         if (!PlayerHost.quitRequested)
+        {
             Application.Quit();
+            PlayerHost.SendQuit();
+        }
         Console.WriteLine("Player stopped after " + frame + " frames");
         return 0;
     }

@@ -34,7 +34,7 @@ namespace UnityEngine
         High = 4,
     }
 
-    /// <summary>The stand-in plays as the editor's Play mode on a PC.</summary>
+    /// <summary>The stand-in plays as the editor's Play mode on a PC unless the Player's --platform says otherwise.</summary>
     public static class Application
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
@@ -68,7 +68,7 @@ namespace UnityEngine
 
         /// <summary>WindowsEditor unless the Player's settings say otherwise (PlayerHost.SetPlatform).</summary>
         public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.WindowsEditor;
-        public static bool isEditor { get { return true; } }
+        public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.LinuxEditor; } }
         public static bool isPlaying { get { return true; } }
         public static bool isMobilePlatform { get { return false; } }
         public static string dataPath { get { return dataPathValue; } }
@@ -88,10 +88,11 @@ namespace UnityEngine
         public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.BelowNormal;
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
+        /// <summary>Only asks to quit: the frame loop sends OnApplicationQuit after this frame (PlayerHost.Frame).</summary>
         public static void Quit()
         {
-            PlayerHost.Broadcast("OnApplicationQuit", null);
             PlayerHost.quitRequested = true;
+            PlayerHost.quitPending = true;
         }
 
         public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }

@@ -17,8 +17,9 @@ namespace UnityEngine
         /// <summary>deltaTime of every frame (fixed, so runs are deterministic).</summary>
         public static float frameTime = 1f / 30f;
 
-        /// <summary>Set by Application.Quit after OnApplicationQuit was sent.</summary>
+        /// <summary>Set by Application.Quit; the frame in which it is set ends by sending OnApplicationQuit.</summary>
         public static bool quitRequested;
+        internal static bool quitPending;
 
         /// <summary>What Input.mousePosition returns.</summary>
         public static Vector3 mousePosition;
@@ -28,7 +29,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Action> sceneBuilders = new Dictionary<string, Action>();
         static readonly Dictionary<string, MethodInfo> messageCache = new Dictionary<string, MethodInfo>();
         internal static readonly CoroutineScheduler coroutines = new CoroutineScheduler();
-        static string resourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
+        static readonly string resourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
 
         // ---- settings ----
 
@@ -40,8 +41,7 @@ namespace UnityEngine
         /// <summary>The platform the game believes it runs on (default WindowsEditor; Android or IPhonePlayer take the phone paths).</summary>
         public static void SetPlatform(RuntimePlatform platform) { Application.platform = platform; }
 
-        /// <summary>The output's Resources folder (default: AppContext.BaseDirectory + "/Resources").</summary>
-        public static void SetResourcesRoot(string path) { resourcesRoot = path; }
+        /// <summary>The output's Resources folder: AppContext.BaseDirectory + "/Resources".</summary>
         internal static string ResourcesRoot { get { return resourcesRoot; } }
 
         /// <summary>The builder SceneManager.LoadScene runs for that scene name.</summary>
@@ -50,9 +50,6 @@ namespace UnityEngine
 
         /// <summary>Input.GetAxis(name) returns this value until it is set again.</summary>
         public static void SetAxis(string axisName, float value) { Input.SetAxis(axisName, value); }
-
-        /// <summary>Input.GetMouseButtonUp(button) is true during the next Frame() only.</summary>
-        public static void SetMouseButtonUp(int button) { Input.SetMouseButtonUp(button); }
 
         /// <summary>Presses (down during the next Frame(), held after) or releases a mouse button.</summary>
         public static void SetMouseButton(int button, bool down) { Input.SetMouseButton(button, down); }
@@ -85,6 +82,14 @@ namespace UnityEngine
             coroutines.Step(true);
             Input.EndFrame();
             RunDueDestroys();
+            if (quitPending) SendQuit();
+        }
+
+        /// <summary>Sends OnApplicationQuit (the Player also calls it when it stops at its frame limit).</summary>
+        public static void SendQuit()
+        {
+            quitPending = false;
+            Broadcast("OnApplicationQuit", null);
         }
 
         /// <summary>Behaviours enabled on active objects when the pass begins; one disabled during the pass is skipped.</summary>

@@ -11,6 +11,7 @@ public sealed class PlayerRun : IDisposable
 {
     public readonly string dir;
     public readonly HttpStandIn server;
+    public int exitCode;
 
     public PlayerRun()
     {
@@ -53,32 +54,28 @@ public sealed class PlayerRun : IDisposable
             System.Threading.Tasks.Task<string> err = p.StandardError.ReadToEndAsync();
             string output = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
+            exitCode = p.ExitCode;
             return output + err.Result;
         }
     }
 
     /// <summary>
-    /// A phone build simulated on the PC (PackConfig.is_Simulate_Mobile): the release path, whose views come from asset
-    /// bundles and whose Lua comes from lua.zip, here holding the given Lua files (name, text).
+    /// The shipped phone build (stubs/Player/PhoneData: PackConfig.is_Simulate_Mobile, view bundles, lua.zip) simulated
+    /// on the PC: the release path, whose views come from asset bundles and whose Lua comes from lua.zip, here holding
+    /// the given Lua files (name, text) when there are any.
     /// </summary>
     public void phoneBuild(params string[] luaNameAndText)
     {
         string data = Path.Combine(dir, "Data");
-        File.WriteAllText(data + "/Resources/PackConfig.asset.json", "{\"is_Simulate_Mobile\": true}");
-        string views = Path.Combine(AppContext.BaseDirectory, "Resources/gui");
-        bundle(data + "/StreamingAssets/res/ui/gui/global/loginanim.assetbundle", "loginAnim.prefab.json", File.ReadAllText(views + "/global/loginAnim.prefab.json"));
-        bundle(data + "/StreamingAssets/res/ui/gui/scene/uiloadinglogin.assetbundle", "uiLoadingLogin.prefab.json", File.ReadAllText(views + "/scene/uiLoadingLogin.prefab.json"));
-        bundle(data + "/StreamingAssets/res/ui/gui/scene/gameuipanel.assetbundle", "gameuipanel.prefab.json", File.ReadAllText(views + "/scene/gameuipanel.prefab.json"));
-        bundle(data + "/StreamingAssets/res/ui/res/img2/loading/bg_1.assetbundle");
-        bundle(data + "/StreamingAssets/res/ui/atlas2/uiloadinglogin/mainloginatlas.assetbundle");
-        bundle(data + "/StreamingAssets/res/ui/font/ch/chref.assetbundle");
-        bundle(data + "/StreamingAssets/lua/lua.zip", luaNameAndText);
+        copy(Path.Combine(AppContext.BaseDirectory, "PhoneData"), data);
         Directory.Delete(data + "/Lua", true);
+        if (luaNameAndText.Length > 0)
+            bundle(data + "/StreamingAssets/lua/lua.zip", luaNameAndText);
     }
 
     static void bundle(string path, params string[] nameAndText)
     {
-        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        File.Delete(path);
         using (System.IO.Compression.ZipArchive zip = System.IO.Compression.ZipFile.Open(path, System.IO.Compression.ZipArchiveMode.Create))
         {
             for (int i = 0; i < nameAndText.Length; i += 2)

@@ -386,6 +386,7 @@ public class ServicesTests
 
         gm.quitGame();
         Assert.True(PlayerHost.quitRequested);
+        frames(1);
         Assert.True(ar == null);
         Assert.False(SandyLuaIO.isGameSocketConnect());
         Assert.Null(LuaScriptMgr.Instance.getLuaStateNew());

@@ -34,6 +34,34 @@ public class StartTests
                 "get best speed url http://" + run.mirror, "ProxyInit", "sdk OnInitSucceed", "loadServerList",
                 "StartLuaLoading", "InitLuas1111111", "GameMain.Start GameMain");
             Assert.DoesNotContain("Exception", output);
+            Assert.DoesNotContain("Error", output);
+        }
+    }
+
+    [Fact]
+    public void Quitting_from_Lua_ends_the_Player_after_the_frame_with_OnApplicationQuit()
+    {
+        using (PlayerRun run = new PlayerRun())
+        {
+            File.WriteAllText(run.dir + "/Data/Lua/GameMain.lua",
+                "GameMain = {}\nfunction GameMain.Start(main)\n main:quitGame()\n UnityEngine.Debug.Log('still in Lua')\nend\n");
+            string output = run.Run(300);
+            inOrder(output, "still in Lua", "---appQuit", "Player stopped after");
+            Assert.DoesNotContain("Player stopped after 300 frames", output);
+            Assert.Equal(0, run.exitCode);
+        }
+    }
+
+    [Fact]
+    public void A_Windows_player_build_writes_the_logged_messages_into_outLog()
+    {
+        using (PlayerRun run = new PlayerRun())
+        {
+            // The served config turns log recording on (log_rec).
+            run.edit(run.clientConf, s => s.Replace("{", "{\n  \"log_rec\": \"1\","));
+            string output = run.Run(300, "--platform", "WindowsPlayer");
+            Assert.Contains("GameMain.Start GameMain", output);
+            Assert.Contains("GameMain.Start GameMain", File.ReadAllText(run.persistent + "/outLog.txt"));
         }
     }
 
@@ -42,9 +70,7 @@ public class StartTests
     {
         using (PlayerRun run = new PlayerRun())
         {
-            // A phone build simulated on the PC (PackConfig.is_Simulate_Mobile): the release path, whose views come
-            // from asset bundles and whose Lua comes from lua.zip.
-            run.phoneBuild("GameMain.lua", File.ReadAllText(Path.Combine(run.dir, "Data/Lua/GameMain.lua")));
+            run.phoneBuild();
 
             string first = run.Run(300);
             inOrder(first, "removeAllCache", "GameMain.Start GameMain");
@@ -199,6 +225,7 @@ public class StartTests
         {
             TimeManager.Instance().removeAllTimeByDomain("GameuiPanel");
             Object.Destroy(go);
+            PlayerHost.quitRequested = false; // the repair quits after its countdown
             SandyVer.updatelog_url = "";
             server.Stop();
             Directory.Delete(www, true);
