@@ -99,6 +99,7 @@ public static class LuaBinder
         ShaderManagerWrap.Register(L);
         VersionControlWrap.Register(L);
         UpdateVerFileWrap.Register(L);
+        DynamicBoneWrap.Register(L);
         UpdateVerControlWrap.Register(L);
         tailorWrap.Register(L);
         SandyLoaderPKGWrap.Register(L);
@@ -113,6 +114,7 @@ public static class LuaBinder
         GameSaveDataWrap.Register(L);
         SandyLoadPKGManagerWrap.Register(L);
         EffectSoundWrap.Register(L);
+        AstarPathWrap.Register(L);
         ReplayWrap.Register(L);
         DisposeDataWrap.Register(L);
         SandyContainerComponentWrap.Register(L);

@@ -169,6 +169,8 @@ public class Pathfinding_AIPathWrap { public static void Register(LuaState L) { 
 public class Pathfinding_AIBaseWrap { public static void Register(LuaState L) { ReflectionWrap.Register(L, typeof(Pathfinding.AIBase), null); } }
 public class Pathfinding_SeekerWrap { public static void Register(LuaState L) { ReflectionWrap.Register(L, typeof(Pathfinding.Seeker), null); } }
 public class Pathfinding_VersionedMonoBehaviourWrap { public static void Register(LuaState L) { ReflectionWrap.Register(L, typeof(Pathfinding.VersionedMonoBehaviour), null); } }
+public class AstarPathWrap { public static void Register(LuaState L) { ReflectionWrap.Register(L, typeof(AstarPath), null); } }
+public class DynamicBoneWrap { public static void Register(LuaState L) { ReflectionWrap.Register(L, typeof(DynamicBone), null); } }
 public class UnityStandardAssets_ImageEffects_AntialiasingWrap { public static void Register(LuaState L) { ReflectionWrap.Register(L, typeof(UnityStandardAssets.ImageEffects.Antialiasing), null); } }
 public class UnityStandardAssets_ImageEffects_BloomWrap { public static void Register(LuaState L) { ReflectionWrap.Register(L, typeof(UnityStandardAssets.ImageEffects.Bloom), null); } }
 public class UnityEngine_MeshRendererWrap { public static void Register(LuaState L) { ReflectionWrap.Register(L, typeof(UnityEngine.MeshRenderer), null); } }

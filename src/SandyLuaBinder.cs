@@ -296,10 +296,12 @@ public static class SandyLuaBinder {
 		{
 			LaterDisposeCompWrap.Register(L);
 			SDKWrap.Register(L);
+			GMEVoiceManagerWrap.Register(L);
 			LoginSuccVOWrap.Register(L);
 		}
 		else if (n == 53)
 		{
+			DynamicBoneWrap.Register(L);
 			ResTempDataWrap.Register(L);
 		}
 		else if (n == 54)
@@ -339,6 +341,7 @@ public static class SandyLuaBinder {
 			Pathfinding_AIBaseWrap.Register(L);
 			Pathfinding_AIPathWrap.Register(L);
 			Pathfinding_SeekerWrap.Register(L);
+			AstarPathWrap.Register(L);
 		}
 		L.EndModule();
 		// These labels run from "LuaBinder20" to "LuaBinder59". They never clash with BindUnity1's
@@ -571,6 +574,15 @@ public static class SandyLuaBinder {
 			L.RegFunction("BaseEvtDelegateInt", UIEventListener_BaseEvtDelegateInt);
 			L.RegFunction("PointerEvtDelegate", UIEventListener_PointerEvtDelegate);
 			L.RegFunction("AxisEvtDelegate", UIEventListener_AxisEvtDelegate);
+		L.EndModule();
+		L.BeginModule("SandyEvent");
+			L.RegFunction("EventCallback", SandyEvent_EventCallback);
+		L.EndModule();
+		L.BeginModule("TimerData");
+			L.RegFunction("setFunction", TimerData_setFunction);
+		L.EndModule();
+		L.BeginModule("ResTempData");
+			L.RegFunction("DataCallback", ResTempData_DataCallback);
 		L.EndModule();
 		L.BeginModule("System");
 			L.RegFunction("Action", System_Action);

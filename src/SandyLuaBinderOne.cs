@@ -208,7 +208,9 @@ public static class SandyLuaBinderOne
 			case "SandyBaseLua": SandyBaseLuaWrap.Register(L); break;
 			case "LaterDisposeComp": LaterDisposeCompWrap.Register(L); break;
 			case "SDK": SDKWrap.Register(L); break;
+			case "GMEVoiceManager": GMEVoiceManagerWrap.Register(L); break;
 			case "LoginSuccVO": LoginSuccVOWrap.Register(L); break;
+			case "DynamicBone": DynamicBoneWrap.Register(L); break;
 			case "ResTempData": ResTempDataWrap.Register(L); break;
 			case "ResManager": ResManagerWrap.Register(L); break;
 			case "GC": GCWrap.Register(L); break;
@@ -228,6 +230,7 @@ public static class SandyLuaBinderOne
 			case "AIBase": Pathfinding_AIBaseWrap.Register(L); break;
 			case "AIPath": Pathfinding_AIPathWrap.Register(L); break;
 			case "Seeker": Pathfinding_SeekerWrap.Register(L); break;
+			case "AstarPath": AstarPathWrap.Register(L); break;
 			// The default case closes the one module opened above, so an unmatched name leaves the
 			// stack balanced for the caller.
 			default: L.EndModule(); return false;

@@ -29,3 +29,8 @@ namespace Pathfinding
     {
     }
 }
+
+// The package declares AstarPath outside its namespace.
+public class AstarPath : Pathfinding.VersionedMonoBehaviour
+{
+}

@@ -137,4 +137,27 @@ public class GmeTests
         ITMGContext.settings["SpeechText"] = "";
         Directory.Delete(dir, true);
     }
+
+    [Fact]
+    public void The_started_games_Lua_joins_a_room_through_createGMEVoice_and_hears_OnJoinRoomComplete()
+    {
+        // The README start, bound through SandyLuaBinder's batches.
+        using (PlayerRun run = new PlayerRun())
+        {
+            File.WriteAllText(run.dir + "/Data/Lua/GameMain.lua", @"GameMain = {}
+function GameMain.Start(main)
+    SandyLuaIO.listenerAppEvent('OnJoinRoomComplete', SandyEvent.EventCallback(function(e)
+        UnityEngine.Debug.Log('heard ' .. e.name .. ' ' .. e.data)
+        main:quitGame()
+    end), 'gme')
+    local voice = main:createGMEVoice('player-9', 'auth', '1400089356')
+    UnityEngine.Debug.Log('joining ' .. voice:JoinRoomBtn_Click('r1', '1', 'auth'))
+end
+");
+            // Lua quits on the event: the frame limit is only a bound.
+            string output = run.Run(1000);
+            Assert.Contains("joining 0", output);
+            Assert.Contains("heard OnJoinRoomComplete 0|r1|player-9|", output);
+        }
+    }
 }
