@@ -36,11 +36,6 @@ public class ByteArray
         length = bytes.Length;
     }
 
-    public int bytesAvailable
-    {
-        get { return length - position; }
-    }
-
     private void ensure(int count)
     {
         if (position + count > buffer.Length)

@@ -1,14 +1,9 @@
-using System.Collections.Generic;
-
 /// <summary>
-/// The chat faces: each face code (such as "#01") and the sprite Lua sets for it.
+/// The chat faces: Lua sets the sprite of each face code (such as "#01"); nothing in this project reads them back.
 /// </summary>
 public class ChatFaceManager
 {
-    public static Dictionary<string, string> faces = new Dictionary<string, string>();
-
     public static void setFace(string k, string v)
     {
-        faces[k] = v;
     }
 }

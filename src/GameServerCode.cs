@@ -1,3 +1,4 @@
+using SimpleJSON;
 
 /// <summary>
 /// 游戏服返回协议解析

@@ -174,12 +174,6 @@ public class SandyEventDispatcher
         listeners.Clear();
     }
 
-    public bool hasEventListener(string evtName)
-    {
-        List<SandyEvent> ls;
-        return listeners.TryGetValue(evtName, out ls) && ls.Count > 0;
-    }
-
     /// <summary>
     /// Calls the listeners registered when the dispatch starts; one removed by an earlier
     /// listener during the dispatch is skipped.

@@ -1,3 +1,4 @@
+using SimpleJSON;
 
 /// <summary>
 /// Holds the client update pack address; init does nothing.

@@ -21,7 +21,7 @@ namespace UnityEngine
         public int tapCount { get; set; }
     }
 
-    /// <summary>Axes and mouse buttons are set through PlayerHost.SetAxis / SetMouseButton / SetMouseButtonUp.</summary>
+    /// <summary>Axes and mouse buttons are set through PlayerHost.SetAxis / SetMouseButton.</summary>
     public static class Input
     {
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
@@ -29,8 +29,6 @@ namespace UnityEngine
         static readonly HashSet<int> buttonsUpNextFrame = new HashSet<int>();
 
         internal static void SetAxis(string axisName, float value) { axes[axisName] = value; }
-
-        internal static void SetMouseButtonUp(int button) { buttonsUpNextFrame.Add(button); }
 
         static readonly HashSet<int> buttonsHeld = new HashSet<int>();
         static readonly HashSet<int> buttonsDownThisFrame = new HashSet<int>();
