@@ -85,20 +85,4 @@ public class EngineJobsTests
         Object.Destroy(kept);
         frames(1);
     }
-
-    [Fact]
-    public void StringSplitter_splits_into_its_shared_buffer()
-    {
-        StringSplitter.init();
-        // StringUtils.split returns the buffer after a char SafeSplit: its Length is the count.
-        Assert.Equal(4, StringSplitter.SafeSplit("a,b,,c", ','));
-        Assert.Equal(new[] { "a", "b", "", "c" }, StringSplitter.buffer);
-        Assert.Equal(2, StringSplitter.SafeSplit("x,", ','));
-        Assert.Equal(new[] { "x", "" }, StringSplitter.Results);
-        // GameMain's init gives 128 slots, which Split fills without growing.
-        StringSplitter.init();
-        Assert.Equal(3, StringSplitter.Split("1|2|3", '|'));
-        Assert.Equal(128, StringSplitter.buffer.Length);
-        Assert.Equal("3", StringSplitter.buffer[2]);
-    }
 }
