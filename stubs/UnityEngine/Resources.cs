@@ -2,7 +2,7 @@
 //
 // Resources.Load(path[, type]) looks for "<root>/<path><ext>" in two roots, in this order:
 //   1. Application.dataPath + "/Resources"  (the editor reads the project's Assets/Resources; dataPath is Assets)
-//   2. the output's Resources folder        (PlayerHost.SetResourcesRoot, default AppContext.BaseDirectory + "/Resources")
+//   2. the output's Resources folder        (AppContext.BaseDirectory + "/Resources")
 // Within a root the extensions are tried in this order, each only when it can give the requested type:
 //   .prefab.json                         view (prefab) -> template GameObject (or the requested component on its root)
 //   .asset.json                          ScriptableObject subclass: JSON object of its fields

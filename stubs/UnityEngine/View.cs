@@ -14,7 +14,8 @@
 // strings (also enum names), booleans; arrays for Vector2/3/4, Quaternion, Color, Color32 ([r,g,b(,a)])
 // and Rect ([x,y,w,h]) or for arrays/Lists; objects for plain [Serializable] classes; and
 // {"ref": "child/path", "type": "Button"} for a GameObject or component inside the same view ("" is
-// the root; "type" defaults to the member's type). Fields are applied after the whole tree is built.
+// the root; "type" defaults to the member's type); a string for a Sprite is a blank placeholder sprite of
+// that name (an atlas's UIAtlas.sprites). Fields are applied after the whole tree is built.
 //
 // ScriptableObject file "<name>.asset.json" or "<name>.json": a JSON object of field names and values
 // in the same value syntax.
@@ -142,6 +143,7 @@ namespace UnityEngine
             JsonElement r;
             if (e.ValueKind == JsonValueKind.Object && e.TryGetProperty("ref", out r)) return Resolve(e, r.GetString(), type, root);
             if (type == typeof(string)) return e.ValueKind == JsonValueKind.String ? e.GetString() : e.ToString();
+            if (type == typeof(Sprite) && e.ValueKind == JsonValueKind.String) { Sprite s = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f)); s.name = e.GetString(); return s; }
             if (type == typeof(bool)) return e.GetBoolean();
             if (type.IsEnum) return e.ValueKind == JsonValueKind.String ? Enum.Parse(type, e.GetString(), true) : Enum.ToObject(type, e.GetInt64());
             if (type.IsPrimitive) return System.Convert.ChangeType(e.GetDouble(), type, System.Globalization.CultureInfo.InvariantCulture);

@@ -354,6 +354,78 @@ public class UiWidgetTests : System.IDisposable
         frames(1);
     }
 
+    static void press(Transform t)
+    {
+        ExecuteEvents.Execute(t.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+    }
+
+    [Fact]
+    public void Repair_dialog_opens_and_switches_its_tabs_with_the_login_atlas_sprites_and_no_error()
+    {
+        // What GameMain does before the dialog exists.
+        SandyLang.Init();
+        StringSplitter.init();
+        ResManager.init();
+        GameObject clearCam = new GameObject("GameClearColorCamera");
+        clearCam.AddComponent<Camera>();
+        SandyCore.instance.initAll();
+        // The dialog's own errors: the atlas load's log and the buttons' exceptions (other tests may leave objects that log).
+        List<string> errors = new List<string>();
+        Application.LogCallback log = (text, stack, type) =>
+        {
+            if ((type == LogType.Error || type == LogType.Exception) && (text.Contains("mainloginatlas") || stack.Contains("SandyButton")))
+                errors.Add(text);
+        };
+        Application.logMessageReceived += log;
+        GameObject go = Object.Instantiate(Resources.Load<GameObject>("gui/scene/gameuipanel"));
+        frames(1);
+        try
+        {
+            Transform win2 = go.transform.Find("confirmWin2");
+            go.GetComponent<GameuiPanel>().show();
+            press(go.transform.Find("btnXF"));
+            frames(3);
+            Assert.True(win2.gameObject.activeSelf);
+            Assert.Equal("denglu-002", win2.Find("net").GetComponent<Image>().sprite.name);
+            Assert.Equal("denglu-001", win2.Find("xf").GetComponent<Image>().sprite.name);
+            press(win2.Find("net"));
+            Assert.Equal("denglu-004", win2.Find("net").GetComponent<Image>().sprite.name);
+            Assert.Equal("denglu-003", win2.Find("xf").GetComponent<Image>().sprite.name);
+            Assert.Empty(errors);
+        }
+        finally
+        {
+            Application.logMessageReceived -= log;
+            Object.Destroy(go);
+            Object.Destroy(clearCam);
+            SandyThemeManager.removeAtlas("mainloginatlas");
+        }
+    }
+
+    [Fact]
+    public void A_logged_error_opens_the_error_popup_with_its_text_and_stack_and_its_button_closes_it()
+    {
+        // The editor counts as a Windows player here (ToolUtils.isWinPlayer), and on it WriteLog keeps no log lines for later.
+        SandyPopupwinManager.Instance().initCont();
+        Transform popups = GameObject.Find("popwinContainer").transform;
+        WriteLog.registerLogCallback();
+        try
+        {
+            Debug.LogError("error for the popup");
+        }
+        finally
+        {
+            WriteLog.unRegisterLogCallback();
+        }
+        GameErrorPopwin win = popups.GetChild(popups.childCount - 1).GetComponent<GameErrorPopwin>();
+        string shown = win.transform.Find("txtInfo").GetComponent<Text>().text;
+        Assert.StartsWith("error for the popup\n", shown);
+        Assert.Contains(nameof(A_logged_error_opens_the_error_popup_with_its_text_and_stack_and_its_button_closes_it), shown);
+        press(win.transform.Find("btnClose"));
+        frames(1);
+        Assert.True(win == null || !win.gameObject.activeSelf);
+    }
+
     [Fact]
     public void UIPolygon_is_hit_through_the_GraphicRaycaster_only_inside_its_collider()
     {
