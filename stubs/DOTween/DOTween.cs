@@ -1,7 +1,7 @@
 // Stand-in for DOTween (DG.Tweening), an outside tween library that no registry serves. Only the members the code calls:
 // DOTween.TotalPlayingTweens and DOTween.KillAll (SandyLuaIO.setCurrentScene), the DOGetter/DOSetter and TweenCallback
 // delegates that DelegateFactory and the binders name, with DOTween.To(getter, setter, end, duration) and
-// Tween.OnComplete/Pause/Play that Lua calls on them, and the types the binders register (DOTween, DOTweenAnimation, Ease,
+// Tween.OnComplete/Pause that Lua calls on them, and the types the binders register (DOTween, DOTweenAnimation, Ease,
 // Core.ABSAnimationComponent). Tweens are stepped each frame by a hidden driver object.
 using System.Collections.Generic;
 using UnityEngine;
@@ -60,12 +60,6 @@ namespace DG.Tweening
         public Tween Pause()
         {
             isPlaying = false;
-            return this;
-        }
-
-        public Tween Play()
-        {
-            isPlaying = active;
             return this;
         }
 

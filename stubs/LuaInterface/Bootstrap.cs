@@ -172,21 +172,8 @@ function rt.getpath(path)
   return v
 end
 
-function rt.setpath(path, value)
-  local parts = {}
-  for part in string.gmatch(path, '[^%.]+') do parts[#parts + 1] = part end
-  local parent = _G
-  for i = 1, #parts - 1 do
-    local nxt = parent[parts[i]]
-    if nxt == nil then nxt = {} parent[parts[i]] = nxt end
-    parent = nxt
-  end
-  parent[parts[#parts]] = value
-end
-
 function rt.get(t, k) return t[k] end
 function rt.set(t, k, v) t[k] = v end
-function rt.len(t) return #t end
 
 function rt.print(...)
   local n = select('#', ...)

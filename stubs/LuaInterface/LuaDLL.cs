@@ -12,12 +12,7 @@ namespace LuaInterface
     public static unsafe class LuaDLL
     {
         public static int lua_gettop(IntPtr L) { return LuaNative.lua_gettop(L); }
-        public static void lua_settop(IntPtr L, int idx) { LuaNative.lua_settop(L, idx); }
-        public static void lua_pop(IntPtr L, int n) { LuaNative.lua_pop(L, n); }
-        public static int lua_type(IntPtr L, int idx) { return LuaNative.lua_type(L, idx); }
-        public static bool lua_isnil(IntPtr L, int idx) { return LuaNative.lua_type(L, idx) == LuaNative.LUA_TNIL; }
 
-        public static void lua_pushnil(IntPtr L) { LuaNative.lua_pushnil(L); }
         public static void lua_pushboolean(IntPtr L, bool value) { LuaNative.lua_pushboolean(L, value ? 1 : 0); }
         public static void lua_pushstring(IntPtr L, string str) { LuaNative.lua_pushstring(L, str); }
         public static void lua_pushinteger(IntPtr L, long n) { LuaNative.lua_pushinteger(L, n); }
@@ -25,9 +20,7 @@ namespace LuaInterface
         public static void lua_pushlightuserdata(IntPtr L, IntPtr udata) { LuaNative.lua_pushlightuserdata(L, udata); }
 
         public static double lua_tonumber(IntPtr L, int idx) { return LuaNative.lua_tonumber(L, idx); }
-        public static long lua_tointeger(IntPtr L, int idx) { return LuaNative.lua_tointeger(L, idx); }
         public static bool lua_toboolean(IntPtr L, int idx) { return LuaNative.lua_toboolean(L, idx) != 0; }
-        public static string lua_tostring(IntPtr L, int idx) { return ToLua.ToString(L, idx); }
 
         public static double luaL_checknumber(IntPtr L, int stackPos)
         {
@@ -37,26 +30,11 @@ namespace LuaInterface
             return d;
         }
 
-        public static long luaL_checkinteger(IntPtr L, int stackPos)
-        {
-            int isnum;
-            long n = LuaNative.lua_tointegerx(L, stackPos, &isnum);
-            if (isnum != 0) return n;
-            return (long)luaL_checknumber(L, stackPos);
-        }
-
         /// <summary>The boolean at stackPos; anything else (nil included) is an error.</summary>
         public static bool luaL_checkboolean(IntPtr L, int stackPos)
         {
             if (LuaNative.lua_type(L, stackPos) != LuaNative.LUA_TBOOLEAN) throw ToLua.ArgError(L, stackPos, "boolean");
             return LuaNative.lua_toboolean(L, stackPos) != 0;
-        }
-
-        public static string luaL_checkstring(IntPtr L, int stackPos)
-        {
-            int t = LuaNative.lua_type(L, stackPos);
-            if (t != LuaNative.LUA_TSTRING && t != LuaNative.LUA_TNUMBER) throw ToLua.ArgError(L, stackPos, "string");
-            return ToLua.ToString(L, stackPos);
         }
 
         // ---- 64-bit integers: Lua 5.4 integers are 64-bit, so these are plain integers ----
@@ -108,8 +86,6 @@ namespace LuaInterface
             LuaState.SetPendingError(message);
             return 0;
         }
-
-        public static int luaL_error(IntPtr L, string message) { return luaL_throw(L, message); }
 
         /// <summary>Raises the exception's message as a Lua error when the calling C# function returns.</summary>
         public static int toluaL_exception(IntPtr L, Exception e, string msg = null)

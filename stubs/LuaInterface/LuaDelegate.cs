@@ -13,22 +13,10 @@ namespace LuaInterface
         public LuaTable self = null;
         public MethodInfo method = null;
 
-        public LuaDelegate(LuaFunction func)
-        {
-            this.func = func;
-        }
-
         public LuaDelegate(LuaFunction func, LuaTable self)
         {
             this.func = func;
             this.self = self;
-        }
-
-        public virtual void Dispose()
-        {
-            method = null;
-            if (func != null) { func.Dispose(); func = null; }
-            if (self != null) { self.Dispose(); self = null; }
         }
 
         public override bool Equals(object o)
@@ -152,7 +140,6 @@ namespace LuaInterface
     public static class TypeTraits<T>
     {
         public static Func<IntPtr, int, bool> Check = DefaultCheck;
-        public static Type type = typeof(T);
 
         static bool DefaultCheck(IntPtr L, int pos)
         {
@@ -165,15 +152,9 @@ namespace LuaInterface
     {
         public static Action<IntPtr, T> Push = DefaultPush;
         public static Func<IntPtr, int, T> Check = DefaultCheck;
-        public static Func<IntPtr, int, T> To = DefaultTo;
 
         static void DefaultPush(IntPtr L, T value) { ToLua.Push(L, (object)value); }
         static T DefaultCheck(IntPtr L, int pos) { return (T)ToLua.CheckObject(L, pos, typeof(T)); }
-        static T DefaultTo(IntPtr L, int pos)
-        {
-            object o;
-            return ToLua.TryConvert(L, pos, typeof(T), out o) && o != null ? (T)o : default(T);
-        }
     }
 
     /// <summary>Type tests on Lua stack values, used by wraps to pick overloads.</summary>
@@ -192,18 +173,6 @@ namespace LuaInterface
         public static bool CheckTypes<T1, T2, T3>(IntPtr L, int begin)
         {
             return TypeTraits<T1>.Check(L, begin) && TypeTraits<T2>.Check(L, begin + 1) && TypeTraits<T3>.Check(L, begin + 2);
-        }
-
-        public static bool CheckTypes<T1, T2, T3, T4>(IntPtr L, int begin)
-        {
-            return CheckTypes<T1, T2, T3>(L, begin) && TypeTraits<T4>.Check(L, begin + 3);
-        }
-
-        public static bool CheckTypes(IntPtr L, int begin, params Type[] types)
-        {
-            for (int i = 0; i < types.Length; i++)
-                if (!CheckType(types[i], L, begin + i)) return false;
-            return true;
         }
 
         /// <summary>nil, a Lua function, or a delegate userdata of type t.</summary>

@@ -26,9 +26,7 @@ namespace LuaInterface
         public const int LUA_TUSERDATA = 7;
         public const int LUA_TTHREAD = 8;
 
-        public const int LUA_OK = 0;
         public const int LUA_GCCOLLECT = 2;
-        public const int LUA_GCCOUNT = 3;
 
         public static int lua_upvalueindex(int i) { return LUA_REGISTRYINDEX - i; }
 
@@ -44,9 +42,7 @@ namespace LuaInterface
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_checkstack(IntPtr L, int n);
 
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_type(IntPtr L, int idx);
-        [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_isnumber(IntPtr L, int idx);
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_isinteger(IntPtr L, int idx);
-        [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_isstring(IntPtr L, int idx);
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern double lua_tonumberx(IntPtr L, int idx, int* isnum);
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern long lua_tointegerx(IntPtr L, int idx, int* isnum);
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_toboolean(IntPtr L, int idx);
@@ -54,7 +50,6 @@ namespace LuaInterface
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern ulong lua_rawlen(IntPtr L, int idx);
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_touserdata(IntPtr L, int idx);
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_tothread(IntPtr L, int idx);
-        [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_rawequal(IntPtr L, int a, int b);
 
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushnil(IntPtr L);
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushnumber(IntPtr L, double n);
@@ -70,7 +65,6 @@ namespace LuaInterface
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_rawseti(IntPtr L, int idx, long n);
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_createtable(IntPtr L, int narr, int nrec);
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_newuserdatauv(IntPtr L, UIntPtr size, int nuvalue);
-        [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_getmetatable(IntPtr L, int idx);
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_setmetatable(IntPtr L, int idx);
         [DllImport(Lib, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_next(IntPtr L, int idx);
 
@@ -87,8 +81,6 @@ namespace LuaInterface
         public static void lua_newtable(IntPtr L) { lua_createtable(L, 0, 0); }
         public static int lua_pcall(IntPtr L, int nargs, int nresults, int msgh) { return lua_pcallk(L, nargs, nresults, msgh, IntPtr.Zero, IntPtr.Zero); }
         public static void lua_pushglobaltable(IntPtr L) { lua_rawgeti(L, LUA_REGISTRYINDEX, LUA_RIDX_GLOBALS); }
-        public static bool lua_isnil(IntPtr L, int idx) { return lua_type(L, idx) == LUA_TNIL; }
-        public static bool lua_isnoneornil(IntPtr L, int idx) { return lua_type(L, idx) <= 0; }
 
         public static double lua_tonumber(IntPtr L, int idx) { return lua_tonumberx(L, idx, null); }
         public static long lua_tointeger(IntPtr L, int idx) { return lua_tointegerx(L, idx, null); }
@@ -109,13 +101,6 @@ namespace LuaInterface
                 byte[] b = Encoding.UTF8.GetBytes(s);
                 fixed (byte* p = b) lua_pushlstring(L, p, (UIntPtr)b.Length);
             }
-        }
-
-        public static void lua_pushbytes(IntPtr L, byte[] b)
-        {
-            if (b == null) { lua_pushnil(L); return; }
-            if (b.Length == 0) { byte z = 0; lua_pushlstring(L, &z, UIntPtr.Zero); return; }
-            fixed (byte* p = b) lua_pushlstring(L, p, (UIntPtr)b.Length);
         }
 
         /// <summary>String (or number converted in place) at idx; null for other types.</summary>

@@ -25,10 +25,9 @@ namespace LuaInterface
 
         internal IntPtr L;
         internal readonly object syncRoot = new object();
-        public ObjectTranslator translator;
 
         int rtRef, wrapRef, newclassRef, setfuncRef, setvarRef, setnumRef, linkRef, moduleRef,
-            tracebackRef, getpathRef, setpathRef, getRef, setRef, lenRef, uboxRef;
+            tracebackRef, getpathRef, getRef, setRef, uboxRef;
         int defToStringRef, defEqRef;
 
         /// <summary>The LuaState owning L (L may be a coroutine of the state).</summary>
@@ -155,7 +154,6 @@ namespace LuaInterface
             L = LuaNative.luaL_newstate();
             if (L == IntPtr.Zero) throw new LuaException("cannot create Lua state");
             lock (statesLock) states[L] = this;
-            translator = new ObjectTranslator(this);
             LuaNative.luaL_openlibs(L);
 
             byte[] src = Encoding.UTF8.GetBytes(Bootstrap.Source);
@@ -177,10 +175,8 @@ namespace LuaInterface
             moduleRef = RtField("module");
             tracebackRef = RtField("traceback");
             getpathRef = RtField("getpath");
-            setpathRef = RtField("setpath");
             getRef = RtField("get");
             setRef = RtField("set");
-            lenRef = RtField("len");
 
             // Weak-valued cache: object id -> its userdata, so one C# object is one Lua value.
             LuaNative.lua_newtable(L);
@@ -233,9 +229,6 @@ namespace LuaInterface
             LuaNative.lua_pushboolean(L, (a == null ? b == null : a.Equals(b)) ? 1 : 0);
             return 1;
         }
-
-        /// <summary>tolua's Start (opens its Lua libraries); everything is set up by the constructor here.</summary>
-        public void Start() { }
 
         // ---------------- low-level helpers ----------------
         internal void PushRef(int r) { LuaNative.lua_rawgeti(L, LuaNative.LUA_REGISTRYINDEX, r); }
@@ -302,12 +295,6 @@ namespace LuaInterface
             return DoBuffer(buf, "@" + chunkName);
         }
 
-        public T DoString<T>(string chunk, string chunkName = "LuaState.cs")
-        {
-            object[] r = DoString(chunk, chunkName);
-            return r.Length > 0 ? (T)ToLua.ChangeType(r[0], typeof(T)) : default(T);
-        }
-
         object[] DoBuffer(byte[] buf, string chunkName)
         {
             lock (syncRoot)
@@ -340,19 +327,6 @@ namespace LuaInterface
                 string path = GetPackageString("path");
                 string add = dir + "/?.lua;" + dir + "/?/init.lua";
                 SetPackageString("path", string.IsNullOrEmpty(path) ? add : add + ";" + path);
-            }
-        }
-
-        public void RemoveSeachPath(string fullPath)
-        {
-            if (string.IsNullOrEmpty(fullPath)) return;
-            string dir = fullPath.Replace('\\', '/').TrimEnd('/');
-            lock (syncRoot)
-            {
-                searchPaths.Remove(dir);
-                string path = GetPackageString("path") ?? "";
-                path = path.Replace(dir + "/?.lua;", "").Replace(dir + "/?/init.lua;", "").Replace(dir + "/?/init.lua", "");
-                SetPackageString("path", path);
             }
         }
 
@@ -406,24 +380,6 @@ namespace LuaInterface
             return DoBuffer(buf, "@" + path);
         }
 
-        /// <summary>Lua's require(fileName); returns the module value.</summary>
-        public object Require(string fileName)
-        {
-            lock (syncRoot)
-            {
-                CheckDelayed();
-                int oldTop = LuaNative.lua_gettop(L);
-                LuaNative.lua_pushglobaltable(L);
-                LuaNative.lua_pushstring(L, "require");
-                LuaNative.lua_rawget(L, -2);
-                LuaNative.lua_remove(L, -2);
-                LuaNative.lua_pushstring(L, fileName.EndsWith(".lua") ? fileName.Substring(0, fileName.Length - 4) : fileName);
-                PCallTraceback(1, oldTop);
-                object[] r = PopResults(oldTop);
-                return r.Length > 0 ? r[0] : null;
-            }
-        }
-
         /// <summary>Pushes the value at a dotted global path (e.g. "M.f") onto the main stack; nil when missing.</summary>
         internal void PushPath(string path)
         {
@@ -471,48 +427,6 @@ namespace LuaInterface
                 }
                 int r = LuaNative.luaL_ref(L, LuaNative.LUA_REGISTRYINDEX);
                 return new LuaTable(r, this);
-            }
-        }
-
-        public LuaTable GetTable(int reference)
-        {
-            return new LuaTable(reference, this);
-        }
-
-        /// <summary>Global value by dotted path: get converts like ToLua.ToVarObject; set creates missing tables.</summary>
-        public object this[string fullPath]
-        {
-            get
-            {
-                lock (syncRoot)
-                {
-                    int top = LuaNative.lua_gettop(L);
-                    PushPath(fullPath);
-                    object o = ToLua.ToVarObject(L, -1);
-                    LuaNative.lua_settop(L, top);
-                    return o;
-                }
-            }
-            set
-            {
-                lock (syncRoot)
-                {
-                    int top = LuaNative.lua_gettop(L);
-                    PushRef(setpathRef);
-                    LuaNative.lua_pushstring(L, fullPath);
-                    ToLua.Push(L, value);
-                    try { RtCall(2, 0); }
-                    finally { LuaNative.lua_settop(L, top); }
-                }
-            }
-        }
-
-        public LuaTable NewTable(int narr = 0, int nrec = 0)
-        {
-            lock (syncRoot)
-            {
-                LuaNative.lua_createtable(L, narr, nrec);
-                return new LuaTable(LuaNative.luaL_ref(L, LuaNative.LUA_REGISTRYINDEX), this);
             }
         }
 
@@ -581,18 +495,6 @@ namespace LuaInterface
             }
         }
 
-        public int LuaGC(LuaGCOptions what, int data = 0)
-        {
-            lock (syncRoot)
-            {
-                if (disposed) return 0;
-                return LuaNative.lua_gc(L, (int)what, data, 0, 0);
-            }
-        }
-
-        /// <summary>Memory in use by Lua, in KB.</summary>
-        public int LuaGCCount() { return LuaGC(LuaGCOptions.LUA_GCCOUNT); }
-
         public void Dispose()
         {
             lock (syncRoot)
@@ -646,12 +548,6 @@ namespace LuaInterface
         {
             if (target == null || func == null) return;
             lock (delegateMap) delegateMap[DelegateKey(func, self)] = new WeakReference<LuaDelegate>(target);
-        }
-
-        public void RemoveLuaDelegate(LuaFunction func, LuaTable self = null)
-        {
-            if (func == null) return;
-            lock (delegateMap) delegateMap.Remove(DelegateKey(func, self));
         }
     }
 }

@@ -145,22 +145,6 @@ namespace LuaInterface
             }
         }
 
-        internal int TableLength(LuaTable t)
-        {
-            lock (syncRoot)
-            {
-                int top = LuaNative.lua_gettop(L);
-                try
-                {
-                    PushRef(lenRef);
-                    t.PushRefValue(L);
-                    RtCall(1, 1);
-                    return (int)LuaNative.lua_tointeger(L, -1);
-                }
-                finally { LuaNative.lua_settop(L, top); }
-            }
-        }
-
         internal object[] TableToArray(LuaTable t)
         {
             lock (syncRoot)

@@ -301,8 +301,6 @@ namespace LuaInterface
             }
         }
 
-        public int GetMissMetaReference(Type t) { return GetMetaReference(t); }
-
         // ---------------- classes and enums ----------------
         public int BeginClass(Type t, Type baseType, string name = null)
         {
@@ -388,9 +386,6 @@ namespace LuaInterface
             return 1;
         }
 
-        public void BeginStaticLibs(string name) { BeginModule(name); }
-        public void EndStaticLibs() { EndModule(); }
-
         /// <summary>Adds a function to the current class (method, static function or metamethod) or module.</summary>
         public void RegFunction(string name, LuaCSFunction func)
         {
@@ -426,18 +421,6 @@ namespace LuaInterface
                 PushWrapped(get);
                 PushWrapped(set);
                 RtCall(4, 0);
-            }
-        }
-
-        public void RegConstant(string name, double d)
-        {
-            lock (syncRoot)
-            {
-                PushRef(current != null ? current.reference : CurrentModuleRef());
-                LuaNative.lua_pushstring(L, name);
-                LuaNative.lua_pushnumber(L, d);
-                LuaNative.lua_rawset(L, -3);
-                LuaNative.lua_pop(L, 1);
             }
         }
 

@@ -19,7 +19,6 @@ namespace LuaInterface
     public class LuaException : Exception
     {
         public LuaException(string msg) : base(msg) { }
-        public LuaException(string msg, Exception e) : base(msg, e) { }
     }
 
     public enum LuaGCOptions
@@ -84,18 +83,12 @@ namespace LuaInterface
     {
         public readonly LuaState state;
         public ObjectTranslator(LuaState state) { this.state = state; }
-        public static ObjectTranslator Get(IntPtr L)
-        {
-            LuaState s = LuaState.Get(L);
-            return s == null ? null : s.translator;
-        }
     }
 
     /// <summary>Logging front end used by C# and (through LuaInterface_DebuggerWrap) by Lua.</summary>
     public static class Debugger
     {
         public static bool useLog = true;
-        public static string threadStack = string.Empty;
 
         static string Format(string fmt, object[] args)
         {
@@ -107,15 +100,5 @@ namespace LuaInterface
         public static void Log(string str) { if (useLog) UnityEngine.Debug.Log(str); }
         public static void Log(object message) { if (useLog) UnityEngine.Debug.Log(message); }
         public static void Log(string fmt, params object[] args) { if (useLog) UnityEngine.Debug.Log(Format(fmt, args)); }
-
-        public static void LogWarning(string str) { if (useLog) UnityEngine.Debug.LogWarning(str); }
-        public static void LogWarning(object message) { if (useLog) UnityEngine.Debug.LogWarning(message); }
-        public static void LogWarning(string fmt, params object[] args) { if (useLog) UnityEngine.Debug.LogWarning(Format(fmt, args)); }
-
-        public static void LogError(string str) { if (useLog) UnityEngine.Debug.LogError(str); }
-        public static void LogError(object message) { if (useLog) UnityEngine.Debug.LogError(message); }
-        public static void LogError(string fmt, params object[] args) { if (useLog) UnityEngine.Debug.LogError(Format(fmt, args)); }
-
-        public static void LogException(Exception e) { if (useLog) UnityEngine.Debug.LogException(e); }
     }
 }

@@ -79,25 +79,11 @@ namespace LuaInterface
             return null;
         }
 
-        public static object ToVarObject(IntPtr L, int idx, Type t)
-        {
-            object o;
-            return TryConvert(L, idx, t, out o) ? o : null;
-        }
-
         public static object[] ToParamsObject(IntPtr L, int stackPos, int count)
         {
             if (count <= 0) return new object[0];
             object[] r = new object[count];
             for (int i = 0; i < count; i++) r[i] = ToVarObject(L, stackPos + i);
-            return r;
-        }
-
-        public static T[] ToParamsObject<T>(IntPtr L, int stackPos, int count)
-        {
-            if (count <= 0) return new T[0];
-            T[] r = new T[count];
-            for (int i = 0; i < count; i++) r[i] = (T)CheckObject(L, stackPos + i, typeof(T));
             return r;
         }
 
@@ -138,22 +124,12 @@ namespace LuaInterface
             throw ArgError(L, stackPos, "function");
         }
 
-        public static LuaFunction ToLuaFunction(IntPtr L, int stackPos)
-        {
-            return LuaNative.lua_type(L, stackPos) == LuaNative.LUA_TFUNCTION ? (LuaFunction)State(L).GetRefObject(L, stackPos, true) : null;
-        }
-
         public static LuaTable CheckLuaTable(IntPtr L, int stackPos)
         {
             int t = LuaNative.lua_type(L, stackPos);
             if (t == LuaNative.LUA_TTABLE) return (LuaTable)State(L).GetRefObject(L, stackPos, false);
             if (t == LuaNative.LUA_TNIL) return null;
             throw ArgError(L, stackPos, "table");
-        }
-
-        public static LuaTable ToLuaTable(IntPtr L, int stackPos)
-        {
-            return LuaNative.lua_type(L, stackPos) == LuaNative.LUA_TTABLE ? (LuaTable)State(L).GetRefObject(L, stackPos, false) : null;
         }
 
         public static object CheckObject(IntPtr L, int stackPos, Type type)
@@ -167,13 +143,6 @@ namespace LuaInterface
         {
             return CheckObject(L, stackPos, typeof(T));
         }
-
-        public static T CheckValue<T>(IntPtr L, int stackPos)
-        {
-            return (T)CheckObject(L, stackPos, typeof(T));
-        }
-
-        public static object CheckVarObject(IntPtr L, int stackPos, Type t) { return CheckObject(L, stackPos, t); }
 
         public static T[] CheckStructArray<T>(IntPtr L, int stackPos) where T : struct
         {
@@ -196,16 +165,6 @@ namespace LuaInterface
             return (T[])CheckObject(L, stackPos, typeof(T[]));
         }
 
-        public static string[] CheckStringArray(IntPtr L, int stackPos)
-        {
-            return (string[])CheckObject(L, stackPos, typeof(string[]));
-        }
-
-        public static bool[] CheckBoolArray(IntPtr L, int stackPos)
-        {
-            return (bool[])CheckObject(L, stackPos, typeof(bool[]));
-        }
-
         /// <summary>A Lua string (raw bytes), a byte[] userdata or a table of numbers.</summary>
         public static byte[] CheckByteBuffer(IntPtr L, int stackPos)
         {
@@ -224,18 +183,9 @@ namespace LuaInterface
             return CheckObject(L, stackPos, typeof(T));
         }
 
-        public static Delegate CheckDelegate(Type t, IntPtr L, int stackPos)
-        {
-            return (Delegate)CheckObject(L, stackPos, t);
-        }
-
         public static Vector3 ToVector3(IntPtr L, int stackPos) { return (Vector3)CheckObject(L, stackPos, typeof(Vector3)); }
-        public static Vector2 ToVector2(IntPtr L, int stackPos) { return (Vector2)CheckObject(L, stackPos, typeof(Vector2)); }
-        public static Vector4 ToVector4(IntPtr L, int stackPos) { return (Vector4)CheckObject(L, stackPos, typeof(Vector4)); }
         public static Color ToColor(IntPtr L, int stackPos) { return (Color)CheckObject(L, stackPos, typeof(Color)); }
-        public static Quaternion ToQuaternion(IntPtr L, int stackPos) { return (Quaternion)CheckObject(L, stackPos, typeof(Quaternion)); }
         public static Bounds ToBounds(IntPtr L, int stackPos) { return (Bounds)CheckObject(L, stackPos, typeof(Bounds)); }
-        public static Rect ToRect(IntPtr L, int stackPos) { return (Rect)CheckObject(L, stackPos, typeof(Rect)); }
 
         // ---------------- conversion core ----------------
         static bool IsNumeric(Type t)
@@ -502,28 +452,12 @@ namespace LuaInterface
         public static void Push(IntPtr L, UnityEngine.Object obj) { Push(L, (object)obj); }
         public static void Push(IntPtr L, Delegate d) { Push(L, (object)d); }
         public static void Push(IntPtr L, Array a) { Push(L, (object)a); }
-        public static void Push(IntPtr L, Type t) { Push(L, (object)t); }
-        public static void Push(IntPtr L, LuaBaseRef r) { if (r == null) LuaNative.lua_pushnil(L); else r.PushRefValue(L); }
-        public static void Push(IntPtr L, string s) { LuaNative.lua_pushstring(L, s); }
-        public static void Push(IntPtr L, bool b) { LuaNative.lua_pushboolean(L, b ? 1 : 0); }
-        public static void Push(IntPtr L, int n) { LuaNative.lua_pushinteger(L, n); }
-        public static void Push(IntPtr L, uint n) { LuaNative.lua_pushinteger(L, n); }
-        public static void Push(IntPtr L, long n) { LuaNative.lua_pushinteger(L, n); }
-        public static void Push(IntPtr L, ulong n) { LuaDLL.tolua_pushuint64(L, n); }
-        public static void Push(IntPtr L, float n) { LuaNative.lua_pushnumber(L, n); }
-        public static void Push(IntPtr L, double n) { LuaNative.lua_pushnumber(L, n); }
-        public static void Push(IntPtr L, Vector2 v) { Push(L, (object)v); }
         public static void Push(IntPtr L, Vector3 v) { Push(L, (object)v); }
-        public static void Push(IntPtr L, Vector4 v) { Push(L, (object)v); }
-        public static void Push(IntPtr L, Quaternion v) { Push(L, (object)v); }
         public static void Push(IntPtr L, Color v) { Push(L, (object)v); }
         public static void Push(IntPtr L, Bounds v) { Push(L, (object)v); }
-        public static void Push(IntPtr L, Rect v) { Push(L, (object)v); }
 
         public static void PushObject(IntPtr L, object o) { Push(L, o); }
         public static void PushSealed<T>(IntPtr L, T o) { Push(L, (object)o); }
-        public static void PushValue<T>(IntPtr L, T o) { Push(L, (object)o); }
-        public static void PushStruct<T>(IntPtr L, T o) where T : struct { Push(L, (object)o); }
 
         /// <summary>__tostring: the C# ToString() of the object.</summary>
         [MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -42,21 +42,6 @@ namespace UnityEngine
 
         public int length { get { return m_Keys.Count; } }
         public Keyframe this[int index] { get { return m_Keys[index]; } }
-        public WrapMode preWrapMode { get; set; }
-        public WrapMode postWrapMode { get; set; }
-
-        public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
-
-        public int AddKey(Keyframe key)
-        {
-            if (m_Keys.Exists(k => k.time == key.time)) return -1;
-            int i = 0;
-            while (i < m_Keys.Count && m_Keys[i].time < key.time) i++;
-            m_Keys.Insert(i, key);
-            return i;
-        }
-
-        public void RemoveKey(int index) { m_Keys.RemoveAt(index); }
 
         public float Evaluate(float time)
         {
@@ -85,11 +70,6 @@ namespace UnityEngine
         public static AnimationCurve Constant(float timeStart, float timeEnd, float value)
         {
             return new AnimationCurve(new Keyframe(timeStart, value), new Keyframe(timeEnd, value));
-        }
-
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
         }
     }
 

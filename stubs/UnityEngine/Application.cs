@@ -69,22 +69,16 @@ namespace UnityEngine
         /// <summary>WindowsEditor unless the Player's settings say otherwise (PlayerHost.SetPlatform).</summary>
         public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.WindowsEditor;
         public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.LinuxEditor; } }
-        public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return false; } }
         public static string dataPath { get { return dataPathValue; } }
         public static string streamingAssetsPath { get { return streamingAssetsPathValue; } }
         public static string persistentDataPath { get { return persistentDataPathValue; } }
-        public static string temporaryCachePath { get { return Path.Combine(persistentDataPathValue, "Temp"); } }
         public static string version { get; set; } = "1.0.0"; // the project's bundle version (three parts, as the version checks read it)
-        public static string unityVersion { get { return "2017.4.0f1"; } }
-        public static string productName { get; set; } = "Game";
         public static string identifier { get; set; } = "com.sandy.game";
 
         [Obsolete("bundleIdentifier is deprecated. Use identifier")]
         public static string bundleIdentifier { get { return identifier; } }
 
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.BelowNormal;
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
@@ -120,7 +114,6 @@ namespace UnityEngine
     {
         public static int width { get; private set; } = 640;
         public static int height { get; private set; } = 1136;
-        public static float dpi { get; set; } = 326f;
         public static bool fullScreen { get; set; }
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
@@ -140,8 +133,6 @@ namespace UnityEngine
     public static class QualitySettings
     {
         static int level = 2;
-        public static int GetQualityLevel() { return level; }
-        public static void SetQualityLevel(int index) { level = index; }
         public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
     }
 
@@ -180,7 +171,6 @@ namespace UnityEngine
         }
 
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value); }
 
         public static int GetInt(string key) { return GetInt(key, 0); }
@@ -190,14 +180,6 @@ namespace UnityEngine
             if (!Values.TryGetValue(key, out e) || e.ValueKind != JsonValueKind.Number) return defaultValue;
             int i;
             return e.TryGetInt32(out i) ? i : (int)e.GetDouble();
-        }
-
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue)
-        {
-            JsonElement e;
-            if (!Values.TryGetValue(key, out e) || e.ValueKind != JsonValueKind.Number) return defaultValue;
-            return (float)e.GetDouble();
         }
 
         public static string GetString(string key) { return GetString(key, ""); }
@@ -210,7 +192,6 @@ namespace UnityEngine
 
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
 
         public static void Save()
         {

@@ -34,7 +34,6 @@ namespace UnityEngine
         public Object mainAsset { get { return null; } }
 
         public static AssetBundle LoadFromFile(string path) { return LoadFromFile(path, 0, 0); }
-        public static AssetBundle LoadFromFile(string path, uint crc) { return LoadFromFile(path, crc, 0); }
 
         public static AssetBundle LoadFromFile(string path, uint crc, ulong offset)
         {
@@ -92,7 +91,6 @@ namespace UnityEngine
         }
 
         public static AssetBundleCreateRequest LoadFromFileAsync(string path) { return LoadFromFileAsync(path, 0, 0); }
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path, uint crc) { return LoadFromFileAsync(path, crc, 0); }
 
         public static AssetBundleCreateRequest LoadFromFileAsync(string path, uint crc, ulong offset)
         {
@@ -153,7 +151,6 @@ namespace UnityEngine
         }
 
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
-        public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
 
         public Object LoadAsset(string name, Type type)
         {
@@ -167,7 +164,6 @@ namespace UnityEngine
         }
 
         public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
-        public AssetBundleRequest LoadAssetAsync<T>(string name) { return LoadAssetAsync(name, typeof(T)); }
 
         public AssetBundleRequest LoadAssetAsync(string name, Type type)
         {
@@ -176,20 +172,6 @@ namespace UnityEngine
             r.progressValue = 0.9f;
             SceneLoader.CompleteNextFrame(r);
             return r;
-        }
-
-        public Object[] LoadAllAssets() { return LoadAllAssets(typeof(Object)); }
-
-        public Object[] LoadAllAssets(Type type)
-        {
-            List<Object> all = new List<Object>();
-            if (unloaded) return all.ToArray();
-            foreach (string n in names)
-            {
-                Object o = Create(n, type ?? typeof(Object));
-                if (o != null) all.Add(o);
-            }
-            return all.ToArray();
         }
 
         /// <summary>Frees the bundle; with unloadAllLoadedObjects the assets loaded from it are destroyed too.</summary>

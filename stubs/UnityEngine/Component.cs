@@ -18,34 +18,14 @@ namespace UnityEngine
             set { if (attachedObject == null) base.name = value; else attachedObject.name = value; }
         }
 
-        public string tag
-        {
-            get { return gameObject.tag; }
-            set { gameObject.tag = value; }
-        }
-
-        public bool CompareTag(string tag) { return gameObject.CompareTag(tag); }
-
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public Component GetComponent(string type) { return gameObject.GetComponent(type); }
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-        public Component[] GetComponents(Type type) { return gameObject.GetComponents(type); }
-        public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive) { return gameObject.GetComponentInChildren<T>(includeInactive); }
-        public Component GetComponentInChildren(Type type) { return gameObject.GetComponentInChildren(type); }
         public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return gameObject.GetComponentsInChildren(type, includeInactive); }
         public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-        public Component GetComponentInParent(Type type) { return gameObject.GetComponentInParent(type); }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) { return gameObject.GetComponentsInParent<T>(includeInactive); }
-
-        public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, options); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.BroadcastMessage(methodName, parameter, options); }
 
         internal override void DestroyNow()
         {
@@ -105,10 +85,6 @@ namespace UnityEngine
         internal bool onEnableSent;
         internal bool started;
 
-        public bool useGUILayout { get; set; } = true;
-
-        public static void print(object message) { Debug.Log(message); }
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (routine == null) throw new NullReferenceException("routine is null");
@@ -139,14 +115,10 @@ namespace UnityEngine
             return PlayerHost.coroutines.Start(this, routine, methodName);
         }
 
-        public void StopCoroutine(IEnumerator routine) { PlayerHost.coroutines.Stop(this, routine); }
         public void StopCoroutine(Coroutine routine) { PlayerHost.coroutines.Stop(this, routine); }
-        public void StopCoroutine(string methodName) { PlayerHost.coroutines.Stop(this, methodName); }
         public void StopAllCoroutines() { PlayerHost.coroutines.StopAll(this); }
 
-        // Invoke runs as a coroutine named "invoke:<method>", so CancelInvoke can stop it by name.
-        public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
-
+        // InvokeRepeating runs as a coroutine named "invoke:<method>", so CancelInvoke can stop it.
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             PlayerHost.coroutines.Start(this, invokeRoutine(methodName, time, repeatRate), "invoke:" + methodName);
@@ -164,7 +136,5 @@ namespace UnityEngine
         }
 
         public void CancelInvoke() { PlayerHost.coroutines.StopNamed(this, "invoke:"); }
-        public void CancelInvoke(string methodName) { PlayerHost.coroutines.Stop(this, "invoke:" + methodName); }
-        public bool IsInvoking(string methodName) { return PlayerHost.coroutines.IsRunning(this, "invoke:" + methodName); }
     }
 }

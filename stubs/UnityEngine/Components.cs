@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's animation, particle, audio, light, collider and physics types and GUI/GUILayout (Unity is not part of this project): values kept, nothing simulated.
+// Stand-in for UnityEngine's animation, particle, audio, light, collider and physics types and GUILayout (Unity is not part of this project): values kept, nothing simulated.
 using System;
 using System.Collections.Generic;
 
@@ -7,31 +7,15 @@ namespace UnityEngine
     public partial class Animator : Behaviour
     {
         readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-        readonly HashSet<string> triggers = new HashSet<string>();
 
         public float speed { get; set; } = 1f;
-        public bool applyRootMotion { get; set; }
-        /// <summary>The state last passed to Play.</summary>
-        public string currentStateName { get; private set; }
 
         public void SetFloat(string name, float value) { floats[name] = value; }
         public float GetFloat(string name) { float v; return floats.TryGetValue(name, out v) ? v : 0f; }
-        public void SetBool(string name, bool value) { bools[name] = value; }
-        public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
-        public void SetInteger(string name, int value) { ints[name] = value; }
-        public int GetInteger(string name) { int v; return ints.TryGetValue(name, out v) ? v : 0; }
-        public void SetTrigger(string name) { triggers.Add(name); }
-        public void ResetTrigger(string name) { triggers.Remove(name); }
-        public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
-        public void Play(string stateName, int layer) { Play(stateName, layer, float.NegativeInfinity); }
-        public void Play(string stateName, int layer, float normalizedTime) { currentStateName = stateName; }
     }
 
     public sealed class Animation : Behaviour, System.Collections.IEnumerable
     {
-        string playing;
         readonly List<AnimationState> states = new List<AnimationState>();
 
         /// <summary>The clip becomes a state of that name (replacing one of the same name).</summary>
@@ -42,14 +26,6 @@ namespace UnityEngine
         }
 
         public System.Collections.IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
-
-        public bool playAutomatically { get; set; } = true;
-        public bool isPlaying { get { return playing != null; } }
-        public bool IsPlaying(string name) { return playing == name; }
-        public bool Play() { playing = "default"; return true; }
-        public bool Play(string animation) { playing = animation; return true; }
-        public void Stop() { playing = null; }
-        public void Stop(string name) { if (playing == name) playing = null; }
     }
 
     public sealed partial class ParticleSystem : Component
@@ -59,17 +35,11 @@ namespace UnityEngine
 
         public bool isPlaying { get { return playing; } }
         public bool isPaused { get { return paused; } }
-        public bool isStopped { get { return !playing && !paused; } }
-        public int particleCount { get { return 0; } }
 
         public void Play() { Play(true); }
         public void Play(bool withChildren) { ForEach(withChildren, p => { p.playing = true; p.paused = false; }); }
         public void Pause() { Pause(true); }
         public void Pause(bool withChildren) { ForEach(withChildren, p => { if (p.playing) { p.playing = false; p.paused = true; } }); }
-        public void Stop() { Stop(true); }
-        public void Stop(bool withChildren) { ForEach(withChildren, p => { p.playing = false; p.paused = false; }); }
-        public void Clear() { }
-        public void Clear(bool withChildren) { }
 
         void ForEach(bool withChildren, Action<ParticleSystem> action)
         {
@@ -82,35 +52,19 @@ namespace UnityEngine
     {
         public delegate void PCMReaderCallback(float[] data);
         public delegate void PCMSetPositionCallback(int position);
-        public float length { get; internal set; }
-        public int samples { get; internal set; }
-        public int channels { get; internal set; } = 2;
-        public int frequency { get; internal set; } = 44100;
     }
 
-    public sealed class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
-    }
+    public sealed class AudioListener : Behaviour { }
 
     public sealed class AudioSource : Behaviour
     {
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
-        public bool loop { get; set; }
-        public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
-        public float time { get; set; }
         public bool isPlaying { get; private set; }
 
         public void Play() { isPlaying = clip != null; }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void UnPause() { isPlaying = clip != null; }
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
 
     public enum LightType
@@ -120,19 +74,11 @@ namespace UnityEngine
         Point = 2,
     }
 
-    public sealed class Light : Behaviour
-    {
-        public LightType type { get; set; } = LightType.Point;
-        public Color color { get; set; } = Color.white;
-        public float intensity { get; set; } = 1f;
-        public float range { get; set; } = 10f;
-        public int cullingMask { get; set; } = -1;
-    }
+    public sealed class Light : Behaviour { }
 
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
         /// <summary>The world-space box that raycasts test; a point at the transform for a plain collider.</summary>
         public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
     }
@@ -150,7 +96,6 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public Vector2 offset { get; set; }
-        public bool isTrigger { get; set; }
     }
 
     public sealed class PolygonCollider2D : Collider2D
@@ -192,7 +137,6 @@ namespace UnityEngine
         public Vector3 normal { get; set; }
         public float distance { get; set; }
         public Collider collider { get; set; }
-        public Transform transform { get { return collider != null ? collider.transform : null; } }
     }
 
     /// <summary>Nothing is simulated: a raycast tests the ray against the world bounds of the enabled colliders
@@ -201,9 +145,6 @@ namespace UnityEngine
     {
         public const int DefaultRaycastLayers = -5;
 
-        public static bool Raycast(Vector3 origin, Vector3 direction) { return Raycast(origin, direction, Mathf.Infinity); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return Raycast(origin, direction, maxDistance, DefaultRaycastLayers); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { return RaycastAll(new Ray(origin, direction), maxDistance, layerMask).Length > 0; }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, Mathf.Infinity); }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
@@ -212,11 +153,6 @@ namespace UnityEngine
             hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
             return hits.Length > 0;
         }
-        public static bool Raycast(Ray ray, float maxDistance) { return Raycast(ray.origin, ray.direction, maxDistance); }
-        public static bool Raycast(Ray ray, float maxDistance, int layerMask) { return Raycast(ray.origin, ray.direction, maxDistance, layerMask); }
-        public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, Mathf.Infinity); }
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return RaycastAll(ray, maxDistance, DefaultRaycastLayers); }
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { return RaycastAll(new Ray(origin, direction), maxDistance, layerMask); }
 
         public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
         {
@@ -281,18 +217,8 @@ namespace UnityEngine
     public static class GUILayout
     {
         public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
-        public static GUILayoutOption Height(float height) { return new GUILayoutOption(); }
         public static void BeginHorizontal(params GUILayoutOption[] options) { }
         public static void EndHorizontal() { }
-        public static void BeginVertical(params GUILayoutOption[] options) { }
-        public static void EndVertical() { }
         public static bool Button(string text, params GUILayoutOption[] options) { return PlayerHost.TakeGUIClick(text); }
-        public static void Label(string text, params GUILayoutOption[] options) { }
-    }
-
-    public static class GUI
-    {
-        public static bool Button(Rect position, string text) { return PlayerHost.TakeGUIClick(text); }
-        public static void Label(Rect position, string text) { }
     }
 }

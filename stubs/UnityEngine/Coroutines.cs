@@ -12,7 +12,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator routine;
         internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitingOn;
@@ -75,14 +74,7 @@ namespace UnityEngine
 
         public bool isDone { get { return done; } }
         public float progress { get { return done ? 1f : progressValue; } }
-        public int priority { get; set; }
         public bool allowSceneActivation { get { return allowActivation; } set { allowActivation = value; } }
-
-        public event Action<AsyncOperation> completed
-        {
-            add { if (done) value(this); else completedHandlers += value; }
-            remove { completedHandlers -= value; }
-        }
 
         internal void Complete()
         {
@@ -102,7 +94,7 @@ namespace UnityEngine
 
         internal Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
         {
-            Coroutine co = new Coroutine { owner = owner, routine = routine, methodName = methodName };
+            Coroutine co = new Coroutine { owner = owner, methodName = methodName };
             co.stack.Push(routine);
             running.Add(co);
             Advance(co);
@@ -183,27 +175,10 @@ namespace UnityEngine
             if (co != null && co.owner == owner) Finish(co);
         }
 
-        internal void Stop(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine co in running.ToArray())
-                if (co.owner == owner && co.routine == routine) Finish(co);
-        }
-
-        internal void Stop(MonoBehaviour owner, string methodName)
-        {
-            foreach (Coroutine co in running.ToArray())
-                if (co.owner == owner && co.methodName == methodName) Finish(co);
-        }
-
         internal void StopNamed(MonoBehaviour owner, string prefix)
         {
             foreach (Coroutine co in running.ToArray())
                 if (co.owner == owner && co.methodName != null && co.methodName.StartsWith(prefix)) Finish(co);
-        }
-
-        internal bool IsRunning(MonoBehaviour owner, string methodName)
-        {
-            return running.Exists(co => co.owner == owner && co.methodName == methodName);
         }
 
         internal void StopAll(MonoBehaviour owner)
@@ -216,7 +191,6 @@ namespace UnityEngine
     public static class Time
     {
         static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-        static float levelLoadTime;
 
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
@@ -224,10 +198,7 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get; private set; }
         public static int frameCount { get; private set; }
         public static float timeScale { get; set; } = 1f;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
         public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
-        public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
 
         internal static void Advance(float frameTime)
         {
@@ -237,7 +208,5 @@ namespace UnityEngine
             deltaTime = frameTime * timeScale;
             time += deltaTime;
         }
-
-        internal static void LevelLoaded() { levelLoadTime = time; }
     }
 }

@@ -14,17 +14,10 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static bool isDebugBuild { get { return true; } }
-
         public static void Log(object message) { Write(LogType.Log, message, null); }
         public static void Log(object message, Object context) { Write(LogType.Log, message, null); }
-        public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args), null); }
         public static void LogWarning(object message) { Write(LogType.Warning, message, null); }
-        public static void LogWarning(object message, Object context) { Write(LogType.Warning, message, null); }
-        public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args), null); }
         public static void LogError(object message) { Write(LogType.Error, message, StackHere()); }
-        public static void LogError(object message, Object context) { Write(LogType.Error, message, StackHere()); }
-        public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args), StackHere()); }
 
         public static void LogException(Exception exception) { LogException(exception, null); }
 
@@ -33,7 +26,6 @@ namespace UnityEngine
             Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "");
         }
 
-        public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed", StackHere()); }
         public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message, StackHere()); }
 
         /// <summary>Pauses the editor in Unity; the stand-in has no editor to pause.</summary>

@@ -22,15 +22,9 @@ namespace UnityEngine
     {
     }
 
-    public sealed class Skybox : Behaviour
-    {
-        public Material material { get; set; }
-    }
+    public sealed class Skybox : Behaviour { }
 
-    public sealed class AnimationClip : Object
-    {
-        public float length { get; set; }
-    }
+    public sealed class AnimationClip : Object { }
 
     public class RuntimeAnimatorController : Object
     {
@@ -219,7 +213,7 @@ namespace UnityEngine
 
         static readonly HashSet<string> guiClicks = new HashSet<string>();
 
-        /// <summary>In the next OnGUI pass, the first GUI/GUILayout.Button labelled text returns true (it is clicked).</summary>
+        /// <summary>In the next OnGUI pass, the first GUILayout.Button labelled text returns true (it is clicked).</summary>
         public static void ClickGUIButton(string text) { guiClicks.Add(text); }
 
         internal static bool TakeGUIClick(string text) { return guiClicks.Remove(text); }

@@ -13,9 +13,6 @@ namespace UnityEngine.EventSystems
     public class AxisEventData : BaseEventData
     {
         public AxisEventData(EventSystem eventSystem) : base(eventSystem) { }
-
-        public Vector2 moveVector { get; set; }
-        public MoveDirection moveDir { get; set; } = MoveDirection.None;
     }
 
     public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }

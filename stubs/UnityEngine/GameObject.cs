@@ -56,7 +56,6 @@ namespace UnityEngine
 
         public int layer { get { return layerValue; } set { layerValue = value; } }
         public string tag { get { return tagValue; } set { tagValue = value; } }
-        public bool CompareTag(string tag) { return tagValue == tag; }
 
         public bool activeSelf { get { return selfActive; } }
 
@@ -133,15 +132,6 @@ namespace UnityEngine
                 if (go.name == name && go.activeInHierarchy) return go;
             return null;
         }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (GameObject go in AllSceneObjects())
-                if (go.tagValue == tag && go.activeInHierarchy) return go;
-            return null;
-        }
-
-        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 
         // ---- Components ----
 
@@ -222,19 +212,10 @@ namespace UnityEngine
             return result.ToArray();
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            return components.FindAll(c => type.IsInstanceOfType(c)).ToArray();
-        }
-
-        public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-
         public T GetComponentInChildren<T>(bool includeInactive)
         {
             return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
         }
-
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
 
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
@@ -257,14 +238,6 @@ namespace UnityEngine
             return result.ToArray();
         }
 
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            List<Component> result = new List<Component>();
-            foreach (GameObject go in SelfAndDescendants())
-                if (includeInactive || go.activeInHierarchy) result.AddRange(go.GetComponents(type));
-            return result.ToArray();
-        }
-
         public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
 
         public Component GetComponentInParent(Type type)
@@ -278,19 +251,10 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            List<T> result = new List<T>();
-            for (GameObject go = this; go != null; go = go.parentObject)
-                if (includeInactive || go.activeInHierarchy) result.AddRange(go.GetComponents<T>());
-            return result.ToArray();
-        }
-
         // ---- Messages ----
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
         /// <summary>Calls the method of that name on every MonoBehaviour of this object, as Unity does.</summary>
         public void SendMessage(string methodName, object value, SendMessageOptions options)
@@ -307,12 +271,6 @@ namespace UnityEngine
             }
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            foreach (GameObject go in SelfAndDescendants())
-                if (go.activeInHierarchy) go.SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
         }
 
         // ---- Destroy ----

@@ -16,9 +16,7 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
     }
 
     /// <summary>Axes and mouse buttons are set through PlayerHost.SetAxis / SetMouseButton.</summary>
@@ -60,7 +58,6 @@ namespace UnityEngine
         internal static void EndFrame() { buttonsUpThisFrame.Clear(); buttonsDownThisFrame.Clear(); }
 
         public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
-        public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
 
         public static bool GetMouseButton(int button) { return buttonsHeld.Contains(button); }
         public static bool GetMouseButtonDown(int button) { return buttonsDownThisFrame.Contains(button); }
@@ -71,17 +68,7 @@ namespace UnityEngine
         public static Vector3 acceleration { get { return PlayerHost.acceleration; } }
 
         public static int touchCount { get { return touches.Length; } }
-        public static bool touchSupported { get { return false; } }
         public static bool multiTouchEnabled { get; set; } = true;
         public static Touch GetTouch(int index) { return touches[index]; }
-
-        public static bool anyKey { get { return false; } }
-        public static bool anyKeyDown { get { return false; } }
-        public static bool GetKey(string name) { return false; }
-        public static bool GetKeyDown(string name) { return false; }
-        public static bool GetKeyUp(string name) { return false; }
-        public static bool GetButton(string buttonName) { return false; }
-        public static bool GetButtonDown(string buttonName) { return false; }
-        public static bool GetButtonUp(string buttonName) { return false; }
     }
 }

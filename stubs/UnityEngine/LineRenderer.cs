@@ -95,10 +95,8 @@ namespace UnityEngine
         }
 
         public bool useWorldSpace { get; set; } = true;
-        public bool loop { get; set; }
         public int numCornerVertices { get; set; }
         public int numCapVertices { get; set; }
         public LineTextureMode textureMode { get; set; }
-        public LineAlignment alignment { get; set; }
     }
 }

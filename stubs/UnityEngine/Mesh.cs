@@ -13,17 +13,7 @@ namespace UnityEngine
         Points = 5,
     }
 
-    public struct BoneWeight
-    {
-        public float weight0;
-        public float weight1;
-        public float weight2;
-        public float weight3;
-        public int boneIndex0;
-        public int boneIndex1;
-        public int boneIndex2;
-        public int boneIndex3;
-    }
+    public struct BoneWeight { }
 
     public struct CombineInstance
     {

@@ -16,8 +16,6 @@ namespace UnityEngine.Networking
         bool disposed;
 
         public UnityWebRequest() { method = "GET"; }
-        public UnityWebRequest(string url) : this() { this.url = url; }
-        public UnityWebRequest(string url, string method) { this.url = url; this.method = method; }
 
         public UnityWebRequest(string url, string method, DownloadHandler downloadHandler, UploadHandler uploadHandler)
         {

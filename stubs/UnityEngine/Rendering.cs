@@ -95,7 +95,6 @@ namespace UnityEngine
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public float fieldOfView { get; set; } = 60f;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
@@ -154,9 +153,7 @@ namespace UnityEngine
         bool hasInstance;
 
         public bool enabled { get; set; } = true;
-        public bool isVisible { get { return enabled && gameObject != null && gameObject.activeInHierarchy; } }
         public int sortingOrder { get; set; }
-        public int sortingLayerID { get; set; }
         public string sortingLayerName { get; set; } = "Default";
         public Bounds bounds { get; set; }
 
@@ -190,46 +187,13 @@ namespace UnityEngine
             }
             set { sharedMaterial = value; hasInstance = value != null; }
         }
-
-        public Material[] materials
-        {
-            get
-            {
-                if (!hasInstance)
-                {
-                    for (int i = 0; i < shared.Length; i++)
-                        if (shared[i] != null) { Material c = new Material(shared[i]); c.name = shared[i].name + " (Instance)"; shared[i] = c; }
-                    hasInstance = true;
-                }
-                return (Material[])shared.Clone();
-            }
-            set { shared = value == null ? new Material[0] : (Material[])value.Clone(); hasInstance = true; }
-        }
     }
 
     public class MeshRenderer : Renderer
     {
     }
 
-    public sealed class MeshFilter : Component
-    {
-        Mesh instance;
-        public Mesh sharedMesh { get; set; }
-
-        public Mesh mesh
-        {
-            get
-            {
-                if (instance == null)
-                {
-                    instance = sharedMesh != null ? (Mesh)Object.Instantiate(sharedMesh) : new Mesh();
-                    sharedMesh = instance;
-                }
-                return instance;
-            }
-            set { instance = value; sharedMesh = value; }
-        }
-    }
+    public sealed class MeshFilter : Component { }
 
     public sealed class Shader : Object
     {
@@ -249,8 +213,6 @@ namespace UnityEngine
             }
             return s;
         }
-
-        public static int PropertyToID(string name) { return name.GetHashCode(); }
     }
 
     /// <summary>Properties are kept in dictionaries; nothing is drawn.</summary>
@@ -293,15 +255,11 @@ namespace UnityEngine
             set { queue = value; }
         }
 
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
         public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
         public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
 
         public void SetFloat(string name, float value) { floats[name] = value; }
         public float GetFloat(string name) { float v; return floats.TryGetValue(name, out v) ? v : 0f; }
-        public void SetInt(string name, int value) { floats[name] = value; }
-        public int GetInt(string name) { return (int)GetFloat(name); }
         public void SetVector(string name, Vector4 value) { vectors[name] = value; }
         public Vector4 GetVector(string name) { Vector4 v; return vectors.TryGetValue(name, out v) ? v : (Vector4)GetColorOrDefault(name, new Color(0, 0, 0, 0)); }
         public void SetColor(string name, Color value) { colors[name] = value; }
@@ -334,7 +292,6 @@ namespace UnityEngine
         public virtual int width { get; set; }
         public virtual int height { get; set; }
         public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
     }
 
     /// <summary>A blank texture of the given size; pixels are kept as plain values.</summary>
@@ -357,13 +314,7 @@ namespace UnityEngine
         public TextureFormat format { get; private set; }
 
         public Color GetPixel(int x, int y) { return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
-        public void SetPixel(int x, int y, Color color) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = color; }
-        public Color[] GetPixels() { return (Color[])pixels.Clone(); }
-        public void SetPixels(Color[] colors) { if (colors.Length != pixels.Length) throw new ArgumentException("Array size must be at least width*height"); Array.Copy(colors, pixels, pixels.Length); }
-        public Color32[] GetPixels32() { return Array.ConvertAll(pixels, c => (Color32)c); }
-        public void SetPixels32(Color32[] colors) { SetPixels(Array.ConvertAll(colors, c => (Color)c)); }
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
         public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
         public bool Resize(int w, int h) { width = w; height = h; pixels = new Color[w * h]; return true; }
         public bool LoadImage(byte[] data) { return ImageSize.Read(data, this); }
@@ -401,8 +352,6 @@ namespace UnityEngine
     {
         public Font() { }
         public Font(string name) { this.name = name; }
-        public int fontSize { get; set; }
-        public bool dynamic { get { return true; } }
     }
 
     /// <summary>Reads width and height from a PNG header (other formats give 1x1).</summary>

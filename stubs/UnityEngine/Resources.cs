@@ -43,8 +43,6 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
-
         public static ScriptableObject CreateInstance(Type type)
         {
             ScriptableObject so = CreateSilently(type);
@@ -104,9 +102,6 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
 
         /// <summary>Loads at once; the request reports done from the next frame on.</summary>
         public static ResourceRequest LoadAsync(string path, Type type)

@@ -9,8 +9,6 @@ namespace UnityEngine.SceneManagement
         internal string sceneName;
 
         public string name { get { return sceneName; } }
-        public bool isLoaded { get { return sceneName != null; } }
-        public bool IsValid() { return sceneName != null; }
 
         public GameObject[] GetRootGameObjects() { return GameObject.roots.ToArray(); }
     }
@@ -50,7 +48,6 @@ namespace UnityEngine.SceneManagement
             foreach (GameObject root in GameObject.roots.ToArray())
                 if (!root.dontDestroyOnLoad) Object.DestroyImmediate(root);
             activeScene = sceneName;
-            Time.LevelLoaded();
             Action build = PlayerHost.FindSceneBuilder(sceneName);
             try
             {

@@ -97,22 +97,11 @@ namespace UnityEngine
             return t;
         }
 
-        public Transform FindChild(string n) { return Find(n); }
-
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.parent)
-                if (t == p) return true;
-            return false;
-        }
-
         List<GameObject> Siblings()
         {
             GameObject p = gameObject.parentObject;
             return p != null ? p.children : GameObject.roots;
         }
-
-        public int GetSiblingIndex() { return Siblings().IndexOf(gameObject); }
 
         public void SetSiblingIndex(int index)
         {
@@ -121,13 +110,7 @@ namespace UnityEngine
             s.Insert(Mathf.Clamp(index, 0, s.Count), gameObject);
         }
 
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
-        public void DetachChildren()
-        {
-            foreach (GameObject child in gameObject.children.ToArray()) child.transform.SetParent(null, true);
-        }
 
         public IEnumerator GetEnumerator()
         {
@@ -164,13 +147,6 @@ namespace UnityEngine
         }
 
         public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
-
-        public Matrix4x4 localToWorldMatrix
-        {
-            get { Transform p = parent; Matrix4x4 m = Matrix4x4.TRS(m_LocalPosition, m_LocalRotation, m_LocalScale); return p == null ? m : p.localToWorldMatrix * m; }
-        }
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -187,18 +163,6 @@ namespace UnityEngine
             return new Vector3(Div(r.x, m_LocalScale.x), Div(r.y, m_LocalScale.y), Div(r.z, m_LocalScale.z));
         }
 
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-
-        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-
-        public void Translate(Vector3 translation, Space relativeTo)
-        {
-            position = relativeTo == Space.World ? position + translation : position + TransformDirection(translation);
-        }
-
-        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-        public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
         public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
 
         public void Rotate(Vector3 eulers, Space relativeTo)
@@ -207,9 +171,6 @@ namespace UnityEngine
             if (relativeTo == Space.Self) localRotation = m_LocalRotation * q;
             else rotation = q * rotation;
         }
-
-        public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
-        public void LookAt(Transform target) { LookAt(target.position); }
     }
 
     /// <summary>Layout values are kept as plain values; nothing is laid out. The anchors are taken at the
@@ -226,8 +187,6 @@ namespace UnityEngine
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 offsetMin { get; set; }
-        public Vector2 offsetMax { get; set; }
 
         public Vector3 anchoredPosition3D
         {
@@ -238,13 +197,6 @@ namespace UnityEngine
         public Rect rect
         {
             get { Vector2 s = sizeDelta; return new Rect(-pivot.x * s.x, -pivot.y * s.y, s.x, s.y); }
-        }
-
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            Vector2 s = sizeDelta;
-            s[(int)axis] = size;
-            sizeDelta = s;
         }
 
         public enum Axis

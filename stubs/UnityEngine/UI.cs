@@ -32,12 +32,9 @@ namespace UnityEngine
         public delegate void WillRenderCanvases();
         public RenderMode renderMode { get; set; }
         public Camera worldCamera { get; set; }
-        public float planeDistance { get; set; } = 100f;
         public float scaleFactor { get; set; } = 1f;
         public bool overrideSorting { get; set; }
         public int sortingOrder { get; set; }
-        public int sortingLayerID { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
         public bool pixelPerfect { get; set; }
         public bool overridePixelPerfect { get; set; }
         public bool isRootCanvas { get { return transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null; } }
@@ -47,24 +44,16 @@ namespace UnityEngine
     {
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
         public bool ignoreParentGroups { get; set; }
     }
 }
 
 namespace UnityEngine.UI
 {
-    /// <summary>Only Clear is used; it keeps counts.</summary>
+    /// <summary>Only Clear is used.</summary>
     public class VertexHelper : IDisposable
     {
-        int verts;
-        int indices;
-
-        public int currentVertCount { get { return verts; } }
-        public int currentIndexCount { get { return indices; } }
-        public void Clear() { verts = 0; indices = 0; }
-        public void AddVert(Vector3 position, Color32 color, Vector2 uv0) { verts++; }
-        public void AddTriangle(int idx0, int idx1, int idx2) { indices += 3; }
+        public void Clear() { }
         public void Dispose() { }
     }
 
@@ -80,7 +69,6 @@ namespace UnityEngine.UI
         public virtual Material material { get { return m_Material; } set { m_Material = value; } }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
         public Canvas canvas { get { return gameObject.GetComponentInParent<Canvas>(); } }
-        public int depth { get { return -1; } }
 
         protected bool useLegacyMeshGeneration { get; set; }
 
@@ -90,17 +78,9 @@ namespace UnityEngine.UI
         public virtual bool IsRaycastLocationValid(Vector2 screenPoint, Camera eventCamera) { return true; }
 
         public virtual void SetNativeSize() { }
-        public virtual void SetAllDirty() { }
-        public virtual void SetVerticesDirty() { }
-        public virtual void SetMaterialDirty() { }
-        public virtual void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { }
-        public virtual void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { }
     }
 
-    public abstract class MaskableGraphic : Graphic
-    {
-        public bool maskable { get; set; } = true;
-    }
+    public abstract class MaskableGraphic : Graphic { }
 
     public class Image : MaskableGraphic
     {
@@ -122,17 +102,10 @@ namespace UnityEngine.UI
         }
 
         [SerializeField] Sprite m_Sprite;
-        [SerializeField] Type m_Type = Type.Simple;
-        [SerializeField] bool m_PreserveAspect;
         [SerializeField] float m_FillAmount = 1f;
-        [SerializeField] FillMethod m_FillMethod = FillMethod.Radial360;
 
         public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; } }
-        public Sprite overrideSprite { get { return m_Sprite; } set { m_Sprite = value; } }
-        public Type type { get { return m_Type; } set { m_Type = value; } }
-        public bool preserveAspect { get { return m_PreserveAspect; } set { m_PreserveAspect = value; } }
         public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); } }
-        public FillMethod fillMethod { get { return m_FillMethod; } set { m_FillMethod = value; } }
         public Texture mainTexture { get { return m_Sprite != null ? m_Sprite.texture : null; } }
 
         public override void SetNativeSize()
@@ -148,7 +121,6 @@ namespace UnityEngine.UI
 
         public Texture texture { get { return m_Texture; } set { m_Texture = value; } }
         public Rect uvRect { get { return m_UVRect; } set { m_UVRect = value; } }
-        public Texture mainTexture { get { return m_Texture; } }
 
         public override void SetNativeSize()
         {
@@ -161,15 +133,8 @@ namespace UnityEngine.UI
         [SerializeField] string m_Text = "";
 
         public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
-        public Font font { get; set; }
         public int fontSize { get; set; } = 14;
-        public FontStyle fontStyle { get; set; }
-        public TextAnchor alignment { get; set; }
-        public bool supportRichText { get; set; } = true;
-        public bool resizeTextForBestFit { get; set; }
-        public float lineSpacing { get; set; } = 1f;
         public float preferredWidth { get { return m_Text.Length * fontSize * 0.5f; } }
-        public float preferredHeight { get { return fontSize; } }
     }
 
     public class Selectable : UIBehaviour
@@ -268,14 +233,8 @@ namespace UnityEngine.UI
         [SerializeField] float m_MaxValue = 1f;
         [SerializeField] bool m_WholeNumbers;
         [SerializeField] float m_Value;
-        [SerializeField] Direction m_Direction = Direction.LeftToRight;
         [SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
 
-        public Direction direction { get { return m_Direction; } set { m_Direction = value; } }
-        public float minValue { get { return m_MinValue; } set { m_MinValue = value; Set(m_Value, true); } }
-        public float maxValue { get { return m_MaxValue; } set { m_MaxValue = value; Set(m_Value, true); } }
-        public bool wholeNumbers { get { return m_WholeNumbers; } set { m_WholeNumbers = value; Set(m_Value, true); } }
-        public SliderEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
         public float value { get { return m_WholeNumbers ? Mathf.Round(m_Value) : m_Value; } set { Set(value, true); } }
 
         public float normalizedValue
@@ -300,15 +259,10 @@ namespace UnityEngine.UI
         public class OptionData
         {
             [SerializeField] string m_Text;
-            [SerializeField] Sprite m_Image;
 
             public OptionData() { }
-            public OptionData(string text) { m_Text = text; }
-            public OptionData(Sprite image) { m_Image = image; }
-            public OptionData(string text, Sprite image) { m_Text = text; m_Image = image; }
 
             public string text { get { return m_Text; } set { m_Text = value; } }
-            public Sprite image { get { return m_Image; } set { m_Image = value; } }
         }
 
         [Serializable]
@@ -318,9 +272,7 @@ namespace UnityEngine.UI
         [SerializeField] int m_Value;
         [SerializeField] DropdownEvent m_OnValueChanged = new DropdownEvent();
 
-        public Text captionText { get; set; }
         public List<OptionData> options { get { return m_Options; } set { m_Options = value; } }
-        public DropdownEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 
         public int value
         {
@@ -330,19 +282,9 @@ namespace UnityEngine.UI
                 int v = Mathf.Clamp(value, 0, Math.Max(0, m_Options.Count - 1));
                 if (m_Value == v) return;
                 m_Value = v;
-                RefreshShownValue();
                 m_OnValueChanged.Invoke(v);
             }
         }
-
-        public void RefreshShownValue()
-        {
-            if (captionText != null) captionText.text = m_Value < m_Options.Count ? m_Options[m_Value].text ?? "" : "";
-        }
-
-        public void AddOptions(List<OptionData> options) { m_Options.AddRange(options); RefreshShownValue(); }
-        public void AddOptions(List<string> options) { foreach (string s in options) m_Options.Add(new OptionData(s)); RefreshShownValue(); }
-        public void ClearOptions() { m_Options.Clear(); m_Value = 0; RefreshShownValue(); }
     }
 
     public class InputField : Selectable
@@ -357,15 +299,9 @@ namespace UnityEngine.UI
 
         [SerializeField] string m_Text = "";
         [SerializeField] int m_CharacterLimit;
-        [SerializeField] SubmitEvent m_OnEndEdit = new SubmitEvent();
         [SerializeField] OnChangeEvent m_OnValueChanged = new OnChangeEvent();
 
         public Text textComponent { get; set; }
-        public Graphic placeholder { get; set; }
-        public int characterLimit { get { return m_CharacterLimit; } set { m_CharacterLimit = Math.Max(0, value); } }
-        public SubmitEvent onEndEdit { get { return m_OnEndEdit; } set { m_OnEndEdit = value; } }
-        public OnChangeEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
-        public bool isFocused { get { return false; } }
 
         public string text
         {
@@ -391,12 +327,6 @@ namespace UnityEngine.UI
         [SerializeField] ScrollRectEvent m_OnValueChanged = new ScrollRectEvent();
 
         public RectTransform content { get; set; }
-        public RectTransform viewport { get; set; }
-        public bool horizontal { get; set; } = true;
-        public bool vertical { get; set; } = true;
-        public bool inertia { get; set; } = true;
-        public Vector2 velocity { get; set; }
-        public ScrollRectEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 
         public Vector2 normalizedPosition
         {
@@ -405,9 +335,6 @@ namespace UnityEngine.UI
         }
 
         public float horizontalNormalizedPosition { get { return m_NormalizedPosition.x; } set { normalizedPosition = new Vector2(value, m_NormalizedPosition.y); } }
-        public float verticalNormalizedPosition { get { return m_NormalizedPosition.y; } set { normalizedPosition = new Vector2(m_NormalizedPosition.x, value); } }
-
-        public void StopMovement() { velocity = Vector2.zero; }
     }
 
     [RequireComponent(typeof(Canvas))]
@@ -429,7 +356,6 @@ namespace UnityEngine.UI
 
         public ScaleMode uiScaleMode { get; set; }
         public Vector2 referenceResolution { get; set; } = new Vector2(800, 600);
-        public ScreenMatchMode screenMatchMode { get; set; }
         public float matchWidthOrHeight { get; set; }
         public float scaleFactor { get; set; } = 1f;
 
@@ -455,8 +381,6 @@ namespace UnityEngine.UI
     [RequireComponent(typeof(Canvas))]
     public class GraphicRaycaster : BaseRaycaster
     {
-        public bool ignoreReversedGraphics { get; set; } = true;
-
         public override Camera eventCamera
         {
             get { Canvas c = GetComponent<Canvas>(); return c == null || c.renderMode == RenderMode.ScreenSpaceOverlay ? null : c.worldCamera; }

@@ -15,13 +15,7 @@ namespace UnityEngine
         }
     }
 
-    public class RectOffset
-    {
-        public int left { get; set; }
-        public int right { get; set; }
-        public int top { get; set; }
-        public int bottom { get; set; }
-    }
+    public class RectOffset { }
 }
 
 namespace UnityEngine.UI
@@ -60,11 +54,7 @@ namespace UnityEngine.UI
 
     public class LayoutElement : EventSystems.UIBehaviour
     {
-        public float minWidth { get; set; } = -1f;
-        public float minHeight { get; set; } = -1f;
-        public float preferredWidth { get; set; } = -1f;
         public float preferredHeight { get; set; } = -1f;
-        public float flexibleWidth { get; set; } = -1f;
         public float flexibleHeight { get; set; } = -1f;
     }
 }

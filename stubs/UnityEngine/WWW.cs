@@ -224,27 +224,11 @@ namespace UnityEngine
         public void AddField(string fieldName, string value) { Add(fieldName, Encoding.UTF8.GetBytes(value ?? ""), null, null); }
         public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
 
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName = null, string mimeType = null)
-        {
-            multipart = true;
-            Add(fieldName, contents ?? new byte[0], fileName ?? fieldName + ".dat", mimeType ?? "application/octet-stream");
-        }
-
         void Add(string name, byte[] value, string fileName, string type)
         {
             fields.Add(new KeyValuePair<string, byte[]>(name, value));
             fileNames.Add(fileName);
             types.Add(type);
-        }
-
-        public Dictionary<string, string> headers
-        {
-            get
-            {
-                Dictionary<string, string> h = new Dictionary<string, string>();
-                h["Content-Type"] = multipart ? "multipart/form-data; boundary=\"" + boundary + "\"" : "application/x-www-form-urlencoded";
-                return h;
-            }
         }
 
         public byte[] data
@@ -287,8 +271,6 @@ namespace UnityEngine
         Texture2D tex;
 
         public WWW(string url) : this(url, null, null) { }
-        public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
-        public WWW(string url, byte[] postData) : this(url, postData, null) { }
 
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
@@ -301,7 +283,6 @@ namespace UnityEngine
 
         public string url { get; private set; }
         public override bool keepWaiting { get { return !transfer.done; } }
-        public bool isDone { get { return transfer.done; } }
         public float progress { get { return transfer.progress; } }
 
         /// <summary>Null when there was no error; otherwise the reason, "404 Not Found" for an HTTP status.</summary>
