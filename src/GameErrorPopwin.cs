@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// The error popup WriteLog opens on a logged error (view popwin/sh/gameErrorPopwin): txtInfo shows
 /// the logged text (popData.data) and its stack (popData.data2); btnClose closes it.
@@ -13,7 +11,7 @@ public class GameErrorPopwin : SandyPopupwin
             return;
         }
         base.myAwake();
-        transform.Find("btnClose").GetComponent<SandyButton>().addEventListener(SandyEventEnum.onClickEvent, onCloseClickHandle, string.Empty);
+        findButton("btnClose", onCloseClickHandle);
     }
 
     public override void open()

@@ -34,7 +34,7 @@ public class SandyPopupwin : SandyComponent
         _btnNo = findButton("btnNo", onNoClickHandle);
     }
 
-    private SandyButton findButton(string name, SandyEvent.EventCallback call)
+    protected SandyButton findButton(string name, SandyEvent.EventCallback call)
     {
         Transform t = transform.Find(name);
         SandyButton btn = t == null ? null : t.GetComponent<SandyButton>();
