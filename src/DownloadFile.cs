@@ -68,7 +68,7 @@ public class DownloadFile : ThreadBase {
 	private void download() {
 		ArrayList arrayList = null;
 		// Jobs run first in, first out, one per pass of the loop.
-		if (downs.Count > 0) {
+		if (downs.Count > 0 && !startDownBool) {
 			arrayList = downs[0];
 			downs.RemoveAt(0);
 		}
@@ -79,6 +79,7 @@ public class DownloadFile : ThreadBase {
 		startDownBool = true;
 		// Reset per job. The other fields keep the previous job's value when their slot is null.
 		ClientURL2 = string.Empty;
+		clientURL = null;
 		// Job slots in order: URL, local path (null or empty keeps the data in memory), progress
 		// queue, complete queue, error queue, crc. All six slots must exist.
 		if (arrayList[0] != null) {
@@ -119,7 +120,7 @@ public class DownloadFile : ThreadBase {
 			ServicePointManager.ServerCertificateValidationCallback = CheckValidationResult;
 			downClient = new WebClient();
 			downClient.Headers.Add("Accept-Language", "zh-cn");
-			downClient.Headers.Add("Accept-Encoding", "gzip, deflate");
+			downClient.Headers.Add("Accept-Encoding", "identity");
 			downClient.DownloadProgressChanged += client_DownloadProgressChanged;
 			chandle = client_DownloadFileCompleted2;
 			downClient.DownloadFileCompleted += chandle;
@@ -172,6 +173,7 @@ public class DownloadFile : ThreadBase {
 			//重命名文件。
 			try{
 				// A failed rename is ignored; completion is still reported.
+				DeleteFile(clientURL);
 				System.IO.File.Move(ClientURL2,clientURL);
 			}catch(System.Exception){
 				
