@@ -160,6 +160,7 @@ namespace ElviLix {
             if(download_cor!=null){
                 StopCoroutine(download_cor);
             }
+            ForceStop();
             download_cor = StartCoroutine(DoDownload());
         }
         public bool isDownloading(){
@@ -254,12 +255,22 @@ namespace ElviLix {
                 req.SetRequestHeader("Accept-Encoding",string.Empty);
 			    m_CurrentDownload = req;
 
+                Exception writeError = null;
                 try
                 {
 
                     downloader.ReceiveDataAction = (data, dataLength) =>
                     {
-                        bw.Write(data, 0, dataLength);
+                        if (writeError != null) return;
+                        try
+                        {
+                            bw.Write(data, 0, dataLength);
+                        }
+                        catch (Exception ex)
+                        {
+                            writeError = ex;
+                            return;
+                        }
                         startBytes += dataLength;
                         downloadedSize += dataLength;
 
@@ -304,8 +315,23 @@ namespace ElviLix {
                         } 
                         yield break;
                     }
+                    yield break;
                 } 
                 yield return req.Send();
+                if (writeError != null)
+                {
+                    try { bw.Close(); } catch (Exception) { }
+                    m_CurrentStream = null;
+                    download_cor=null;
+                    sw.Stop();
+                    downloader.Dispose();
+                    SandyDebug.Log("Disk full"+writeError.ToString());
+                    ForceStop ();
+                    if (m_UpdateListener != null && writeError.ToString().IndexOf("Disk full")!=-1) {
+                        m_UpdateListener.OnDownloadError(ErrorEnum.error_fullDisk_code);
+                    }
+                    yield break;
+                }
                 if (req.isError)
                 {
                     Log(req.error+" "+req.responseCode);
@@ -327,6 +353,7 @@ namespace ElviLix {
             if (startBytes >= contentLength) {
 
                 try {
+                                SandyIO.DeleteFile (m_LocalPath);
                                 File.Move (tmp, m_LocalPath);
                 } catch (Exception) {
 
