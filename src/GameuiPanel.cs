@@ -43,6 +43,8 @@ public class GameuiPanel : SandyMonoBehaviour {
 
     private int maxStep = 5;
 
+    private int countdown_n;
+
     public static List<string> report_urls = new List<string>();
     public static List<string> socket_urls = new List<string>();
        
@@ -164,6 +166,7 @@ public class GameuiPanel : SandyMonoBehaviour {
 	/// cache or quitting.
 	/// </summary>
 	void onXFclickHandle4(SandyEvent evt){
+        TimeManager.Instance().clearInterval(countdown_n);
         
         NetUtils.uploadLog(false);
 
@@ -301,7 +304,7 @@ public class GameuiPanel : SandyMonoBehaviour {
 
         m_txtInfo2.text = SandyLang.s32 + " ... " + maxStep;
 
-        TimeManager.Instance().setInterval(timeStep, 1, "GameuiPanel");
+        countdown_n = TimeManager.Instance().setInterval(timeStep, 1, "GameuiPanel");
 	}
 
     /// <summary>
