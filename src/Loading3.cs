@@ -168,6 +168,7 @@ public class Loading3 : RalreLinMonoBehaviour
 				this.paserObb_error();
 				return;
 			}
+			this.check_obb_main_bool = false;
 			Loading.Instance().startCheckCrc_obb_main(obbPath);
 			return;
 		}
@@ -196,7 +197,7 @@ public class Loading3 : RalreLinMonoBehaviour
 
 	/// <summary>
 	/// Called twice in sequence: first with the main file's checksum, then with the patch file's.
-	/// check_obb_main_bool tells the two calls apart and is never reset here.
+	/// check_obb_main_bool tells the two calls apart; paserobb clears it before the first.
 	/// </summary>
 	public void endCheckCrc_obb_main(string crc)
 	{
@@ -589,18 +590,18 @@ public class Loading3 : RalreLinMonoBehaviour
 	}
 
 	/// <summary>
-	/// The timeout is cleared on any completion, even an empty one. If every mirror then returns
-	/// empty, no popup appears.
+	/// The timeout is cleared only on a non-empty completion. If every mirror returns empty, the
+	/// timer still opens the popup.
 	/// </summary>
 	private void onLoaderComplete(SandyEvent evt)
 	{
 		SandyLuaIO.gameFullBehaviourReport(GameCustomBehaviourEventContants.behEvt_enterGame, "Loading3.onLoaderComplete", string.Empty, string.Empty);
 		SandyLoader sandyLoader = evt.target as SandyLoader;
-		this.clearSetTimeout(this._loadHttpVersion_n);
 		if (string.IsNullOrEmpty(sandyLoader.getText()) || sandyLoader.getBytes().Length <= 0)
 		{
 			return;
 		}
+		this.clearSetTimeout(this._loadHttpVersion_n);
 		if (Loading3.onLoaderComplete_bool)
 		{
 			return;
@@ -673,6 +674,7 @@ public class Loading3 : RalreLinMonoBehaviour
 		// A config with no app version counts as unusable, so the retry popup is shown.
 		if (string.IsNullOrEmpty(SandyCore.httpVersion.app_version))
 		{
+			Loading3.onLoaderComplete_bool = false;
 			this.enterGameCheckNet();
 			return;
 		}
