@@ -18,7 +18,7 @@ public class ResManager
     //全局禁止加载资源预留
     public static bool loaderUnload_enabled = true;
     /// <summary>
-    /// Registers the built-in scenes. Because registerScene also marks each one as non-deletable,
+    /// Registers the built-in scenes. Because each one is registered as non-deletable,
     /// these scenes stay shown even after removeByScene.
     /// </summary>
     public static void init()
@@ -28,15 +28,15 @@ public class ResManager
             return;
         }
         _inited = true;
-        registerScene(SandySceneEnum.scene50);
-        registerScene(SandySceneEnum.scene60);
-        registerScene(SandySceneEnum.scene70);
-        registerScene(SandySceneEnum.scene80);
-        registerScene(SandySceneEnum.scene90);
-        registerScene(SandySceneEnum.scene100);
-        registerScene(SandySceneEnum.scene1);
-        registerScene(SceneEnum.scene0);
-        registerScene(SceneEnum.scene7);
+        registerScene(SandySceneEnum.scene50, true);
+        registerScene(SandySceneEnum.scene60, true);
+        registerScene(SandySceneEnum.scene70, true);
+        registerScene(SandySceneEnum.scene80, true);
+        registerScene(SandySceneEnum.scene90, true);
+        registerScene(SandySceneEnum.scene100, true);
+        registerScene(SandySceneEnum.scene1, true);
+        registerScene(SceneEnum.scene0, true);
+        registerScene(SceneEnum.scene7, true);
     }
     /// <summary>
     /// Builds a short-name lookup for every asset in the bundle. For example
@@ -476,7 +476,7 @@ public class ResManager
     }
 
     /// <summary>
-    /// An empty name is ignored. Every scene registered here also goes into noDelScenes, which
+    /// An empty name is ignored. A scene registered with noDel also goes into noDelScenes, which
     /// makes unRegsterScene return early for it.
     /// </summary>
     public static void registerScene(string sc,bool noDel=false)
@@ -491,7 +491,7 @@ public class ResManager
             currShowScenes.Add(sc);
         }
 
-        if(noDelScenes.IndexOf(sc) == -1)
+        if(noDel && noDelScenes.IndexOf(sc) == -1)
         {
             noDelScenes.Add(sc);
         }
