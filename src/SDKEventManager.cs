@@ -1332,9 +1332,12 @@ public class SDKEventManager {
                 {
                     string strParam = arrTmp1[i];
 
-                    // A piece without '*' gives -1 here, and Substring(0, -1) then throws. Every
-                    // piece must therefore contain at least one '*'.
+                    // A piece without '*' gives -1 here and is skipped, so it adds no pair.
                     int splitKey2pos = strParam.IndexOf("*");
+                    if (splitKey2pos < 0)
+                    {
+                        continue;
+                    }
                     // The key is everything before the first '*', so "*v" gives an empty key.
                     string eventDataKey = strParam.Substring(0, splitKey2pos);
                     string eventDataValue = strParam.Substring(splitKey2pos + 1);
@@ -1354,6 +1357,10 @@ public class SDKEventManager {
                     string strParam = arrTmp1[i];
 
                     int splitKey2pos = strParam.IndexOf("*");
+                    if (splitKey2pos < 0)
+                    {
+                        continue;
+                    }
                     string eventDataKey = strParam.Substring(0, splitKey2pos);
                     string eventDataValue = strParam.Substring(splitKey2pos + 1);
 
