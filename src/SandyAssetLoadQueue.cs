@@ -67,12 +67,12 @@ public class SandyAssetLoadQueue : RalreLinMonoBehaviour
         }
     }
     /// <summary>
-    /// Restarts from the first item without clearing endResls, so events for urls that already
-    /// finished are ignored.
+    /// Restarts from the first item and clears endResls, so every item is handled again.
     /// </summary>
     public void load()
     {
         loadIndex = 0;
+        endResls.Clear();
         if(url_a==null)
         {
             return;
