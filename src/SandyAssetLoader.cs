@@ -168,6 +168,11 @@ public class SandyAssetLoader : RalreLinComponent , IResManage , ISandyLoader
 		// stale data. resData is replaced by a copy, so the caller's data is never changed.
 		data = null;
 
+		if (loader3 != null)
+		{
+			loader3.Dispose();
+		}
+
 		loader3 = null;
 
 		this.unload();
