@@ -129,25 +129,32 @@ public class SandyBarrageTextArea : SandyTextImgAreaBase
 	}
 
 	/// <summary>
-	/// Plays at most one message per call; the message stays buffered when no item is free or play
+	/// Plays buffered messages while items are free; a message stays buffered when no item is free or play
 	/// fails.
 	/// </summary>
 	void checkAndPlayMsg()
 	{
-		//获取空渲染对象
-		SandyItemRender emptyItem = findEmptyItem();
-		//有空的
-		if(emptyItem == null) {
-			return;
-		}
 		//且消息缓冲不空
-		if(!haveMsg()) {
-			return;
-		}
-		string msg = msgBuffer[0];
-		//把消息放上去
-		if(playMsg(emptyItem, msg)) {
+		while(haveMsg()) {
+			//获取空渲染对象
+			SandyItemRender emptyItem = findEmptyItem();
+			//有空的
+			if(emptyItem == null) {
+				return;
+			}
+			string msg = msgBuffer[0];
+			//把消息放上去
+			if(!playMsg(emptyItem, msg)) {
+				return;
+			}
 			msgBuffer.RemoveAt(0);
+		}
+	}
+
+	void Update()
+	{
+		if(haveMsg()) {
+			checkAndPlayMsg();
 		}
 	}
 }
