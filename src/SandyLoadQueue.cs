@@ -64,6 +64,10 @@ public class SandyLoadQueue : RalreLinMonoBehaviour
 		{
 			// unload clears the current list and resets the index to zero before the new list is
 			// adopted, so a running queue is dropped.
+			if (this.url_a == a)
+			{
+				this.url_a = null;
+			}
 			this.unload();
 			this.url_a = a;
 			// The index is zero here because unload just reset it.
@@ -76,6 +80,7 @@ public class SandyLoadQueue : RalreLinMonoBehaviour
 		// Restarts from the first item of whatever add has collected; nothing happens if the list
 		// is null or empty.
 		this.loadIndex = 0;
+		this.endResls.Clear();
 		if (this.url_a == null)
 		{
 			return;
