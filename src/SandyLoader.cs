@@ -1908,8 +1908,7 @@ public class SandyLoader : RalreLinComponent,IResManage,ISandyLoader
     }
 
     /// <summary>
-    /// When request2 is null, this assumes the WWW loader produced the bytes, so loader must not be
-    /// null when needWriteCache is set.
+    /// When request2 is null, this writes the bytes the WWW loader produced, if there is a loader.
     /// </summary>
     private void writeCache()
     {
@@ -1927,7 +1926,7 @@ public class SandyLoader : RalreLinComponent,IResManage,ISandyLoader
                     {
                         SandyDebug.LogWarning("writecache is error", newURL);
                     }
-                }else
+                }else if (loader != null)
                 {
                     SandyIO.CreateFileByByte(resData.clientURL, loader.bytes);
                 }
