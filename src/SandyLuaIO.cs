@@ -212,7 +212,7 @@ public class SandyLuaIO
             strKey = string.Empty;
         }
         // The step is looked up as text inside the comma-joined list.
-        if (strKey.IndexOf(strStep) > -1)
+        if (("," + strKey + ",").IndexOf("," + strStep + ",") > -1)
         {
             // 已经上报过了
             SandyDebug.Log("=== gameStartReport ===" , " " , strStep , " has been reported.");
@@ -852,7 +852,7 @@ public class SandyLuaIO
         SandyDebug.Log("writeTxtLog", path);
         try
         {
-            FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+            FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
             Unity.IO.Compression.GZipStream gs = new Unity.IO.Compression.GZipStream(fs, Unity.IO.Compression.CompressionMode.Compress);
             // The writer is closed first so its buffered text is flushed into the gzip stream,
             // which then completes its data before the file closes.
