@@ -17,7 +17,8 @@ public class SandyXMLCache : MonoBehaviour {
 	{	
 		for(int i=0;i<caches.Count;i++)
 		{			
-			Destroy(caches[i].gameObject);
+			if(caches[i]!=null)
+				Destroy(caches[i].gameObject);
 		}		
 		caches.Clear();
 	}
