@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -121,7 +120,7 @@ public class StringConcat
 
     public static string GarbageFreeString(StringBuilder sb)
     {
-        string ret = (string)typeof(StringBuilder).GetField("_str", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sb);
+        string ret = sb.ToString();
         return ret;
     }
 
