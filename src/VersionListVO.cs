@@ -337,13 +337,13 @@ public class VersionListVO
 
             XmlElement root = xml["AppConfig"];
 
-            // These five attributes must already exist in the cached XML, or the catch below
-            // returns empty.
-            root.Attributes["res_v"].Value = res_v.ToString();
+            // APPVERSION must already exist in the cached XML, or the catch below returns empty.
+            // The other four attributes are added when missing.
+            root.SetAttribute("res_v", res_v.ToString());
             root.Attributes["APPVERSION"].Value = APPVERSION.ToString();
-            root.Attributes["res_version"].Value = res_version.ToString();
-            root.Attributes["server_list_version"].Value = server_list_version.ToString();
-            root.Attributes["sound_version"].Value = sound_version.ToString();
+            root.SetAttribute("res_version", res_version.ToString());
+            root.SetAttribute("server_list_version", server_list_version.ToString());
+            root.SetAttribute("sound_version", sound_version.ToString());
             
 
             // myv is only updated when present and never added. downRes and exp_crc_checked are
@@ -386,15 +386,23 @@ public class VersionListVO
     public void writeSoundPkgVersion()
     {
         sound_version = SandyCore.httpVersion.soundPKG_v;
-        // The result of getXML is written even when it is empty.
-        VersionControl.write(getXML());
+        // The result of getXML is written only when it is not empty.
+        string xml = getXML();
+        if (!string.IsNullOrEmpty(xml))
+        {
+            VersionControl.write(xml);
+        }
     }
 
 
     public void writeDownResPkgVersion()
     {
         downRes_version = SandyCore.httpVersion.downResPKG_v;
-        VersionControl.write(getXML());
+        string xml = getXML();
+        if (!string.IsNullOrEmpty(xml))
+        {
+            VersionControl.write(xml);
+        }
     }
 
     public bool writeToCacheAfterUpdate2()
@@ -414,14 +422,22 @@ public class VersionListVO
     public void writeToCacheAfterUpdate3()
     {
         server_list_version = SandyCore.httpVersion.server_list_version;
-        VersionControl.write(getXML());
+        string xml = getXML();
+        if (!string.IsNullOrEmpty(xml))
+        {
+            VersionControl.write(xml);
+        }
     }
 
     public void writeToCacheAfterUpdate4()
     {
         // Marks the CRC check as done in the cached file.
         exp_crc_checked = 1;
-        VersionControl.write(getXML());
+        string xml = getXML();
+        if (!string.IsNullOrEmpty(xml))
+        {
+            VersionControl.write(xml);
+        }
     }
 
     public bool check_app_version(VersionListVO v,bool sam = false)
@@ -437,15 +453,23 @@ public class VersionListVO
         string[] cl_a = cl.Split('.');
         string[] sl_a = sl.Split('.');
 
-        // Only the first three dot-separated parts count, weighted 100/10/1, so "1.2.3" gives 123.
+        // Only the first three dot-separated parts count, compared part by part with the first
+        // part most significant.
         // A version with fewer than three parts, or a non-numeric part, throws here.
-        int v1 = int.Parse(cl_a[0]) * 100 + int.Parse(cl_a[1]) * 10 + int.Parse(cl_a[2]);
-        int v2 = int.Parse(sl_a[0]) * 100 + int.Parse(sl_a[1]) * 10 + int.Parse(sl_a[2]);
-        if (v2 > v1)
+        int v = 0;
+        for (int i = 2; i >= 0; i--)
+        {
+            int c = int.Parse(sl_a[i]).CompareTo(int.Parse(cl_a[i]));
+            if (c != 0)
+            {
+                v = c;
+            }
+        }
+        if (v > 0)
         {
             return true;
         }
-        else if (sam && (v1 == v2))
+        else if (sam && (v == 0))
         {
             return true;
         }
