@@ -93,8 +93,8 @@ public class XCurlDownloader : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Same as StartDownload plus a low-speed limit, but strErr is not cleared and an earlier
-	/// polling coroutine is not stopped before the new one starts.
+	/// Same as StartDownload plus a low-speed limit, but strErr is not cleared; an earlier
+	/// polling coroutine is stopped before the new one starts.
 	/// </summary>
 	public uint StartDownloadEx(string url, string postData, int timeout, int lowSpeedLimit, int lowSpeedTime, List<string> headers, string outPath)
 	{
@@ -117,6 +117,9 @@ public class XCurlDownloader : MonoBehaviour
 		XCurl.SetLowSpeedLimit(taskId, lowSpeedLimit, lowSpeedTime);
 		XCurl.StartDownloadTask(taskId);
 
+		if (cor != null)
+			StopCoroutine(cor);
+
 		cor =
         StartCoroutine(UpdateDownloadState(taskId));
 
@@ -128,7 +131,7 @@ public class XCurlDownloader : MonoBehaviour
     }
     
 	/// <summary>
-	/// True from the first StartDownload call onward, since cor is never reset to null when polling
+	/// True while a polling coroutine runs, since cor is reset to null when polling
 	/// ends.
 	/// </summary>
 	public bool isDownloading()
@@ -153,6 +156,7 @@ public class XCurlDownloader : MonoBehaviour
     {
     	bool startNotified = false;
     	int lastCurlErrorCode = 0;
+    	int lastStarted = 0;
         // Ring of the last five speed samples; until five samples exist the average is pulled down
         // by the zero slots.
         long[] speeds = new long[5];
@@ -176,6 +180,7 @@ public class XCurlDownloader : MonoBehaviour
     		{
     			if (mListener != null)
     				mListener.OnCancelled(taskId);
+    			cor = null;
     			yield break;
     		}
 
@@ -221,6 +226,7 @@ public class XCurlDownloader : MonoBehaviour
                         strErr = "downfileCrc - " + downfileCrc + ", Crc - " + Crc;
                         mListener.OnPatchCrcInvalid(fileName);
                     }
+                    cor = null;
                     yield break;
                 }else{
                     if (mListener != null) {
@@ -228,13 +234,15 @@ public class XCurlDownloader : MonoBehaviour
                         mListener.OnFinish(taskId);
                     }
                 }
+    			cor = null;
     			yield break;
     		}
 
     		// A restarted task clears the remembered error code so the same error can be reported
     		// again.
-    		if (task.started == 1)
+    		if (task.started == 1 && lastStarted != 1)
     			lastCurlErrorCode = 0;
+    		lastStarted = task.started;
 
     		if (task.curlCode != lastCurlErrorCode)
     		{
@@ -267,6 +275,7 @@ public class XCurlDownloader : MonoBehaviour
     				mListener.OnProgress(taskId, task.currSize, task.totalSize, speed, sizeDelta);
     		}
     	}
+    	cor = null;
     }
 
     /// <summary>
