@@ -122,16 +122,16 @@ public class check : UnityEngine.MonoBehaviour, IPointerDownHandler
     /// <param name="name"></param>
     public void LoadFlower(string name)
     {
-        // Markers from the previous layout are destroyed, but mapCheck is not reset by the load.
+        // Markers from the previous layout are destroyed, and mapCheck is replaced by the loaded values.
         removeList();
         name = name.Replace(".txt", string.Empty);
         string path = "checkGroupConfig/" + name;
         TextAsset res = Resources.Load(path) as TextAsset;
-        string stringMap = res.text;
+        string stringMap = res != null ? res.text : File.ReadAllText(Application.dataPath + "/Resources/" + path + ".txt");
         string[] stringMapSplit = stringMap.Split(';');
         // Width comes from the first row; a shorter row later makes the indexing throw.
         int w = stringMapSplit[0].Split(',').Length;
-        int[,] map = new int[w, stringMapSplit.Length];
+        int[,] map = mapCheck = new int[w, stringMapSplit.Length];
         for (int i = 0; i < stringMapSplit.Length; i++)
         {
             string[] stringIntMapSplit = stringMapSplit[i].Split(',');
