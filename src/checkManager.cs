@@ -18,7 +18,7 @@ public class checkManager : MonoBehaviour
     public Text txtTip;                 //提示文字
     public InputField input;            //保存文件编辑框
     public check ck;                    //格子管理类
-    private int reNum;                  //记录下拉列表的位置
+    private int reNum = -1;             //记录下拉列表的位置
     private int count;                  //下拉列表个数
 
     private void Start()
