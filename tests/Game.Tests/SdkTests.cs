@@ -184,8 +184,10 @@ public class SdkTests
         SDK sdk = startSdk(new List<SandyEvent>());
         sdk.SDK_Send("doCustom", "a*1^b*x*y^a*2");
         sdk.SDK_Send("doBare");
+        sdk.SDK_Send("doTrailing", "a*1^");
         Assert.Equal("{\"eventName\":\"doCustom\",\"eventData\":{\"a\":\"2\",\"b\":\"x*y\"}}", Assert.Single(sent("doCustom")));
         Assert.Equal("{\"eventName\":\"doBare\",\"eventData\":\"\"}", Assert.Single(sent("doBare")));
+        Assert.Equal("{\"eventName\":\"doTrailing\",\"eventData\":{\"a\":\"1\"}}", Assert.Single(sent("doTrailing")));
         stopSdk(sdk);
     }
 

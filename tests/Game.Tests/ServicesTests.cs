@@ -439,6 +439,7 @@ public class ServicesTests
         SandyVer.res_v = resV;
         SandyThemeManager.removeAtlas("svcAtlas");
         Assert.Equal(10000.0, Convert.ToDouble(r[0]));
+        Assert.False(ResManager.sceneIsShow("svcScene"));
         Assert.Equal(SandyCore.clientVersion.PRODUCTCODE + "_" + SandyCore.clientVersion.PC + "_" + SandyCore.clientVersion.SSF + "_7_3", r[1]);
         Assert.Equal("sword", r[2]);
         Assert.Equal(true, r[3]);

@@ -118,6 +118,13 @@ public class StartTests
             inOrder(output, "sdk OnInitSucceed", "\"eventId\":\"90\"");
             Assert.DoesNotContain("loadServerList", output);
         }
+        // The first part that differs decides: 2.0.0 is newer than 1.10.0.
+        using (PlayerRun run = new PlayerRun())
+        {
+            File.WriteAllText(run.dir + "/Data/sdk.json", "{\"VersionName\": \"1.10.0\"}");
+            run.edit(run.clientConf, s => s.Replace("\"app_version\": \"1.0.0\"", "\"app_version\": \"2.0.0\"").Replace("\"update_type\": \"0\"", "\"update_type\": \"1\""));
+            inOrder(run.Run(300), "sdk OnInitSucceed", "\"eventId\":\"90\"");
+        }
     }
 
     static void frames(int n)
@@ -208,6 +215,14 @@ public class StartTests
             click(win2.Find("btnClose"));
             Transform confirm = go.transform.Find("confirmWin");
             Assert.True(confirm.gameObject.activeSelf);
+            click(confirm.Find("btnOK"));
+            // Closing the upload window stops the countdown: the cache stays.
+            click(go.transform.Find("uploadWin/btnXiuFu"));
+            frames(6 * 30);
+            Assert.True(Directory.Exists(cache + "/update"));
+            panel.show();
+            click(go.transform.Find("btnXF"));
+            click(win2.Find("btnClose"));
             click(confirm.Find("btnOK"));
             SandyText countdown = go.transform.Find("uploadWin/txtInfo").GetComponent<SandyText>();
             Assert.Equal(SandyLang.s32 + " ... 5", countdown.text);

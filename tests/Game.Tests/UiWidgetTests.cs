@@ -246,6 +246,12 @@ public class UiWidgetTests : System.IDisposable
         Assert.True(slot.gameObject.activeSelf);
         frames(5 * 30);
         Assert.False(slot.gameObject.activeSelf);
+
+        // A message beyond the free slots waits and plays when a slot frees.
+        for (int i = 0; i < 5; i++)
+            barrage.addMsg("m" + i);
+        frames(6 * 30);
+        Assert.Equal("m4", Assert.Single(content.GetComponentsInChildren<Text>()).text);
     }
 
     [Fact]
