@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using Object = UnityEngine.Object;
 using Xunit;
 
-// The start (issue 15): the Player in a child process against the stand-in HTTP server, read from its output; the
+// The start: the Player in a child process against the stand-in HTTP server, read from its output; the
 // loading UI, the repair dialog and the chat/text logs in this process.
 public class StartTests
 {
