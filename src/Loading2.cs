@@ -122,7 +122,7 @@ public class Loading2 : RalreLinMonoBehaviour
 	{
 		SandyLuaIO.gameFullBehaviourReport(GameCustomBehaviourEventContants.behEvt_enterGame, "Loading2.cacheLuaZipError", string.Empty, string.Empty);
 		SandyConfirmWinData sandyConfirmWinData = new SandyConfirmWinData();
-		sandyConfirmWinData.okBtnClickCall = ((SandyPopupwinData.ConfirmWinCallback)((object obj) => this.quitGame(obj)));
+		sandyConfirmWinData.okBtnClickCall = this.quitGame;
 		sandyConfirmWinData.info = SandyLang.s10;
 		sandyConfirmWinData.okBtn_label = SandyLang.s3;
 		sandyConfirmWinData.btnType = 1;

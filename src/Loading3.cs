@@ -255,7 +255,7 @@ public class Loading3 : RalreLinMonoBehaviour
 	{
 		SandyLuaIO.gameFullBehaviourReport(GameCustomBehaviourEventContants.behEvt_enterGame, "Loading3.paserObb_error", string.Empty, string.Empty);
 		SandyConfirmWinData sandyConfirmWinData = new SandyConfirmWinData();
-		sandyConfirmWinData.okBtnClickCall = ((SandyPopupwinData.ConfirmWinCallback)((object obj) => this.quitGame2(obj)));
+		sandyConfirmWinData.okBtnClickCall = this.quitGame2;
 		sandyConfirmWinData.info = "please retry download obb,and restart";
 		sandyConfirmWinData.okBtn_label = SandyLang.s2;
 		sandyConfirmWinData.btnType = 1;
@@ -391,7 +391,7 @@ public class Loading3 : RalreLinMonoBehaviour
 		{
 			this._loadHttpVersion(SandyCore.packclientVersion.clientConf_a[i]);
 		}
-		this._loadHttpVersion_n = this.setTimeout(new TimerData.setFunction(this._checkLoadComplete), 15f, "Loading3", new object[0]);
+		this._loadHttpVersion_n = this.setTimeout(new TimerData.setFunction(this._checkLoadComplete), 15f, "Loading3");
 	}
 
 	private void clearhttploaders()
@@ -516,8 +516,8 @@ public class Loading3 : RalreLinMonoBehaviour
 		}
 		SandyLuaIO.gameFullBehaviourReport(GameCustomBehaviourEventContants.behEvt_enterGame, "Loading3.enterGameCheckNet", string.Empty, string.Empty);
 		SandyConfirmWinData sandyConfirmWinData = new SandyConfirmWinData();
-		sandyConfirmWinData.okBtnClickCall = ((SandyPopupwinData.ConfirmWinCallback)((object obj) => this.retry2(obj)));
-		sandyConfirmWinData.noBtnClickCall = ((SandyPopupwinData.ConfirmWinCallback)((object obj) => this.quitGame(obj)));
+		sandyConfirmWinData.okBtnClickCall = this.retry2;
+		sandyConfirmWinData.noBtnClickCall = this.quitGame;
 		sandyConfirmWinData.info = SandyLang.s1;
 		sandyConfirmWinData.okBtn_label = SandyLang.s2;
 		sandyConfirmWinData.noBtn_label = SandyLang.s3;
@@ -822,7 +822,7 @@ public class Loading3 : RalreLinMonoBehaviour
 		SandyCore.packclientVersion = new VersionListVO(true);
 		SandyCore.httpVersion = new VersionListVO(false);
 		ResManager.removeByType(U3dObjectEnum.TextAsset_t);
-		this.setTimeout(new TimerData.setFunction(this.later_init), 1f, SceneEnum.scene0, new object[0]);
+		this.setTimeout(new TimerData.setFunction(this.later_init), 1f, SceneEnum.scene0);
 		SharedObject.remove("createRoleScene");
 	}
 }

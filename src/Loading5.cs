@@ -613,7 +613,7 @@ public class Loading5 : RalreLinMonoBehaviour
 		this.loading.setLabelText(SandyLang.s204, true, string.Empty);
 		GameReport.gameReportDataByDefault("86", string.Empty);
 		SandyLuaIO.gameStartReport(ElviLix.StartupContants.expPkg_crc_suc);
-		this.setTimeout(new TimerData.setFunction(this.later_endCheck2), 0.1f, "Loading5", new object[0]);
+		this.setTimeout(new TimerData.setFunction(this.later_endCheck2), 0.1f, "Loading5");
 	}
 	private void later_endCheck2(params object[] args)
 	{

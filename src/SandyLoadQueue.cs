@@ -35,17 +35,8 @@ public class SandyLoadQueue : RalreLinMonoBehaviour
 
 	public bool isLoadEnd()
 	{
-		bool result;
 		// Throws if neither add nor load has set the list yet.
-		if (this.loadIndex >= this.url_a.Count)
-		{
-			result = true;
-		}
-		else
-		{
-			result = false;
-		}
-		return result;
+		return this.loadIndex >= this.url_a.Count;
 	}
 
 	public void load(List<SandyLoadQueueData> a)
@@ -108,7 +99,7 @@ public class SandyLoadQueue : RalreLinMonoBehaviour
 		if (this.overtime > 0f)
 		{
 			this.clearSetTimeout(this.time_n);
-			this.time_n = this.setTimeout(new TimerData.setFunction(this.overTimeEnd), this.overtime, "SandyLoadQueue", new object[0]);
+			this.time_n = this.setTimeout(new TimerData.setFunction(this.overTimeEnd), this.overtime, "SandyLoadQueue");
 		}
 		this.loader.load(s);
 	}
@@ -130,11 +121,11 @@ public class SandyLoadQueue : RalreLinMonoBehaviour
 			// starts at once.
 			if (this.loadStep > 0f)
 			{
-				this.time_n2 = TimeManager.Instance().setTimeout(new TimerData.setFunction(this.startNextLoad), this.loadStep, "SandyLoadQueue", new object[0]);
+				this.time_n2 = TimeManager.Instance().setTimeout(new TimerData.setFunction(this.startNextLoad), this.loadStep, "SandyLoadQueue");
 			}
 			else
 			{
-				this.startNextLoad(new object[0]);
+				this.startNextLoad();
 			}
 		}
 	}
@@ -203,11 +194,11 @@ public class SandyLoadQueue : RalreLinMonoBehaviour
 			this.dispatchEvent(SandyEventEnum.onErrorEvent);
 			if (this.loadStep > 0f)
 			{
-				this.time_n2 = TimeManager.Instance().setTimeout(new TimerData.setFunction(this.startNextLoad), this.loadStep, "SandyLoadQueue", new object[0]);
+				this.time_n2 = TimeManager.Instance().setTimeout(new TimerData.setFunction(this.startNextLoad), this.loadStep, "SandyLoadQueue");
 			}
 			else
 			{
-				this.startNextLoad(new object[0]);
+				this.startNextLoad();
 			}
 		}
 	}
@@ -226,11 +217,11 @@ public class SandyLoadQueue : RalreLinMonoBehaviour
 			this.dispatchEvent(sandyEvent);
 			if (this.loadStep > 0f)
 			{
-				this.time_n2 = TimeManager.Instance().setTimeout(new TimerData.setFunction(this.startNextLoad), this.loadStep, "SandyLoadQueue", new object[0]);
+				this.time_n2 = TimeManager.Instance().setTimeout(new TimerData.setFunction(this.startNextLoad), this.loadStep, "SandyLoadQueue");
 			}
 			else
 			{
-				this.startNextLoad(new object[0]);
+				this.startNextLoad();
 			}
 		}
 	}
