@@ -311,14 +311,19 @@ public class VersionListVO
         {
             res_v = n;
         }
+        return writeXML();
+    }
+
+    /// <summary>
+    /// Writes the rebuilt file. An empty result means building the XML failed, and nothing is written.
+    /// </summary>
+    private bool writeXML()
+    {
         string xml = getXML();
-        // An empty result means building the XML failed, and nothing is written.
         if (string.IsNullOrEmpty(xml))
         {
             return false;
         }
-
-
         VersionControl.write(xml);
         return true;
     }
@@ -386,58 +391,33 @@ public class VersionListVO
     public void writeSoundPkgVersion()
     {
         sound_version = SandyCore.httpVersion.soundPKG_v;
-        // The result of getXML is written only when it is not empty.
-        string xml = getXML();
-        if (!string.IsNullOrEmpty(xml))
-        {
-            VersionControl.write(xml);
-        }
+        writeXML();
     }
 
 
     public void writeDownResPkgVersion()
     {
         downRes_version = SandyCore.httpVersion.downResPKG_v;
-        string xml = getXML();
-        if (!string.IsNullOrEmpty(xml))
-        {
-            VersionControl.write(xml);
-        }
+        writeXML();
     }
 
     public bool writeToCacheAfterUpdate2()
     {
         res_version = SandyCore.httpVersion.res_version;
-        string xml = getXML();
-        if (string.IsNullOrEmpty(xml))
-        {
-            return false;
-        }
-
-
-        VersionControl.write(xml);
-        return true;
+        return writeXML();
     }
 
     public void writeToCacheAfterUpdate3()
     {
         server_list_version = SandyCore.httpVersion.server_list_version;
-        string xml = getXML();
-        if (!string.IsNullOrEmpty(xml))
-        {
-            VersionControl.write(xml);
-        }
+        writeXML();
     }
 
     public void writeToCacheAfterUpdate4()
     {
         // Marks the CRC check as done in the cached file.
         exp_crc_checked = 1;
-        string xml = getXML();
-        if (!string.IsNullOrEmpty(xml))
-        {
-            VersionControl.write(xml);
-        }
+        writeXML();
     }
 
     public bool check_app_version(VersionListVO v,bool sam = false)
