@@ -23,11 +23,16 @@ class StringSplitter
     }
 
     /// <summary>
-    /// No bounds check: more than 127 separators overflow the 128-slot buffer. Entries past the
-    /// returned count are stale from earlier calls. "a,b," gives 3 pieces: "a", "b", "".
+    /// No bounds check: more than 127 separators overflow the 128-slot buffer. A buffer that the
+    /// char SafeSplit trimmed below 128 slots is first replaced, as every Split form does. Entries
+    /// past the returned count are stale from earlier calls. "a,b," gives 3 pieces: "a", "b", "".
     /// </summary>
     public static int Split(string value, char separator)
     {
+        if (buffer.Length < 128)
+        {
+            init();
+        }
         int pieces = 0;
         int last = 0;
 
@@ -84,6 +89,10 @@ class StringSplitter
 
     public static int Split(string value, string separator)
     {
+        if (buffer.Length < 128)
+        {
+            init();
+        }
         int pieces = 0;
         int last = 0;
         int stop = value.Length - separator.Length;
@@ -166,6 +175,10 @@ class StringSplitter
     /// </summary>
     public static int Split(string value, char[] separators)
     {
+        if (buffer.Length < 128)
+        {
+            init();
+        }
         int pieces = 0;
         int last = 0;
 
@@ -242,6 +255,10 @@ class StringSplitter
     /// </summary>
     public static int Split(string value, char separator, StringSplitOptions options)
     {
+        if (buffer.Length < 128)
+        {
+            init();
+        }
         int pieces = 0;
         int last = 0;
 
@@ -308,6 +325,10 @@ class StringSplitter
 
     public static int Split(string value, string separator, StringSplitOptions options)
     {
+        if (buffer.Length < 128)
+        {
+            init();
+        }
         int pieces = 0;
         int last = 0;
         int stop = value.Length - separator.Length;
@@ -396,6 +417,10 @@ class StringSplitter
 
     public static int Split(string value, char[] separators, StringSplitOptions options)
     {
+        if (buffer.Length < 128)
+        {
+            init();
+        }
         int pieces = 0;
         int last = 0;
 

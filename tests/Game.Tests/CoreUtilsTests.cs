@@ -53,6 +53,10 @@ public class CoreUtilsTests
         Assert.Equal(2, StringSplitter.Split("=>", "=>"));
         Assert.Equal(1, StringSplitter.Split("ab", "=>"));
         Assert.Equal("ab", StringSplitter.buffer[0]);
+
+        // StringUtils.split's SafeSplit trims the shared buffer; a later Split with more pieces still fits.
+        Assert.Equal(2, StringUtils.split("a,b", ',').Length);
+        Assert.Equal(3, StringSplitter.Split("a,b,c", ','));
     }
 
     [Fact]
