@@ -103,15 +103,15 @@ public class SandyAssetLoadQueue : RalreLinMonoBehaviour
     }
     /// <summary>
     /// A timeout counts as a completion with no data, and the queue then moves on. A later real
-    /// completion for the same url is ignored.
+    /// completion for the same item is ignored.
     /// </summary>
     void overTimeEnd(params object[] args)
     {
-        if (endResls.IndexOf(loader.url) != -1)
+        if (endResls.IndexOf(loadIndex) != -1)
         {
             return;
         }
-        endResls.Add(loader.url);
+        endResls.Add(loadIndex);
         SandyEvent s = new SandyEvent(SandyEventEnum.onCompleteEvent);
         dispatchEvent(s);
         if (loadStep > 0)
@@ -181,11 +181,11 @@ public class SandyAssetLoadQueue : RalreLinMonoBehaviour
     void onLoadError(SandyEvent evt)
     {
         // An error still moves the queue on, so one failed item never stops the rest.
-        if(endResls.IndexOf(loader.url) != -1)
+        if(endResls.IndexOf(loadIndex) != -1)
         {
             return;
         }
-        endResls.Add(loader.url);
+        endResls.Add(loadIndex);
         clearSetTimeout(time_n);
         dispatchEvent(SandyEventEnum.onErrorEvent);
         if(loadStep > 0)
@@ -203,11 +203,11 @@ public class SandyAssetLoadQueue : RalreLinMonoBehaviour
 	/// <param name="evt"></param>
     void onLoaderComplete(SandyEvent evt)
     {
-        if (endResls.IndexOf(loader.url) != -1)
+        if (endResls.IndexOf(loadIndex) != -1)
         {
             return;
         }
-        endResls.Add(loader.url);
+        endResls.Add(loadIndex);
         clearSetTimeout(time_n);
         SandyEvent s = new SandyEvent(SandyEventEnum.onCompleteEvent);
         s.target = evt.target as SandyAssetLoader;

@@ -109,12 +109,11 @@ public class SandyLoadQueue : RalreLinMonoBehaviour
 	/// </summary>
 	private void overTimeEnd(params object[] args)
 	{
-		// endResls holds every url already finished, so a late complete or error for a timed-out
-		// item, or a timeout after completion, is ignored. Two items with the same url also count
-		// as one: the second never fires an event or advances the queue.
-		if (this.endResls.IndexOf(this.loader.url) == -1)
+		// endResls holds the index of every item already finished, so a late complete or error
+		// for a timed-out item, or a timeout after completion, is ignored.
+		if (this.endResls.IndexOf(this.loadIndex) == -1)
 		{
-			this.endResls.Add(this.loader.url);
+			this.endResls.Add(this.loadIndex);
 			SandyEvent sandyEvent = new SandyEvent(SandyEventEnum.onCompleteEvent, null, null);
 			this.dispatchEvent(sandyEvent);
 			// A positive loadStep waits that many seconds between items; otherwise the next item
@@ -186,9 +185,9 @@ public class SandyLoadQueue : RalreLinMonoBehaviour
 
 	private void onLoadError(SandyEvent evt)
 	{
-		if (this.endResls.IndexOf(this.loader.url) == -1)
+		if (this.endResls.IndexOf(this.loadIndex) == -1)
 		{
-			this.endResls.Add(this.loader.url);
+			this.endResls.Add(this.loadIndex);
 			// The timeout is cleared so it cannot fire later for this item.
 			this.clearSetTimeout(this.time_n);
 			this.dispatchEvent(SandyEventEnum.onErrorEvent);
@@ -205,9 +204,9 @@ public class SandyLoadQueue : RalreLinMonoBehaviour
 
 	private void onLoaderComplete(SandyEvent evt)
 	{
-		if (this.endResls.IndexOf(this.loader.url) == -1)
+		if (this.endResls.IndexOf(this.loadIndex) == -1)
 		{
-			this.endResls.Add(this.loader.url);
+			this.endResls.Add(this.loadIndex);
 			this.clearSetTimeout(this.time_n);
 			SandyEvent sandyEvent = new SandyEvent(SandyEventEnum.onCompleteEvent, null, null);
 			// Forwards the loader as target and its resData as data so listeners can read the

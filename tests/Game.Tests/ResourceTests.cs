@@ -276,6 +276,14 @@ public class ResourceTests : IDisposable
         Assert.Equal(new object[] { "one", null, "two" }, got.ConvertAll(p => p.Value));
         Assert.True(got[1].Key - got[0].Key >= 0.2f + 0.5f - 0.05f);
         Assert.True(got[2].Key - got[1].Key >= 0.2f - 0.05f);
+        // A url that repeats the item before it still completes, and the queue still ends.
+        got.Clear();
+        all = false;
+        q.load(new List<SandyLoadQueueData> {
+            new SandyLoadQueueData { url = "rt/q1", scene = scene, type = U3dObjectEnum.TextAsset_t, userResourcesLoad = true },
+            new SandyLoadQueueData { url = "rt/q1", scene = scene, type = U3dObjectEnum.TextAsset_t, userResourcesLoad = true } });
+        until(() => all);
+        Assert.Equal(new object[] { "one", "one" }, got.ConvertAll(p => p.Value));
 
         file("Resources/rt/p1.prefab.json", "{\"name\":\"p1\"}");
         file("Resources/rt/p2.prefab.json", "{\"name\":\"p2\"}");
@@ -291,6 +299,19 @@ public class ResourceTests : IDisposable
         Assert.Equal(new[] { "p1(Clone)", "p2(Clone)" }, made);
         foreach (string n in made)
             UnityEngine.Object.Destroy(GameObject.Find(n));
+        frames(1);
+        made.Clear();
+        all = false;
+        aq.load(new List<SandyLoadQueueData> {
+            new SandyLoadQueueData { url = "rt/p1", scene = scene, userResourcesLoad = true },
+            new SandyLoadQueueData { url = "rt/p1", scene = scene, userResourcesLoad = true } });
+        until(() => all);
+        Assert.Equal(new[] { "p1(Clone)", "p1(Clone)" }, made);
+        for (int i = 0; i < 2; i++)
+        {
+            UnityEngine.Object.Destroy(GameObject.Find("p1(Clone)"));
+            frames(1);
+        }
         ResManager.removeByScene(scene);
         frames(1);
     }
