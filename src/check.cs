@@ -24,6 +24,7 @@ public class check : UnityEngine.MonoBehaviour, IPointerDownHandler
     public UnityEngine.UI.Image modelRes;
     public GameObject objUi;
     private List<GameObject> objList = new List<GameObject>();
+    private bool objUiShown; //panel shown as the last frame ended
     private void Start()
     {
         checkImage = this.GetComponent<UnityEngine.UI.RawImage>();
@@ -42,11 +43,17 @@ public class check : UnityEngine.MonoBehaviour, IPointerDownHandler
     private void Update()
     {
         // A middle-button release brings the editor panel back; checkManager hides it on the same
-        // button.
-        if (Input.GetMouseButtonUp(2) && !objUi.activeSelf)
+        // button. The state the last frame ended with is read, so a panel that checkManager hid
+        // earlier in this frame stays hidden.
+        if (Input.GetMouseButtonUp(2) && !objUiShown)
         {
             objUi.SetActive(true);
         }
+    }
+
+    private void LateUpdate()
+    {
+        objUiShown = objUi.activeSelf;
     }
 
 

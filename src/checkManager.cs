@@ -56,7 +56,7 @@ public class checkManager : MonoBehaviour
 
     private void Update()
     {
-        // Middle click hides this panel; check.Update shows it again.
+        // Middle click hides this panel; the next one, in check.Update, shows it again.
         if (Input.GetMouseButtonUp(2))
         {
             gameObject.SetActive(false);

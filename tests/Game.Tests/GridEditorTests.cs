@@ -19,12 +19,7 @@ public class GridEditorTests
         Image modelRes = marker.AddComponent<Image>();
         marker.AddComponent<Button>();
 
-        GameObject grid = new GameObject("grid");
-        grid.SetActive(false);
-        grid.AddComponent<RawImage>().uvRect = new Rect(0, 0, 10, 14);
-        check ck = grid.AddComponent<check>();
-        ck.modelRes = modelRes;
-
+        // The panel's manager is made first, so its Update runs before the grid's.
         GameObject panel = new GameObject("panel");
         panel.SetActive(false);
         checkManager manager = panel.AddComponent<checkManager>();
@@ -33,6 +28,12 @@ public class GridEditorTests
         manager.btnLoadToTxt = new GameObject("save").AddComponent<Button>();
         manager.txtTip = new GameObject("tip").AddComponent<Text>();
         manager.input = new GameObject("input").AddComponent<InputField>();
+
+        GameObject grid = new GameObject("grid");
+        grid.SetActive(false);
+        grid.AddComponent<RawImage>().uvRect = new Rect(0, 0, 10, 14);
+        check ck = grid.AddComponent<check>();
+        ck.modelRes = modelRes;
         manager.ck = ck;
         ck.objUi = panel;
         grid.SetActive(true);
@@ -65,6 +66,14 @@ public class GridEditorTests
         Assert.False(panel.activeSelf);
         Assert.Equal(1, grid.transform.childCount);
         Assert.NotNull(grid.transform.Find("1_2"));
+
+        // Middle click shows the hidden panel, and the next one hides it.
+        PlayerHost.SetMouseButton(2, false);
+        PlayerHost.Frame();
+        Assert.True(panel.activeSelf);
+        PlayerHost.SetMouseButton(2, false);
+        PlayerHost.Frame();
+        Assert.False(panel.activeSelf);
 
         Object.Destroy(grid);
         Object.Destroy(panel);
