@@ -115,7 +115,7 @@ public class SandyRoleMaterial : MonoBehaviour
 		/// <summary>
 		/// Takes the skinned renderer first, then the mesh renderer. Each call copies the
 		/// renderer's current materials and assigns the copies back, replacing the previous
-		/// _materials.
+		/// _materials, whose copies are destroyed.
 		/// </summary>
 		void myAwake() {
 				_renderer = GetComponent<SkinnedMeshRenderer>();
@@ -127,13 +127,18 @@ public class SandyRoleMaterial : MonoBehaviour
 		
 				
 				if(_renderer!=null && _renderer.sharedMaterials != null ) {
-						
+						Material[] _oldMaterials = _materials;
 						_materials = new Material[_renderer.sharedMaterials.Length];
 						for ( int i=0; i< _renderer.sharedMaterials.Length ; i++ ) {
 								Material _mm = new Material(_renderer.sharedMaterials[i]);
 					        _materials[i] = _mm ;
 						}
 						_renderer.sharedMaterials = _materials;
+						if (_oldMaterials != null) {
+								for (int i = 0; i < _oldMaterials.Length; i++) {
+										Destroy(_oldMaterials[i]);
+								}
+						}
 				}
 		}
 		
@@ -222,14 +227,14 @@ public class SandyRoleMaterial : MonoBehaviour
 						return;
 				_material.SetVector(_FunctionVectorName, _FunctionVector);  
 		
-			// A material's own _MainTex wins. The chosen diffuse texture is used only when the
-			// material has none.
-			Texture _texture = (Texture)_material.GetTexture(_MainTexName);
-				if (_texture == null) {
-						_texture = mainTex;
+			// The selected texture wins: mainTex at index 0, else diffuseTexs[index-1]. The
+			// material's own _MainTex is kept only when that is null.
+			Texture _texture = mainTex;
 						if( useDiffuseTexIndex>0 && useDiffuseTexIndex <= diffuseTexs.Length ){
 							_texture = diffuseTexs[ useDiffuseTexIndex - 1 ];
 						}
+				if (_texture == null) {
+						_texture = (Texture)_material.GetTexture(_MainTexName);
 				}
 		
 				if (effectID == SandyRoleEffectEnum.Effect_Default) {

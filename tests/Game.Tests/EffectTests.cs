@@ -311,6 +311,20 @@ public class EffectTests
         foreach (Material m in skin.sharedMaterials)
             Assert.Equal(end, m.GetFloat("_DissolvedTime"));
 
+        // A chosen diffuse texture replaces mainTex on the materials, and index 0 brings mainTex
+        // back; the copies each reset replaces are destroyed.
+        rm.mainTex = new Texture2D(2, 2);
+        rm.diffuseTexs = new[] { new Texture2D(2, 2) };
+        rm.resetEffect(false);
+        ms = skin.sharedMaterials;
+        rm.setUseDiffuseIndex(1);
+        Assert.Same(rm.diffuseTexs[0], skin.sharedMaterials[1].GetTexture("_MainTex"));
+        rm.setUseDiffuseIndex(0);
+        Assert.Same(rm.mainTex, skin.sharedMaterials[1].GetTexture("_MainTex"));
+        frames(1);
+        Assert.True(ms[0] == null);
+        Assert.True(skin.sharedMaterials[0] != null);
+
         // GameMain.setRenderLevel (its Awake not run: the object is inactive) resets the role's shader.
         GameObject main = new GameObject("main");
         main.SetActive(false);
