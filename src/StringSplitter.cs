@@ -17,22 +17,31 @@ class StringSplitter
         buffer = new string[128];
     }
 
+    /// <summary>
+    /// The non-safe forms need init's 128 slots, so a buffer that the char SafeSplit trimmed below
+    /// that is replaced first.
+    /// </summary>
+    static void restoreBuffer()
+    {
+        if (buffer.Length < 128)
+        {
+            init();
+        }
+    }
+
     public static string[] Results
     {
         get { return buffer; }
     }
 
     /// <summary>
-    /// No bounds check: more than 127 separators overflow the 128-slot buffer. A buffer that the
-    /// char SafeSplit trimmed below 128 slots is first replaced, as every Split form does. Entries
-    /// past the returned count are stale from earlier calls. "a,b," gives 3 pieces: "a", "b", "".
+    /// No bounds check: more than 127 separators overflow the 128-slot buffer, which
+    /// restoreBuffer brings back first. Entries past the returned count are stale from earlier
+    /// calls. "a,b," gives 3 pieces: "a", "b", "".
     /// </summary>
     public static int Split(string value, char separator)
     {
-        if (buffer.Length < 128)
-        {
-            init();
-        }
+        restoreBuffer();
         int pieces = 0;
         int last = 0;
 
@@ -89,10 +98,7 @@ class StringSplitter
 
     public static int Split(string value, string separator)
     {
-        if (buffer.Length < 128)
-        {
-            init();
-        }
+        restoreBuffer();
         int pieces = 0;
         int last = 0;
         int stop = value.Length - separator.Length;
@@ -175,10 +181,7 @@ class StringSplitter
     /// </summary>
     public static int Split(string value, char[] separators)
     {
-        if (buffer.Length < 128)
-        {
-            init();
-        }
+        restoreBuffer();
         int pieces = 0;
         int last = 0;
 
@@ -255,10 +258,7 @@ class StringSplitter
     /// </summary>
     public static int Split(string value, char separator, StringSplitOptions options)
     {
-        if (buffer.Length < 128)
-        {
-            init();
-        }
+        restoreBuffer();
         int pieces = 0;
         int last = 0;
 
@@ -325,10 +325,7 @@ class StringSplitter
 
     public static int Split(string value, string separator, StringSplitOptions options)
     {
-        if (buffer.Length < 128)
-        {
-            init();
-        }
+        restoreBuffer();
         int pieces = 0;
         int last = 0;
         int stop = value.Length - separator.Length;
@@ -417,10 +414,7 @@ class StringSplitter
 
     public static int Split(string value, char[] separators, StringSplitOptions options)
     {
-        if (buffer.Length < 128)
-        {
-            init();
-        }
+        restoreBuffer();
         int pieces = 0;
         int last = 0;
 
